@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using Helper.Proxy;
 using AvSrvEngine;
 using SavapiNET;
-using AvSrvEngine.SavapiHelper;
+using static AvSrvEngine.SavapiHelper;
 
 namespace Helper
 {

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 
 using AvSrvEngine;
 using SavapiNET;
+using static AvSrvEngine.SavapiHelper;
 
 namespace Helper
 {
@@ -235,22 +236,21 @@ namespace Helper
         {
             get
             {
-                // Matches exact lowercase words; any other text, including null, falls back to
-                // None.
+                // Matches the enum names the setter stores; any other text, including null, falls
+                // back to Disable.
                 string level = m_settings.Get("HeuristicLevel");
                 switch (level)
                 {
-                    case "off": return HeuristicDetectionLevels.None;
-                    case "low": return HeuristicDetectionLevels.Low;
-                    case "medium": return HeuristicDetectionLevels.Medium;
-                    case "high": return HeuristicDetectionLevels.High;
-                    default: return HeuristicDetectionLevels.None;
+                    case "Disable": return HeuristicDetectionLevels.Disable;
+                    case "Lazy": return HeuristicDetectionLevels.Lazy;
+                    case "Normal": return HeuristicDetectionLevels.Normal;
+                    case "High": return HeuristicDetectionLevels.High;
+                    default: return HeuristicDetectionLevels.Disable;
                 }
             }
             set
             {
-                // Stores the enum value itself, while the getter above compares against lowercase
-                // words.
+                // Stores the enum value's name, which the getter above reads back.
                 m_settings.Set("HeuristicLevel", value, m_isUpdating);
             }
         }
@@ -451,13 +451,13 @@ namespace Helper
         {
             get
             {
-                // Expects lowercase quick, deep or custom; anything else, including null, yields
-                // Quick, the same as the default.
+                // Expects the stored names Quick, Deep or Custom; anything else, including null,
+                // yields Quick, the same as the default.
                 switch (m_settings.Get("ScanType"))
                 {
-                    case "quick": return ScanTypes.Quick;
-                    case "deep": return ScanTypes.Deep;
-                    case "custom": return ScanTypes.Custom;
+                    case "Quick": return ScanTypes.Quick;
+                    case "Deep": return ScanTypes.Deep;
+                    case "Custom": return ScanTypes.Custom;
                     default: return ScanTypes.Quick;
                 }
             }
@@ -489,15 +489,15 @@ namespace Helper
         {
             get
             {
-                // Five recognized words; unknown or missing text yields Quarantine, matching the
-                // LoadDefaults value.
+                // Five recognized names, as the setter stores them; unknown or missing text yields
+                // Quarantine, matching the LoadDefaults value.
                 switch (m_settings.Get("CleanAction"))
                 {
-                    case "quarantine": return CleanAction.Quarantine;
-                    case "disinfect": return CleanAction.Disinfect;
-                    case "delete": return CleanAction.Delete;
-                    case "ignore": return CleanAction.Ignore;
-                    case "recommended": return CleanAction.Recommended;
+                    case "Quarantine": return CleanAction.Quarantine;
+                    case "Disinfect": return CleanAction.Disinfect;
+                    case "Delete": return CleanAction.Delete;
+                    case "Ignore": return CleanAction.Ignore;
+                    case "Recommended": return CleanAction.Recommended;
                     default: return CleanAction.Quarantine;
                 }
             }

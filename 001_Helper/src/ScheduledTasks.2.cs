@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Dalrotia.WindowsSecurity.WindowsService;
 using Microsoft.Win32.TaskScheduler;
 using AvSrvEngine;
 using System.Threading;
@@ -1023,7 +1022,7 @@ namespace Helper {
                     var type = ParseType(action.Arguments);
                     if(type == TypeOfScan.None) return null;
 
-                    ret.ScanType = new ScanType(type);
+                    ret.ScanType = new ScanType(type, ParseGuid(action.Arguments));
 
                     ret.Guid = ParseGuid(action.Arguments);
 

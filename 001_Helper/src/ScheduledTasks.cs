@@ -42,7 +42,9 @@ namespace Helper
 			if (forceFullScan)
 			{
 				ScanType = new ScanType(AvSrvEngine.TypeOfScan.Full);
-				Arguments = "/tos:2 /sid:" + Guid.Empty;
+				// The form the scheduler's parser reads back: four tokens, the third the kind
+				// (StringToTypeOfScan's words) and the fourth the schedule's Guid.
+				Arguments = "/minimize scheduler Full " + Guid.Empty;
 			}
 		}
 
@@ -65,6 +67,23 @@ namespace Helper
 	{
 		private List<string> s_Folders;
 		private AvSrvEngine.TypeOfScan eScanToPerform;
+
+		public ScanType(AvSrvEngine.TypeOfScan value) : this(value, Guid.Empty)
+		{
+		}
+
+		/// <summary>
+		/// Quick, Full and Custom fill Folders (a custom scan from the list file of schedule sid, or
+		/// the shared one for Guid.Empty); other kinds start with an empty list for the caller to fill.
+		/// </summary>
+		public ScanType(AvSrvEngine.TypeOfScan value, Guid sid)
+		{
+			s_Folders = new List<string>();
+			if (value == AvSrvEngine.TypeOfScan.Quick || value == AvSrvEngine.TypeOfScan.Full || value == AvSrvEngine.TypeOfScan.Custom)
+				SetScanType(value, sid);
+			else
+				ScanToPerform = value;
+		}
 
 		public List<string> Folders
 		{

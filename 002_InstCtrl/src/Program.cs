@@ -387,6 +387,7 @@ namespace InstCtrl
                 // Waits at most 10 seconds; after that the handle is closed even if installutil is
                 // still running.
                 _process.WaitForExit(10000);
+                WriteLog("RemoveService", _process.HasExited ? "installutil exit code " + _process.ExitCode : "installutil still running");
                 _process.Close();
                 
 
@@ -446,10 +447,9 @@ namespace InstCtrl
 
         static void Up_UpdateFinished(object sender, UpdateFinishedEventArgs e)
         {
-            // Records today as the last update date, releases Main's wait, then writes the result
-            // marker.
+            // Records today as the last update date, writes the result marker, then releases
+            // Main's wait.
             Helper.Global.Settings.UpdateDate = DateTime.Today.Date;
-            ShouldCloseUpdate = true;
             using (var writer = new StreamWriter(_updatedonepath))
             {
                 // The numeric result goes on the first line and the text on the second, with no
@@ -457,6 +457,7 @@ namespace InstCtrl
                 writer.WriteLine(e.UpdateResultAsInt);
                 writer.Write(e.UpdateResult);
             }
+            ShouldCloseUpdate = true;
         }
 
         static void Up_OnUpdateProgress(SavapiUpdateProgress progress)

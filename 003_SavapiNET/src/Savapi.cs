@@ -344,6 +344,7 @@ namespace SavapiNET
             if (savapiModuleHandle != IntPtr.Zero)
             {
                 NativeMethods.FreeLibrary(savapiModuleHandle);
+                savapiModuleHandle = IntPtr.Zero;
             }
         }
 

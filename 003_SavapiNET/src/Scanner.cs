@@ -262,7 +262,8 @@ namespace SavapiNET
         public void Dispose()
         {
             // Unregisters before releasing, mirroring the constructor's order. SuppressFinalize
-            // stops the finalizer from repeating this teardown.
+            // stops the finalizer from repeating this teardown; a released instance is left alone.
+            if (savapiInstance == IntPtr.Zero) return;
             UnregisterCallbacks();
             ReleaseSavapiInstance();
             GC.SuppressFinalize(this);
@@ -270,8 +271,8 @@ namespace SavapiNET
 
         ~Scanner()
         {
-            // Runs the same teardown when Dispose was never called.
-            Dispose();
+            // Runs the same teardown when Dispose was never called; nothing may escape the finalizer thread.
+            try { Dispose(); } catch { }
         }
 
         /// <summary>

@@ -4,7 +4,7 @@
  * with the tool's exit code when the process exits. A full update that exits with code 0 also
  * reloads the engine on a thread-pool thread, guarded so only one reload runs at once. The
  * _updater field holds the process of the latest call, and UpdateRunning and CancelUpdate act on
- * it, so one of the update methods must have run first.
+ * it.
  */
 using System;
 using System.Diagnostics;
@@ -95,7 +95,7 @@ namespace SavapiNET
             {
                 // Deletes the log files of earlier runs before starting; a file that cannot be
                 // deleted is skipped, and a failure reading the directory skips the whole cleanup.
-                var savapisdkbindir = new DirectoryInfo(Savapi.SavapiSdkBinPath);
+                var savapisdkbindir = new DirectoryInfo(Savapi.SavapiSdkBinPath.Replace('\\', Path.DirectorySeparatorChar));
                 foreach (var file in savapisdkbindir.EnumerateFiles("avupdate*.log"))
                 {
                     try {
@@ -110,10 +110,11 @@ namespace SavapiNET
 			// which requires UseShellExecute false.
 			var startInfo = new ProcessStartInfo
 			{
-				FileName = programPath,
+				// Mono starts processes without mapping backslashes, so they become separators.
+				FileName = programPath.Replace('\\', Path.DirectorySeparatorChar),
 				Arguments = " " + parameters,
 				WindowStyle = ProcessWindowStyle.Hidden,
-				WorkingDirectory = Savapi.SavapiSdkBinPath,
+				WorkingDirectory = Savapi.SavapiSdkBinPath.Replace('\\', Path.DirectorySeparatorChar),
 				RedirectStandardOutput = true,
 				RedirectStandardInput = true,
 				UseShellExecute = false,
@@ -135,6 +136,7 @@ namespace SavapiNET
 
 			// Exited is only raised when EnableRaisingEvents is true.
 			_updater.EnableRaisingEvents = true;
+			var process = _updater;
 			_updater.Exited += (param0, param1) => 
 			{
 				// Called from the custom action: the exit code is reported and the method returns,
@@ -146,13 +148,13 @@ namespace SavapiNET
 					{
 						if (UpdateFinished != null)
 						{
-							UpdateFinished(this, new UpdateFinishedEventArgs((UpdateResult)_updater.ExitCode));
+							UpdateFinished(this, new UpdateFinishedEventArgs((UpdateResult)process.ExitCode));
 						}
 						return;
 					}
 
                     // The reload is started only for a full update that exited with code 0.
-                    if (!checkOnly && _updater.ExitCode == 0)
+                    if (!checkOnly && process.ExitCode == 0)
                     {
                         // The reload runs on the thread pool, so UpdateFinished below is raised
                         // without waiting for it and can arrive before the reload ends.
@@ -160,15 +162,19 @@ namespace SavapiNET
                             {                                                                                                
                                 // Writes this process id only if the field is 0; a nonzero prior
                                 // value means another reload is running, and this one is skipped.
-                                if (Interlocked.CompareExchange(ref currentUpdateProcessId, _updater.Id, 0) != 0)
+                                if (Interlocked.CompareExchange(ref currentUpdateProcessId, process.Id, 0) != 0)
                                 {
                                     return;
                                 }
 				                 
-				                if (Savapi.IsInitialized)
+				                try
 				                {
-									Savapi.ReloadEngine();
+					                if (Savapi.IsInitialized)
+					                {
+										Savapi.ReloadEngine();
+					                }
 				                }
+				                catch { }
                                                                                        
                                 // Resets the guard so a later update can reload again.
                                 Interlocked.Exchange(ref currentUpdateProcessId, 0);
@@ -189,7 +195,7 @@ namespace SavapiNET
 				// value 0.
 				if (UpdateFinished != null)
 				{
-					UpdateFinished(this, new UpdateFinishedEventArgs((UpdateResult)_updater.ExitCode));
+					UpdateFinished(this, new UpdateFinishedEventArgs((UpdateResult)process.ExitCode));
 				}
 			};
 		}
@@ -214,6 +220,7 @@ namespace SavapiNET
 			// Finds the first bracket pair; with no brackets both stay 0, so the bracket fields
 			// are read from an empty string and the tail is the line from its second character.
 			GetBracketPositions(consoleOut, out startBracket, out endBracket);
+			if (endBracket < startBracket) endBracket = startBracket;
 
 			// Example line "42% [5/999 file.dat (17%)] 120 kb/s 1m 5s": PercentDone 42, bracket
 			// part "5/999 file.dat (17%)" gives 5, 999, "file.dat" and 17, and the tail "120 kb/s
@@ -598,9 +605,8 @@ namespace SavapiNET
 		/// </summary>
 		public bool UpdateRunning
 		{
-			// Reads the process from the latest update call; UpdateEngine must have run first,
-			// since _updater is only set there.
-			get { return !_updater.HasExited; }
+			// Reads the process from the latest update call; false before any run.
+			get { return _updater != null && !_updater.HasExited; }
 		}
 
 		/// <summary>
@@ -610,7 +616,7 @@ namespace SavapiNET
 		{
 			// WaitForExit after Kill means the process has ended when this returns; its Exited
 			// handler still runs and reports the exit code.
-			if (!_updater.HasExited)
+			if (UpdateRunning)
 			{
 				_updater.Kill();
 				_updater.WaitForExit();

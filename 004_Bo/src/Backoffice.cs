@@ -56,9 +56,12 @@ namespace Bo
 			var configFromFile = Helper.Helper.ReadVarsFromFile();
 			if (assignGlobal)
 			{
+				if (OnlineConfig == null)
+					SetOnlineConfig(ReadConfigFile());
+				else
+					WriteConfigFile();
 				if (OnlineConfig != null)
 				{
-					WriteConfigFile();
 					Global.AboutUs = AssignVar(OnlineConfig.AboutUs, configFromFile);
 					Global.DelayTrialPopup = OnlineConfig.DelayTrialPopup;
 					Global.DelayTrialPopupByDays = OnlineConfig.DelayTrialPopupByDays;
@@ -76,10 +79,6 @@ namespace Bo
 					Global.ForceUpdate = OnlineConfig.ForceUpdate;
 					Global.PhoneNum = OnlineConfig.PhoneNum;
 					Global.WillExpireDays = OnlineConfig.WillExpireDays;
-				}
-				else
-				{
-					SetOnlineConfig(ReadConfigFile());
 				}
 			}
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -220,8 +221,7 @@ namespace Bo
 			var desCrypto = new TripleDESCryptoServiceProvider();
 			try
 			{
-				var deriveBytes = new PasswordDeriveBytes(keyBytes, saltValueBytes);
-				desCrypto.Key = deriveBytes.CryptDeriveKey("TripleDES", "SHA1", 192, desCrypto.IV);
+				desCrypto.Key = CryptDeriveKey(keyBytes);
 
 				return desCrypto.Key;
 			}
@@ -232,6 +232,25 @@ namespace Bo
 			finally
 			{
 				desCrypto.Clear();
+			}
+		}
+
+		/// <summary>
+		/// What PasswordDeriveBytes.CryptDeriveKey("TripleDES", "SHA1", 192, iv) gives on Windows, where
+		/// CryptoAPI gets the password alone (no salt): its SHA1 hash, zero-padded to 64 bytes, is hashed
+		/// once XORed with 0x36 and once with 0x5C; the first 24 bytes of both hashes, each set to odd
+		/// parity, are the key. Mono has no CryptDeriveKey.
+		/// </summary>
+		private static byte[] CryptDeriveKey(byte[] password)
+		{
+			using (var sha = SHA1.Create())
+			{
+				var pad = new byte[64];
+				Array.Copy(sha.ComputeHash(password), pad, 20);
+				byte[] inner = sha.ComputeHash(pad.Select(b => (byte)(b ^ 0x36)).ToArray());
+				byte[] outer = sha.ComputeHash(pad.Select(b => (byte)(b ^ 0x5C)).ToArray());
+				return inner.Concat(outer).Take(24)
+					.Select(b => (byte)((b & 0xFE) | (Convert.ToString(b >> 1, 2).Count(c => c == '1') + 1) % 2)).ToArray();
 			}
 		}
 		#endregion

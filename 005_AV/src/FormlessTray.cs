@@ -268,11 +268,11 @@ namespace AV
         /// </summary>
         private void StartScan(string dirName)
         {
-            ScanType scanType = new ScanType(TypeOfScan.Partial);
+            ScanType scanType = new ScanType(TypeOfScan.Custom) { Folders = new List<string>() };
             scanType.Folders.Add(dirName);
 
             BaseFrm.SetWindowMinimized(false, true);
-            BaseFrm.PgScanInProgress.StartScan(scanType, RunType.External);
+            BaseFrm.PgScanInProgress.StartScan(scanType, RunType.Manual);
             BaseFrm.ShowPage(Page.ScanInProgress);
         }
 
@@ -283,10 +283,10 @@ namespace AV
         {
             switch ( state )
             {
-                case SavapiHelper.SavapiState.ScanProgressStateCBCalled:
+                case SavapiHelper.SavapiState.ScanStarted:
                     ShowMessage(String.Format(Strings.FormlessTray_ScanController_ScanProgressStateCB__0__has_started_a_scan_, LabelSetup.LabelName));
                     break;
-                case SavapiHelper.SavapiState.ScanIdleStateCBCalled:
+                case SavapiHelper.SavapiState.ScanFinished:
                     ShowMessage(String.Format(Strings.FormlessTray_ScanController_ScanProgressStateCB__0__has_completed_a_scan_, LabelSetup.LabelName));
                     break;
             }
@@ -410,7 +410,7 @@ namespace AV
             // The menu is set to idle before the cancel is requested, so Quick and Deep scan are
             // enabled again while the cancel is still running.
             ShowMessage(Strings.ScanInProgress_btnCancel_BtnClick_Canceling_scan__please_wait);
-            UpdateGui(SavapiHelper.SavapiState.ScanIdleStateCBCalled);
+            UpdateGui(SavapiHelper.SavapiState.ScanFinished);
 
             BaseFrm.PgScanInProgress.btnCancel_BtnClick(this, eventArgs);
         }
@@ -427,13 +427,13 @@ namespace AV
 
             switch ( state )
             {
-                case SavapiHelper.SavapiState.ScanProgressStateCBCalled:
+                case SavapiHelper.SavapiState.ScanStarted:
                     _miCancelScan.Enabled = true;
                     _miQuickScan.Enabled = false;
                     _miDeepScan.Enabled = false;
 
                     break;
-                case SavapiHelper.SavapiState.ScanIdleStateCBCalled:
+                case SavapiHelper.SavapiState.ScanFinished:
                 // Every state other than scan-in-progress is treated as idle.
                 default:
                     _miCancelScan.Enabled = false;
@@ -449,10 +449,10 @@ namespace AV
         private void OnQuickScanClick(object sender, EventArgs eventArgs)
         {
             ScanType scanType = new ScanType(TypeOfScan.Quick);
-            BaseFrm.PgScanInProgress.StartScan(scanType, RunType.External);
+            BaseFrm.PgScanInProgress.StartScan(scanType, RunType.Manual);
 
             BaseFrm.ShowPage(Page.ScanInProgress);
-            UpdateGui(SavapiHelper.SavapiState.ScanProgressStateCBCalled);
+            UpdateGui(SavapiHelper.SavapiState.ScanStarted);
         }
 
         private void OnDeepScanClick(object sender, EventArgs eventArgs)
@@ -460,9 +460,9 @@ namespace AV
             // The deep scan shows the scan page before starting, then marks a scan as running.
             ScanType scanType = new ScanType(TypeOfScan.Full);
             BaseFrm.ShowPage(Page.ScanInProgress);
-            BaseFrm.PgScanInProgress.StartScan(scanType, RunType.External);
+            BaseFrm.PgScanInProgress.StartScan(scanType, RunType.Manual);
 
-            UpdateGui(SavapiHelper.SavapiState.ScanProgressStateCBCalled);
+            UpdateGui(SavapiHelper.SavapiState.ScanStarted);
         }
 
         /// <summary>

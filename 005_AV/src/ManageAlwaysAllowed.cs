@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Helper;
+using Global = Helper.Global;
 using AvSrvEngine;
 
 namespace AV

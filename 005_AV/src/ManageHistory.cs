@@ -15,6 +15,7 @@ using AvSrvEngine;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentOwl.BetterListView;
 using Helper;
+using Global = Helper.Global;
 using AV.Translation;
 
 namespace AV
@@ -336,7 +337,7 @@ namespace AV
 
 		private void bgScanHistory_DoWork(object sender, DoWorkEventArgs e)
 		{
-            var hist = new History();
+            var hist = new AvSrvEngine.History();
 			var historyFilesToDelete = new List<string>();
 
 		    foreach (var hi in hist.LoadFiles())
@@ -350,9 +351,9 @@ namespace AV
                 }
 		        else
 		        {
-		            // Reports whose scan type is Notfound are neither listed nor deleted unless
+		            // Reports whose scan type is None are neither listed nor deleted unless
 		            // they are also expired.
-		            if (hi.ScanType != ScanType.Notfound)
+		            if (hi.ScanType != TypeOfScan.None)
 		            {
 		                var item = new BetterListViewItem(hi.TimeStarted.ToString());
 		                // The hh specifier shows hours without days, so a 25-hour scan shows as
@@ -410,11 +411,11 @@ namespace AV
 		{
 			switch (runType)
 			{
-				case RunType.Ripper:
+				case RunType.Auto:
 					return Strings.Active_protection;
 				case RunType.Manual:
 					return Strings.SettingsSO_lbManualScans;
-				case RunType.Scheduled:
+				case RunType.Scheduler:
 					return Strings.popSettings_InitializeComponent_Scheduled_scans;
 				default:
 					throw new ArgumentException("Unreckognized runtype argument: " + runType, runType.ToString());

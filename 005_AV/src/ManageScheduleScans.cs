@@ -17,6 +17,7 @@ using AvSrvEngine;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentOwl.BetterListView;
 using Helper;
+using Global = Helper.Global;
 using Setup;
 
 namespace AV
@@ -148,7 +149,7 @@ namespace AV
             {
                 case TypeOfScan.Quick:
                     return Strings.Quick_scan;
-                case TypeOfScan.Deep:
+                case TypeOfScan.Full:
                     return Strings.Deep_scan;
                 case TypeOfScan.Custom:
                     return Strings.Custom_scan;

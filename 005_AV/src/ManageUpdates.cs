@@ -12,7 +12,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using AvSrvEngine.SavapiHelper;
+using static AvSrvEngine.SavapiHelper;
 using AV.Translation;
 using ComponentFactory.Krypton.Toolkit;
 using Helper;
@@ -160,9 +160,9 @@ namespace AV
             // "manual".
             if (Global.Settings.CheckForUpdatesOnServiceStart)
                 lbFrequency.Text += " " + Strings.TxtOnServiceStart;
-            // The definition-update button is disabled only in the Disabled engine state. Every
+            // The definition-update button is disabled only in the Error engine state. Every
             // other state enables it.
-            btnCheckForNewer.Enabled = !(Global.Proxy.SavapiState == SavapiState.Disabled);
+            btnCheckForNewer.Enabled = !(Global.Proxy.SavapiState == SavapiState.Error);
         }
         #endregion Start
         /// <summary>

@@ -194,13 +194,13 @@ namespace AV
         private void btnRisk_BtnClick(object sender, EventArgs e)
         {
             // An unregistered copy with an expired trial always gets the expiry screen. Otherwise
-            // the settings popup opens only while the engine state is not Disabled, and the click
+            // the settings popup opens only while the engine state is not Error, and the click
             // does nothing when it is.
             if (!Helper.Global.IsRegistered && Helper.Global.TrialExpired)
             {
                 BaseFrm.ShowTrialExpired();
             }
-            else if (Helper.Global.Proxy.SavapiState != AvSrvEngine.SavapiHelper.SavapiState.Disabled)
+            else if (Helper.Global.Proxy.SavapiState != AvSrvEngine.SavapiHelper.SavapiState.Error)
             {
                 // Dimming wraps the modal ShowDialog, so the host stays dimmed until the popup
                 // closes.
@@ -353,7 +353,7 @@ namespace AV
                 lbNeedUpdate.Text = AV.Translation.Strings.UNABLE_TO_CHECK;
                 lbNeedUpdate.StateCommon.TextColor = Skin.GlobalTextColor;
             }
-            else if (Helper.Global.UpdateResult != SavapiNET.UpdateResult.DatabasesUpToDate)
+            else if (Helper.Global.UpdateResult != SavapiNET.UpdateResult.LatestDatabase)
             {
                 btnUpdate.Image = Resources.btnUpdate_attention;
                 btnUpdate.ImageNormal = Resources.btnUpdate_attention;
@@ -380,7 +380,7 @@ namespace AV
             {
                 BaseFrm.ShowTrialExpired();
             }
-            else if (Helper.Global.Proxy.SavapiState != AvSrvEngine.SavapiHelper.SavapiState.Disabled)
+            else if (Helper.Global.Proxy.SavapiState != AvSrvEngine.SavapiHelper.SavapiState.Error)
             {
                 BaseFrm.DimAll();
                 // A manual start position lets CenterToForm place the popup over BaseFrm before

@@ -91,7 +91,7 @@ namespace AV
             _data = data;
             _baseFrm = baseFrm;
 
-            Helper.Global.Proxy.ResetEvents();
+            Helper.Global.Proxy.OnCleanFileCompleted -= baseFrm.OnFileCleaned;
             // Handlers run in the order they were added, so the owner's OnFileCleaned runs before
             // this popup closes.
             Helper.Global.Proxy.OnCleanFileCompleted += baseFrm.OnFileCleaned;
@@ -115,7 +115,7 @@ namespace AV
             }
             else
             {
-                cActionDrop.Text = ScanFinished.GetActionText(Helper.CleanAction.Recommended_Action);
+                cActionDrop.Text = ScanFinished.GetActionText(AvSrvEngine.SavapiHelper.CleanAction.Recommended);
                 _data.Action = (int)Helper.Global.Settings.CleanAction;
                 lbActionToTake.Visible = cActionDrop.Visible = true;
             }
@@ -124,7 +124,7 @@ namespace AV
             // overriding both branches above; because the picker is hidden, OK keeps this action.
             if (string.Equals(_data.MalwareInfo.Type, "virus", StringComparison.InvariantCultureIgnoreCase))
             {
-                _data.Action = (int)AvSrvEngine.FileActions.Quarantine;
+                _data.Action = (int)AvSrvEngine.SavapiHelper.CleanAction.Quarantine;
                 lbActionToTake.Visible = cActionDrop.Visible = false;
             }
             
@@ -152,6 +152,7 @@ namespace AV
         {
             // Close runs through _baseFrm.Invoke, so it executes on the thread that owns the base
             // form's handle.
+            Helper.Global.Proxy.OnCleanFileCompleted -= OnCleanCompleted;
             _baseFrm.Invoke(new Action(Close));
         }
 

@@ -87,7 +87,7 @@ namespace AV
                 bnCancel.Text = Strings.Close;
                 lbThreatsPercent.Visible = false;
             }
-            Global.UpdateResult = UpdateResult.LatestDatabase;
+            Global.UpdateResult = e.UpdateResult;
             if (_auto)
             {
                 this.Close();

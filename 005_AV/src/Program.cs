@@ -25,6 +25,7 @@ using Setup;
 using System.Net;
 using System.Text;
 using Bo;
+using Global = Helper.Global;
 namespace AV {
     static class Program {
         /// <summary>
@@ -239,11 +240,11 @@ namespace AV {
 				if (!checkForUpdatesOnStart)
 					engineUpdater.CheckOnly();
 
-				Backoffice bs = new Backoffice();
+				Backoffice bs = new Backoffice(null, true);
 				string backofficeMessage = "";
                 // A registered copy records its expiration date. An unregistered one records its
                 // first run date, and on a first run it also stores trial data starting now.
-                Global.IsRegistered = Registration.CheckIfRegistered(true, ref backofficeMessage );
+                Global.IsRegistered = Registration.CheckIfRegistered(true, out backofficeMessage );
 				if (Global.IsRegistered) {
                     Global.ExpirationDate = Registration.ExpirationDate();
 				} else {
@@ -526,7 +527,7 @@ namespace AV {
 		/// </summary>
 		private static void OnUpdateFinished(object sender, UpdateFinishedEventArgs e) {
 			Global.UpdateResult = e.UpdateResult;
-			if (e.UpdateResult != Engine.Blm_Updater_Result_EnumType.Blm_Updater_Failed_ConnectionError) {
+			if (e.UpdateResult != UpdateResult.ConnectionError) {
 				try {
                     AvSrvEngine.Settings settings = new AvSrvEngine.Settings(Global.Settings.Path);
                     settings.Load();
@@ -557,17 +558,17 @@ namespace AV {
 
         /// <summary>
         /// With true, writes the quoted executable path plus /minimize under LabelNameNoSpace in
-        /// the current user's Run key; false deletes a value named LabelName. Any error, such as
-        /// the key being absent, is shown in a message box.
+        /// the current user's Run key (created when absent); false deletes that value. Any error is
+        /// shown in a message box.
         /// </summary>
         private static void RegisterInStartup(bool isChecked) {
             try {
-                RegistryKey registryKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                RegistryKey registryKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                 if (isChecked) {
                     registryKey.SetValue(LabelSetup.LabelNameNoSpace, String.Format("\"{0}\" {1}", Application.ExecutablePath, "/minimize"));
                 }
                 else {
-                    registryKey.DeleteValue(LabelSetup.LabelName, false);
+                    registryKey.DeleteValue(LabelSetup.LabelNameNoSpace, false);
                 }
                 registryKey.Close();
             }

@@ -16,6 +16,7 @@ using System.Windows.Forms;
 using AV.Buttons;
 using ComponentFactory.Krypton.Toolkit;
 using Helper;
+using Global = Helper.Global;
 using AvSrvEngine;
 using ComponentOwl.BetterListView;
 
@@ -164,8 +165,8 @@ namespace AV
 		/// <param name="e"></param>
 		private void lbScanOptions_Click(object sender, EventArgs e)
 		{
-			// When the engine state is Failed, the settings dialog is not opened.
-			if (Global.Proxy.SavapiState == AvSrvEngine.SavapiHelper.SavapiState.Failed)
+			// When the engine state is Error, the settings dialog is not opened.
+			if (Global.Proxy.SavapiState == AvSrvEngine.SavapiHelper.SavapiState.Error)
 			{
 				return;
 			}
@@ -206,7 +207,7 @@ namespace AV
 
 			ScanType scanType = null;
 			// The scan type comes from the overview page's drop-down text, not from this page's
-			// radio buttons; e.g. "deep" maps to TypeOfScan.Deep, and any other value leaves
+			// radio buttons; e.g. "deep" maps to TypeOfScan.Full, and any other value leaves
 			// scanType null.
 			var s = BaseFrm.PgOverview.PickScanTypeText(BaseFrm.PgOverview.cScanTypeDrop.Text);
 			if (s != null)
@@ -216,7 +217,7 @@ namespace AV
 						scanType = new ScanType(TypeOfScan.Quick);
 						break;
 					case "deep":
-						scanType = new ScanType(TypeOfScan.Deep);
+						scanType = new ScanType(TypeOfScan.Full);
 						break;
 					case "custom":
 						scanType = new ScanType(TypeOfScan.Custom);
@@ -226,7 +227,7 @@ namespace AV
 			// With a null scanType, no scan is started, but the page below still switches to
 			// ScanInProgress.
 			if (scanType != null)
-				BaseFrm.PgScanInProgress.StartScan(scanType, RunType.Scan);
+				BaseFrm.PgScanInProgress.StartScan(scanType, RunType.Manual);
 
 			BaseFrm.ShowPage(Page.ScanInProgress);
 		}

@@ -8,7 +8,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Helper;
-using Helper.Gui;
+using static AvSrvEngine.SavapiHelper;
 
 namespace AV
 {
@@ -261,13 +261,13 @@ namespace AV
             {
                 case -1:
                     return Strings.ScanFinished_bnClean_BtnClick_Error;
-                case (int)Helper.CleanAction.Quarantine:
+                case (int)CleanAction.Quarantine:
                     return Strings.TxtQuarantined;
-                case (int)Helper.CleanAction.Delete:
+                case (int)CleanAction.Delete:
                     return Strings.TxtDeleted;
-                case (int)Helper.CleanAction.Disinfect:
+                case (int)CleanAction.Disinfect:
                     return Strings.TxtRepaired;
-                case (int)Helper.CleanAction.Ignore:
+                case (int)CleanAction.Ignore:
                     return Strings.popScanReport_InitializeComponent_None;
                 default:
                     return Strings.popScanReport_InitializeComponent_None;
@@ -351,34 +351,34 @@ namespace AV
             listThreats.Refresh();
         }
 
-        public static Helper.CleanAction GetActionCode(string action)
+        public static CleanAction GetActionCode(string action)
         {
             if (action == Strings.ScanFinished_InitializeComponent_Recommended_Action)
             {
-                return Helper.CleanAction.RecommendedAction;
+                return CleanAction.Recommended;
             }
             if (action == Strings.Quarantine)
             {
-                return Helper.CleanAction.Quarantine;
+                return CleanAction.Quarantine;
             }
             if (action == Strings.ScanFinished_InitializeComponent_Disinfect)
             {
-                return Helper.CleanAction.Disinfect;
+                return CleanAction.Disinfect;
             }
             if (action == Strings.Delete)
             {
-                return Helper.CleanAction.Delete;
+                return CleanAction.Delete;
             }
             if (action == Strings.ScanFinished_InitializeComponent_Ignore)
             {
-                return Helper.CleanAction.Ignore;
+                return CleanAction.Ignore;
             }
-            return Helper.CleanAction.RecommendedAction;
+            return CleanAction.Recommended;
         }
 
         public static string GetActionText(CleanAction actionCode)
         {
-            switch ((int)actionCode - (int)CleanAction.RecommendedAction)//-1
+            switch ((int)actionCode - (int)CleanAction.Recommended)//-1
             {
                 case 0:
                     return Strings.ScanFinished_InitializeComponent_Recommended_Action;
@@ -424,7 +424,7 @@ namespace AV
             int code;
             for (int i = 0; i < listThreats.Items.Count; i++)
             {
-                code = Global.Proxy.FoundIssues[i].CleanResult;
+                code = ((AvSrvEngine.FileStatusDataSer)listThreats.Items[i].Tag).CleanResult;
                 if (code != -1 && code != (int)CleanAction.Ignore)
                     cleaned++;
 
@@ -545,11 +545,11 @@ namespace AV
             {
                 case AvSrvEngine.TypeOfScan.Quick:
                     return Strings.Quick_scan;
-                case AvSrvEngine.TypeOfScan.Deep:
+                case AvSrvEngine.TypeOfScan.Full:
                     return Strings.Deep_scan;
                 case AvSrvEngine.TypeOfScan.Custom:
                     return Strings.Custom_scan;
-                case AvSrvEngine.TypeOfScan.SystemWatcher:
+                case AvSrvEngine.TypeOfScan.SingleFile:
                     return Strings.Active_protection;
             }
             throw new ArgumentException("Invalid argument: " + scanType);

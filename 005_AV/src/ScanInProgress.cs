@@ -4,7 +4,7 @@
  * Control.Invoke, which blocks the caller until the handler has run; there they update the
  * progress labels and add one checked row per detected item. A one-second timer shows the time
  * since _scanStartTime, and it stops updating once that field is set back to DateTime.MinValue.
- * When the engine reports Stopped or Paused, OnScanningDone re-enables the main form and tray and
+ * When the engine reports ScanFinished or Error, OnScanningDone re-enables the main form and tray and
  * moves to a results page. Cancel dims the form and asks for confirmation, and it aborts the scan
  * only when the user confirms.
  */
@@ -18,12 +18,12 @@ using System.Windows.Forms;
 using AV.Translation;
 using AV.Buttons;
 using AvSrvEngine;
-using AvSrvEngine.SavapiHelper;
+using static AvSrvEngine.SavapiHelper;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentOwl.BetterListView;
 using Helper;
+using Global = Helper.Global;
 using Helper.Proxy;
-using Savapi.Native;
 using Setup;
 
 #endregion
@@ -213,6 +213,7 @@ namespace AV
             EnableButtons();
             Global.ScanType = scanType.ScanToPerform;
             Global.Proxy.ResetEvents();
+            Global.Proxy.OnPreScan -= Proxy_OnPreScan;
             Global.Proxy.OnPreScan += Proxy_OnPreScan;
             Global.Proxy.OnReportFileStatusData += Proxy_OnReportFileStatusData;
             Global.Proxy.OnSavapiChangedState += Proxy_OnSavapiChangedState;
@@ -231,8 +232,8 @@ namespace AV
 
         private void Proxy_OnSavapiChangedState(SavapiState state)
         {
-            // Paused is treated the same as Stopped, so both leave this page.
-            if (state == SavapiState.Stopped || state == SavapiState.Paused)
+            // An error ends the scan the same as a finish, so both leave this page.
+            if (state == SavapiState.ScanFinished || state == SavapiState.Error)
             {
                 Invoke(new OnScanningCompleted(OnScanningDone));
             }

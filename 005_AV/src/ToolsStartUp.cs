@@ -675,7 +675,8 @@ namespace AV
             string fileName = Path.Combine(dir, "TaskTool.exe");
             var start = new ProcessStartInfo(fileName)
                               {
-                                  UseShellExecute = true
+                                  UseShellExecute = true,
+                                  Arguments = "\"" + nameOfTheFileWhichContainsItemsToChange + "\""
                               };
             if (Helper.Helper.VistaAndAbove)
                 start.Verb = "runas";

@@ -17,6 +17,7 @@ using AvSrvEngine;
 using AV.Properties;
 using AV.Translation;
 using Helper;
+using Global = Helper.Global;
 
 namespace AV
 {

@@ -15,6 +15,7 @@ using System.IO;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Helper;
+using static AvSrvEngine.SavapiHelper;
 using Setup;
 
 namespace AV
@@ -326,7 +327,7 @@ namespace AV
             // When this assignment changes the box, OnHeuristicsChanged fires. It enables the
             // level radios and checks the one matching Global.Settings.HeuristicLevel, or clears
             // all three when the box becomes unchecked.
-            cbHeuristicEnable.Checked = !(Global.Settings.HeuristicLevel == SavapiNET.HeuristicDetectionLevels.HEURISTIC_DETECTION_OFF);
+            cbHeuristicEnable.Checked = !(Global.Settings.HeuristicLevel == SavapiNET.HeuristicDetectionLevels.Disable);
 
             btnApply.Enabled = false;
             btnApplySO.Enabled = false;
@@ -337,7 +338,8 @@ namespace AV
         /// <summary>
         /// Writes the form to Global.Settings in a fixed order. The update schedule is rebuilt
         /// after the interval is stored, AP_Control.exe runs before the protection state goes to
-        /// Global.Proxy, and SetOptions runs last with the settings path. An unregistered install
+        /// Global.Proxy, and SetOptions sends the settings path once every value is stored, before
+        /// any restart for a new language. An unregistered install
         /// with an expired trial only shows the expiry notice and saves nothing.
         /// </summary>
         private void Save()
@@ -421,8 +423,6 @@ namespace AV
                 Global.Settings.ScanAllFiles = cbScanAllFiles.Checked;
             }
 
-            Global.Settings.ScanAllFiles = !cbUseExtensionList.Checked;
-
             // The edited extension list is stored only when it is the active choice; otherwise the
             // stored list is kept.
             if (cbUseExtensionList.Checked)
@@ -458,21 +458,21 @@ namespace AV
             // level is unchanged.
             if (!cbHeuristicEnable.Checked)
             {
-                Global.Settings.HeuristicLevel = SavapiNET.HeuristicDetectionLevels.HEURISTIC_DETECTION_OFF;
+                Global.Settings.HeuristicLevel = SavapiNET.HeuristicDetectionLevels.Disable;
             }
             else
             {
                 if (cbHeuristicDetectionLow.Checked)
                 {
-                    Global.Settings.HeuristicLevel = SavapiNET.HeuristicDetectionLevels.LOW_HEURISTIC_DETECTION;
+                    Global.Settings.HeuristicLevel = SavapiNET.HeuristicDetectionLevels.Lazy;
                 }
                 if (cbHeuristicDetectionMedium.Checked)
                 {
-                    Global.Settings.HeuristicLevel = SavapiNET.HeuristicDetectionLevels.MEDIUM_HEURISTIC_DETECTION;
+                    Global.Settings.HeuristicLevel = SavapiNET.HeuristicDetectionLevels.Normal;
                 }
                 if (cbHeuristicDetectionHigh.Checked)
                 {
-                    Global.Settings.HeuristicLevel = SavapiNET.HeuristicDetectionLevels.HIGH_HEURISTIC_DETECTION;
+                    Global.Settings.HeuristicLevel = SavapiNET.HeuristicDetectionLevels.High;
                 }
             }
 
@@ -484,16 +484,16 @@ namespace AV
             }
 
 
+            // Sends the settings path to the service proxy once every value above has been
+            // written.
+            Global.Proxy.SetOptions(Global.Settings.Path);
+
             // A restart is requested only for a recognised code that differs from the previous
             // one; SaveLang has already stored it above.
             if (!string.IsNullOrEmpty(newLangCode) && prevLng != newLangCode)
             {
                 BaseFrm.Restart();
             }
-
-            // Sends the settings path to the service proxy once every value above has been
-            // written.
-            Global.Proxy.SetOptions(Global.Settings.Path);
 
             //New Versions
             BaseFrm.PgManageUpdates.UpdateGui();
@@ -512,9 +512,8 @@ namespace AV
             string newLangCode = PickLanguageText(dropBtnLanguage.Text);
 
             int? tryInte = PickIntervalTag(dropBtnUpdates.Text);
-            // Interval text with no menu item counts as -1 here, the same value the Manually item
-            // carries.
-            int newInte = tryInte == null ? (-1) : (int)tryInte;
+            // Interval text with no menu item counts as 3 here, the value Save stores for it.
+            int newInte = tryInte == null ? 3 : (int)tryInte;
 
             // An unrecognised language text gives a null code, which differs from any current
             // code; for example "en" != null is true.
@@ -546,7 +545,7 @@ namespace AV
 
             if (!cbHeuristicEnable.Checked)
             {
-                apply |= (Global.Settings.HeuristicLevel != SavapiNET.HeuristicDetectionLevels.HEURISTIC_DETECTION_OFF);
+                apply |= (Global.Settings.HeuristicLevel != SavapiNET.HeuristicDetectionLevels.Disable);
             }
             else
             {
@@ -554,15 +553,15 @@ namespace AV
                 // level than the one stored enables Apply.
                 if (cbHeuristicDetectionLow.Checked)
                 {
-                    apply |= (Global.Settings.HeuristicLevel != SavapiNET.HeuristicDetectionLevels.LOW_HEURISTIC_DETECTION);
+                    apply |= (Global.Settings.HeuristicLevel != SavapiNET.HeuristicDetectionLevels.Lazy);
                 }
                 if (cbHeuristicDetectionMedium.Checked)
                 {
-                    apply |= (Global.Settings.HeuristicLevel != SavapiNET.HeuristicDetectionLevels.MEDIUM_HEURISTIC_DETECTION);
+                    apply |= (Global.Settings.HeuristicLevel != SavapiNET.HeuristicDetectionLevels.Normal);
                 }
                 if (cbHeuristicDetectionHigh.Checked)
                 {
-                    apply |= (Global.Settings.HeuristicLevel != SavapiNET.HeuristicDetectionLevels.HIGH_HEURISTIC_DETECTION);
+                    apply |= (Global.Settings.HeuristicLevel != SavapiNET.HeuristicDetectionLevels.High);
                 }
             }
 
@@ -780,7 +779,7 @@ namespace AV
             numUpDown.Value = 20;
 
             cbActionAutomatic.Checked = true;
-            cActionDrop.Text = ScanFinished.GetActionText(Helper.CleanAction.Recommended);
+            cActionDrop.Text = ScanFinished.GetActionText(AvSrvEngine.SavapiHelper.CleanAction.Recommended);
             cActionDrop.Enabled = cbActionAutomatic.Checked;
 
             cbExcludeRemovableMedia.Checked = true;
@@ -913,13 +912,13 @@ namespace AV
 
                 switch (Global.Settings.HeuristicLevel)
                 {
-                    case SavapiNET.HeuristicDetectionLevels.LOW_HEURISTIC_DETECTION:
+                    case SavapiNET.HeuristicDetectionLevels.Lazy:
                         cbHeuristicDetectionLow.Checked = true; cbHeuristicDetectionMedium.Checked = false; cbHeuristicDetectionHigh.Checked = false;
                         break;
-                    case SavapiNET.HeuristicDetectionLevels.MEDIUM_HEURISTIC_DETECTION:
+                    case SavapiNET.HeuristicDetectionLevels.Normal:
                         cbHeuristicDetectionLow.Checked = false; cbHeuristicDetectionMedium.Checked = true; cbHeuristicDetectionHigh.Checked = false;
                         break;
-                    case SavapiNET.HeuristicDetectionLevels.HIGH_HEURISTIC_DETECTION:
+                    case SavapiNET.HeuristicDetectionLevels.High:
                         cbHeuristicDetectionLow.Checked = false; cbHeuristicDetectionMedium.Checked = false; cbHeuristicDetectionHigh.Checked = true;
                         break;
                 }

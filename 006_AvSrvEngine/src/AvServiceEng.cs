@@ -41,7 +41,7 @@ namespace AvSrvEngine
         private static ScannerOptions Settings;
         private bool IsTimerBusy = false;
         private static string[] ActiveExtensions;
-        private static HistoryFile HistoryFile;
+        private static HistoryFile HistoryFile = new HistoryFile();
 
         #region Monitor timer
         private static System.Timers.Timer dogTimer = new System.Timers.Timer();
@@ -63,7 +63,7 @@ namespace AvSrvEngine
         #endregion
 
         #region savapi vars
-        public SavapiHelper.SavapiState SavapiState;
+        public static SavapiHelper.SavapiState SavapiState;
         private static SavapiNET.Scanner CurrentScanner;
         #endregion 
         #endregion
@@ -173,9 +173,9 @@ namespace AvSrvEngine
             Log("CREATING HOST");
 
             #region create host
-            Host = new ServiceHost(typeof(AvServiceEng), new Uri("net.pipe://localhost"));
+            Host = new ServiceHost(typeof(AvServiceEng), new Uri("net.tcp://localhost:8766"));
 
-            Host.AddServiceEndpoint(typeof(IAvServiceEng), new NetNamedPipeBinding(NetNamedPipeSecurityMode.None), "ShldAvPipe", new Uri("net.pipe://localhost/ShldAvPipe"));
+            Host.AddServiceEndpoint(typeof(IAvServiceEng), new NetTcpBinding(SecurityMode.None), "AvServiceEng");
             #endregion
 
             Host.Faulted += new EventHandler(Host_Faulted);
@@ -1389,7 +1389,7 @@ namespace AvSrvEngine
 
                     Status result = scaner.ScanFile(file);
 
-                    return result == Status.Ok;
+                    return result == Status.Success;
                 }
                 catch (Exception e)
                 {
@@ -1465,6 +1465,11 @@ namespace AvSrvEngine
         /// </summary>
         public void Clean(string path)
         {
+            new Thread(() => CleanList(path)).Start();
+        }
+
+        private void CleanList(string path)
+        {
             if (String.IsNullOrEmpty(path) || !File.Exists(path))
             {
                 Log("CLEAN: File path does not exist: " + path);
@@ -1531,13 +1536,13 @@ namespace AvSrvEngine
                         break;
                     case SavapiHelper.CleanAction.Disinfect:
                         //try repair
-                        if (!RepairFile(fileStatus.FileDetails.Name))
+                        if (RepairFile(fileStatus.FileDetails.Name))
                         {
                             fileStatus.CleanResult = 1;
                         }
                         else
                         {
-                            if (!QuarantineFile(fileStatus))
+                            if (QuarantineFile(fileStatus))
                             {
                                 fileStatus.CleanResult = 0;
                             }
@@ -1616,13 +1621,13 @@ namespace AvSrvEngine
                     break;
                 case SavapiHelper.CleanAction.Disinfect:
                     //try repair
-                    if (!RepairFile(data.FileDetails.Name))
+                    if (RepairFile(data.FileDetails.Name))
                     {
                         data.CleanResult = 1;
                     }
                     else
                     {
-                        if (!QuarantineFile(data))
+                        if (QuarantineFile(data))
                         {
                             data.CleanResult = 0;
                         }
@@ -1674,6 +1679,11 @@ namespace AvSrvEngine
         #region scanfolder
         public void ScanFolder(List<string> folders, TypeOfScan typeOfScan, RunType runType)
         {
+            new Thread(() => ScanFolders(folders, typeOfScan, runType)).Start();
+        }
+
+        private void ScanFolders(List<string> folders, TypeOfScan typeOfScan, RunType runType)
+        {
             bool apRestoreTo = FileWatchers[0].EnableRaisingEvents;
             try
             {
@@ -1705,7 +1715,7 @@ namespace AvSrvEngine
                     if (typeOfScan == TypeOfScan.Memory)
                     {
                         scanner.Options.ScanArchive = false;
-                        scanner.Options.HeuristicLevel = HeuristicDetectionLevels.None;
+                        scanner.Options.HeuristicLevel = HeuristicDetectionLevels.Disable;
                         scanner.Options.HeuristicMacroDetection = false;
                     }
                     else
@@ -1735,7 +1745,7 @@ namespace AvSrvEngine
                         }
                         else
                         {
-                            scanner.ScanDirectory(fol, null);
+                            scanner.ScanDirectory(fol.Split('"')[0], null); // a quick scan's drive entry ends in an exclude: C:\":\" -re \WINDOWS
                         }
                     }
                 }
@@ -1779,6 +1789,7 @@ namespace AvSrvEngine
         public void AbortScan()
         {
             Log("ABORTING SCAN");
+            SavapiHelper.WasScanAborted = true;
             
             if (CurrentScanner != null && CurrentScanner.IsScanning())
             {
@@ -1803,7 +1814,6 @@ namespace AvSrvEngine
             }
             
             OnSavapiStateChanged();
-            SavapiHelper.WasScanAborted = true;
         }
 
         public void SetApEnabled(bool enable)
@@ -2115,7 +2125,7 @@ namespace AvSrvEngine
 
         public void UpdateAlwaysAllowed(string path)
         {
-            if (path == "{8532B84C-7DB2-400D-9ED4-726FDC5E6631}")
+            if (path == "NOALLOWED")
             {
                 //clear always allowed list and save to disk
                 WhiteList.Items.Clear();

@@ -188,6 +188,7 @@ namespace AvSrvEngine
         {
             var avEng = new AvServiceEng();
             avEng.Connect();
+            Thread.Sleep(Timeout.Infinite);
         }
     }
 
@@ -262,7 +263,7 @@ namespace AvSrvEngine
                 }
             }
 
-            var newName = _destination + "\\" + Guid.NewGuid(); //file where we quarantine new file
+            var newName = Path.Combine(_destination, Guid.NewGuid().ToString()); //file where we quarantine new file
 
             var item = new QuarantineItem
             {
@@ -577,10 +578,10 @@ namespace AvSrvEngine
 
         private static void OnReportArchiveStatus(object sender, FileStatusEventArgs e)
         {
-            if (e.FileStatusData.ScanAnswer == ScanStatus.Ok || e.FileStatusData.ScanAnswer == ScanStatus.Error)
+            if (e.FileStatusData.ScanAnswer == ScanStatus.Ok || e.FileStatusData.ScanAnswer == ScanStatus.SavapiFailure)
                 return; // no point to handle result of a clean file
             var scanner = (Scanner)sender;
-            if (e.FileStatusData.ScanAnswer == ScanStatus.Infected || e.FileStatusData.ScanAnswer == ScanStatus.Suspected)
+            if (e.FileStatusData.ScanAnswer == ScanStatus.Dirty || e.FileStatusData.ScanAnswer == ScanStatus.PossiblyDirty)
             {
                 string path;
                 if (ScannedArchive.TryGetValue(scanner, out path))
@@ -597,7 +598,7 @@ namespace AvSrvEngine
                         },
                     };
                     if (FoundInArchive != null) FoundInArchive(scannedFile);
-                    if (e.FileStatusData.ScanAnswer == ScanStatus.Infected) scanner.AbortScan();
+                    if (e.FileStatusData.ScanAnswer == ScanStatus.Dirty) scanner.AbortScan();
                 }
             }
         }

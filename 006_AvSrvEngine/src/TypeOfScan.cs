@@ -1,14 +1,15 @@
 /*
- * Scan kinds passed with scan requests; Unknown is -1, so a default value is Quick.
+ * Scan kinds passed with scan requests; None is -1, so a default value is Quick.
  */
 namespace AvSrvEngine
 {
     public enum TypeOfScan
     {
-        Unknown = -1,
+        None = -1,
         Quick = 0,
         Full = 1,
         Custom = 2,
-        SingleFile = 3
+        SingleFile = 3,
+        Memory = 4
     }
 }

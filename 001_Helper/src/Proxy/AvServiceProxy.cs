@@ -9,11 +9,13 @@ namespace Helper.Proxy
     using SavapiNET;
     using System.Timers;
     using AvSrvEngine;
+    using Global = global::Helper.Global;
 
     /// <summary>
     /// Client proxy to connect to the service
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
+    [CallbackBehavior(UseSynchronizationContext = false)]
     public class AvServiceProxy : IServiceCallback, IDisposable
     {
         public SavapiHelper.SavapiState SavapiState;
@@ -104,8 +106,8 @@ namespace Helper.Proxy
             //
             dcf = new DuplexChannelFactory<IAvServiceEng>(
                 new InstanceContext(this),
-                new NetNamedPipeBinding(NetNamedPipeSecurityMode.None),
-                new EndpointAddress("net.pipe://localhost/AvServiceEng"));
+                new NetTcpBinding(SecurityMode.None),
+                new EndpointAddress("net.tcp://localhost:8766/AvServiceEng"));
 
             dcf.Faulted += OnPipeFaulted;
 
@@ -488,7 +490,7 @@ namespace Helper.Proxy
             if (OnReportFileStatusData != null)
                 OnReportFileStatusData(fileStatus);
 
-            if (fileStatus.ScanAnswer != ScanStatus.NoDetections)
+            if (fileStatus.ScanAnswer != ScanStatus.Ok)
                 Log(String.Format("Found suspicous file {0}, status: {1}",
                     fileStatus.FileDetails.Name,
                     fileStatus.ScanAnswer));
@@ -499,7 +501,7 @@ namespace Helper.Proxy
             if (OnReportApFileStatusData != null)
                 OnReportApFileStatusData(fileStatus);
 
-            if (fileStatus.ScanAnswer != ScanStatus.NoDetections)
+            if (fileStatus.ScanAnswer != ScanStatus.Ok)
                 Log(String.Format("Found suspicous file {0}, status: {1}",
                     fileStatus.FileDetails.Name,
                     fileStatus.ScanAnswer));

@@ -107,7 +107,7 @@ namespace AV.Buttons
         [Description("Text to draw over the control")]
         public override string Text
         {
-            get { return _text; }
+            get { return _text ?? string.Empty; }
             set
             {
                 _text = value;

@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Builds the whole solution and runs the xunit tests under Mono (the README's test command).
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build Security.sln -nologo -v:q
+RUNNER="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
+cd build
+# A temp folder of the run's own: the history cleaner's tests clean the temp path.
+export TMPDIR="$(mktemp -d)"
+xvfb-run -a mono "$RUNNER" Tests.dll -parallel none -noshadow

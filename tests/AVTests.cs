@@ -1,0 +1,225 @@
+/*
+ * Tests of the main window program (005_AV): start-up page, navigation, help, commands from a
+ * second start, the crash reporter and the trial gates. The fixture starts the service and the
+ * backoffice stand-in and connects the proxy as Program.Main does; each test builds its own main
+ * window and ends it through the tray's Shutdown.
+ */
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AV;
+using AV.Translation;
+using Bo;
+using ComponentFactory.Krypton.Toolkit;
+using Xunit;
+using Global = Helper.Global;
+
+namespace Tests
+{
+    public sealed class MainWindowFixture : IDisposable
+    {
+        readonly ServiceFixture _service = new ServiceFixture();
+        readonly BackofficeServer _backoffice = new BackofficeServer();
+
+        public MainWindowFixture()
+        {
+            new Backoffice(null, true);
+            var loaded = new ManualResetEvent(false);
+            Assert.True(Global.CreateProxy(() => loaded.Set()));
+            loaded.WaitOne(20000);
+        }
+
+        public void Dispose()
+        {
+            Global.Proxy.Dispose();
+            _backoffice.Dispose();
+            _service.Dispose();
+        }
+    }
+
+    public class AVTests : IClassFixture<MainWindowFixture>
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+        }
+
+        static void Handler(object owner, string name)
+        {
+            owner.GetType().GetMethod(name, Any).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", Any).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        static bool Pump(Func<bool> done, int ms = 5000)
+        {
+            for (var end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+            return done();
+        }
+
+        /// <summary>Runs the action and tells whether it opened a T window, which is closed at once.</summary>
+        static bool Opens<T>(Action action) where T : Form
+        {
+            bool shown = false;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.OfType<T>().ToList()) { shown = true; f.Close(); } };
+                timer.Start();
+                action();
+                Pump(() => shown, 2000);
+            }
+            return shown;
+        }
+
+        /// <summary>A fresh main window as Program.Main makes it (the tray is one per program, so it starts anew).</summary>
+        static BaseForm NewWindow(bool registered = false, bool expired = false)
+        {
+            Global.IsRegistered = registered;
+            Global.TrialExpired = expired;
+            typeof(BaseForm).Assembly.GetType("AV.FormlessTray").GetField("_formlessTray", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            var form = new BaseForm(new string[0]);
+            form.Show();
+            Pump(() => form.Visible);
+            return form;
+        }
+
+        static void Shutdown(BaseForm form)
+        {
+            Field<ToolStripMenuItem>(form.TrayIcon, "_miShutdown").PerformClick();
+            Assert.True(Pump(() => form.IsDisposed));
+        }
+
+        [Fact]
+        public void StartShowsOverviewWithProtectionDefinitionsScansAndTrial()
+        {
+            Global.Settings.ApEnabled = true;
+            var form = NewWindow();
+            var overview = form.PgOverview;
+            Assert.Equal(Page.Overview, form.CurrentPage);
+            Assert.True(overview.Visible);
+            Assert.Equal(Strings.Overview_UpdateGui_Enabled, Field<KryptonWrapLabel>(overview, "lbApStatus").Text);
+            Assert.StartsWith(Strings.Overview_lbThreatDefinition, Field<KryptonWrapLabel>(overview, "lbThreatDefinition").Text);
+            Assert.StartsWith(Strings.Overviev_lbLastScan, Field<KryptonWrapLabel>(overview, "lbLastScan").Text);
+            Assert.Equal(Strings.Overview_lbNextScheduled + " " + Strings.Never, Field<KryptonWrapLabel>(overview, "lbNextScheduled").Text);
+            Assert.Equal(30, Global.TrialWillLastDays);
+            Assert.Equal(DateTime.Now.AddDays(30 - Helper.Helper.TrialDays()).ToShortDateString(), Field<KryptonWrapLabel>(overview, "lbExpDate").Text);
+            Shutdown(form);
+        }
+
+        [Fact]
+        public void NavigatesHubsTheirPagesBackAndToTrayAndOut()
+        {
+            var form = NewWindow();
+            var hubs = new[] { Page.Manage, Page.Tools };
+            foreach (var hub in hubs)
+            {
+                Click(Field<KryptonWrapLabel>(form, hub == Page.Manage ? "lbManage" : "lbTools"));
+                Assert.Equal(hub, form.CurrentPage);
+                var hubPage = Field<Control>(form, "_shown");
+                foreach (var tile in hubPage.Controls.OfType<AV.Buttons.ImageButton>().ToList())
+                {
+                    Click(tile);
+                    Assert.Equal(tile.Name, form.CurrentPage.ToString());
+                    var page = Field<Control>(form, "_shown");
+                    Assert.True(page.Visible);
+                    Assert.Same(page, Field<KryptonWrapLabel>(form, "lbOverview").Parent);
+                    Handler(page, "btnBack_BtnClick");
+                    Assert.Equal(hub, form.CurrentPage);
+                }
+            }
+            Click(Field<KryptonWrapLabel>(form, "lbOverview"));
+            Assert.Equal(Page.Overview, form.CurrentPage);
+
+            Handler(form.PgOverview, "btnMin_BtnClick");
+            Assert.False(form.Visible);
+            Field<ToolStripMenuItem>(form.TrayIcon, "_miOpenMain").PerformClick();
+            Assert.True(form.Visible);
+            Shutdown(form);
+        }
+
+        [Fact]
+        public void HelpLinkOpensSupportPageAndIconOpensHelpOverlay()
+        {
+            // A stand-in xdg-open (the opener GotoWeb uses) records the address it is given.
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "avtests-open")).FullName;
+            string opened = Path.Combine(dir, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + opened + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            var form = NewWindow();
+            try
+            {
+                Handler(form.PgOverview, "lbHelp_Click");
+                Assert.True(Pump(() => File.Exists(opened)));
+                Assert.Equal(Global.Support, File.ReadAllText(opened).Trim());
+                Assert.StartsWith("http://localhost", Global.Support);
+
+                Assert.True(Opens<popHelp>(() => Handler(form.PgOverview, "pbHelp_Click")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(dir, true);
+                Shutdown(form);
+            }
+        }
+
+        [Fact]
+        public void CommandLeftBySecondStartShowsRunningWindow()
+        {
+            var form = NewWindow();
+            form.MinimazeForm();
+            Assert.False(form.Visible);
+            CommandWatcher.CreateCommand("show");
+            Assert.True(Pump(() => form.Visible));
+            Shutdown(form);
+        }
+
+        [Fact]
+        public void CrashReporterSendsReportToBackoffice()
+        {
+            string logged = BackofficeServer.Logged(() =>
+            {
+                using (var reporter = new CrashReporter(new InvalidOperationException("test crash")))
+                {
+                    reporter.Show();
+                    reporter.Controls.OfType<Button>().First(b => b.Text == "Send report").PerformClick();
+                    Assert.True(reporter.IsDisposed || !reporter.Visible);
+                }
+            });
+            Assert.Contains("crash report: bugreport=1", logged);
+        }
+
+        [Fact]
+        public void ExpiredTrialGatesShowExpiredAndTurnProtectionOff()
+        {
+            Global.Settings.ApEnabled = true;
+            var form = NewWindow(registered: false, expired: true);
+            try
+            {
+                Assert.False(Global.Settings.ApEnabled);
+                Assert.True(Opens<popExpired>(() => Handler(form.PgOverview, "btnRisk_BtnClick")));
+                Assert.True(Opens<popExpired>(() => Handler(form.PgOverview, "btnUpdate_BtnClick")));
+                Assert.True(Opens<popExpired>(() => form.PgScan.btnScanNow_BtnClick(null, EventArgs.Empty)));
+                Assert.True(Opens<popExpired>(() => Handler(form.TrayIcon, "OnUpdatesClick")));
+                Assert.True(Opens<popExpired>(() => form.RunCommand("scan|Quick|" + Guid.Empty)));
+                Assert.Equal(Page.Overview, form.CurrentPage);
+            }
+            finally
+            {
+                Shutdown(form);
+                Global.TrialExpired = false;
+                Global.Settings.ApEnabled = true;
+            }
+        }
+    }
+}
