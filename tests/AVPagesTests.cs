@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AvSrvEngine;
+using Global = Helper.Global;
 using AV;
 using AV.History;
 using ComponentFactory.Krypton.Toolkit;
@@ -296,10 +297,21 @@ namespace Tests
 
 namespace Tests
 {
-    /// <summary>Cleaning the scan results through the running service.</summary>
-    public class AVCleaningTests : IClassFixture<ServiceFixture>
+    /// <summary>The dialogs that reach the running service, with the main window's proxy.</summary>
+    public class AVServiceDialogsTests : IClassFixture<MainWindowFixture>
     {
         const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+        }
+
+        static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, Any).Invoke(owner, args);
+        }
 
         static AvSrvEngine.FileStatusDataSer Issue(string file, bool chosen)
         {
@@ -318,28 +330,62 @@ namespace Tests
             string chosen = Path.Combine(dir, "chosen.com"), left = Path.Combine(dir, "left.com");
             File.WriteAllText(chosen, Eicar);
             File.WriteAllText(left, Eicar);
-            Assert.True(Helper.Global.CreateProxy(() => { }));
+            var issues = Global.Proxy.FoundIssues;
+            issues.Clear();
+            issues.Add(Issue(chosen, true));
+            issues.Add(Issue(left, false));
+            using (var pop = new popCleaning())
+            using (var timeout = new System.Windows.Forms.Timer { Interval = 30000 })
+            {
+                timeout.Tick += (s, e) => pop.Close();
+                timeout.Start();
+                pop.ShowDialog();
+            }
+            Assert.Equal(0, issues[0].CleanResult);
+            Assert.Equal(-1, issues[1].CleanResult);
+            Assert.False(File.Exists(chosen));
+            Assert.True(File.Exists(left));
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void SettingsDialogSavesWhatItShowsAndTheServiceLoadsIt()
+        {
+            Global.IsRegistered = true;
+            typeof(BaseForm).Assembly.GetType("AV.FormlessTray").GetField("_formlessTray", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            var main = new BaseForm(new string[0]);
+            var settings = Global.Settings;
+            var level = settings.HeuristicLevel;
+            var action = settings.CleanAction;
+            int interval = settings.DefinitionsUpdateInterval;
             try
             {
-                Helper.Global.Proxy.FoundIssues.Clear();
-                Helper.Global.Proxy.FoundIssues.Add(Issue(chosen, true));
-                Helper.Global.Proxy.FoundIssues.Add(Issue(left, false));
-                using (var pop = new popCleaning())
-                using (var timeout = new System.Windows.Forms.Timer { Interval = 30000 })
-                {
-                    timeout.Tick += (s, e) => pop.Close();
-                    timeout.Start();
-                    pop.ShowDialog();
-                }
-                Assert.Equal(0, Helper.Global.Proxy.FoundIssues[0].CleanResult);
-                Assert.Equal(-1, Helper.Global.Proxy.FoundIssues[1].CleanResult);
-                Assert.False(File.Exists(chosen));
-                Assert.True(File.Exists(left));
+                var pop = new popSettings(null, main);
+                Field<KryptonCheckBox>(pop, "cbHeuristicEnable").Checked = true;
+                Field<KryptonCheckBox>(pop, "cbHeuristicDetectionLow").Checked = true;
+                Field<KryptonCheckBox>(pop, "cbHeuristicDetectionHigh").Checked = true;
+                Assert.False(Field<KryptonCheckBox>(pop, "cbHeuristicDetectionLow").Checked);
+                Field<KryptonCheckBox>(pop, "cbActionAutomatic").Checked = true;
+                Field<KryptonDropButton>(pop, "cActionDrop").Text = ScanFinished.GetActionText(AvSrvEngine.SavapiHelper.CleanAction.Delete);
+                Field<KryptonDropButton>(pop, "dropBtnUpdates").Text = (string)Call(pop, "PickIntervalText", 12);
+                Assert.True((bool)Call(pop, "ValidateApply"));
+
+                Call(pop, "btnApply_BtnClick", null, EventArgs.Empty);
+                Assert.False((bool)Call(pop, "ValidateApply"));
+                var saved = new Helper.SavapiOptions();
+                saved.Load(null);
+                Assert.Equal(HeuristicDetectionLevels.High, saved.HeuristicLevel);
+                Assert.Equal(AvSrvEngine.SavapiHelper.CleanAction.Delete, saved.CleanAction);
+                Assert.Equal(12, saved.DefinitionsUpdateInterval);
+                Assert.Contains("HeuristicLevel = High", Global.Proxy.GetOptions());
             }
             finally
             {
-                Helper.Global.Proxy.Dispose();
-                Directory.Delete(dir, true);
+                settings.HeuristicLevel = level;
+                settings.CleanAction = action;
+                settings.DefinitionsUpdateInterval = interval;
+                Global.Proxy.SetOptions(settings.Path);
+                main.CloseFromTray();
             }
         }
     }

@@ -21,22 +21,30 @@ namespace Tests
 {
     public sealed class MainWindowFixture : IDisposable
     {
-        readonly ServiceFixture _service = new ServiceFixture();
         readonly BackofficeServer _backoffice = new BackofficeServer();
+        readonly System.Diagnostics.Process _service;
 
         public MainWindowFixture()
         {
+            var psi = new System.Diagnostics.ProcessStartInfo("unshare", "-m --pid --fork --kill-child --mount-proc mono AvSrvEngine.exe")
+                { WorkingDirectory = BackofficeServer.BuildDir, UseShellExecute = false };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            _service = System.Diagnostics.Process.Start(psi);
             new Backoffice(null, true);
             var loaded = new ManualResetEvent(false);
-            Assert.True(Global.CreateProxy(() => loaded.Set()));
+            for (var end = DateTime.Now.AddSeconds(60); !Global.CreateProxy(() => loaded.Set()); Thread.Sleep(500))
+                Assert.True(DateTime.Now < end);
             loaded.WaitOne(20000);
+            // Real-time detections of other tests' files would open their pop-up over these tests.
+            Global.Settings.ApEnabled = false;
         }
 
         public void Dispose()
         {
             Global.Proxy.Dispose();
             _backoffice.Dispose();
-            _service.Dispose();
+            _service.Kill();
+            _service.WaitForExit();
         }
     }
 
@@ -101,12 +109,11 @@ namespace Tests
         [Fact]
         public void StartShowsOverviewWithProtectionDefinitionsScansAndTrial()
         {
-            Global.Settings.ApEnabled = true;
             var form = NewWindow();
             var overview = form.PgOverview;
             Assert.Equal(Page.Overview, form.CurrentPage);
             Assert.True(overview.Visible);
-            Assert.Equal(Strings.Overview_UpdateGui_Enabled, Field<KryptonWrapLabel>(overview, "lbApStatus").Text);
+            Assert.Equal(Strings.Overview_UpdateGui_Disabled, Field<KryptonWrapLabel>(overview, "lbApStatus").Text);
             Assert.StartsWith(Strings.Overview_lbThreatDefinition, Field<KryptonWrapLabel>(overview, "lbThreatDefinition").Text);
             Assert.StartsWith(Strings.Overviev_lbLastScan, Field<KryptonWrapLabel>(overview, "lbLastScan").Text);
             Assert.Equal(Strings.Overview_lbNextScheduled + " " + Strings.Never, Field<KryptonWrapLabel>(overview, "lbNextScheduled").Text);
@@ -129,6 +136,8 @@ namespace Tests
                 {
                     Click(tile);
                     Assert.Equal(tile.Name, form.CurrentPage.ToString());
+                    // Pages that load in the background show a wait box until they are done.
+                    Assert.True(Pump(() => !Application.OpenForms.OfType<popPleaseWait>().Any(p => p.Visible), 20000));
                     var page = Field<Control>(form, "_shown");
                     Assert.True(page.Visible);
                     Assert.Same(page, Field<KryptonWrapLabel>(form, "lbOverview").Parent);
@@ -200,6 +209,17 @@ namespace Tests
         }
 
         [Fact]
+        public void StartupRunEntryIsWrittenAndRemovedUnderOneName()
+        {
+            var register = typeof(BaseForm).Assembly.GetType("AV.Program").GetMethod("RegisterInStartup", BindingFlags.NonPublic | BindingFlags.Static);
+            Func<object> entry = () => Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run").GetValue(Setup.LabelSetup.LabelNameNoSpace);
+            register.Invoke(null, new object[] { true });
+            Assert.EndsWith(".exe\" /minimize", (string)entry());
+            register.Invoke(null, new object[] { false });
+            Assert.Null(entry());
+        }
+
+        [Fact]
         public void ExpiredTrialGatesShowExpiredAndTurnProtectionOff()
         {
             Global.Settings.ApEnabled = true;
@@ -218,7 +238,7 @@ namespace Tests
             {
                 Shutdown(form);
                 Global.TrialExpired = false;
-                Global.Settings.ApEnabled = true;
+                Global.Settings.ApEnabled = false;
             }
         }
     }

@@ -1,7 +1,8 @@
 /*
  * Tests of the scanning service: the fixture starts build/AvSrvEngine.exe as the README does (own
- * PID and mount namespace, so the real-time watcher on "/" can start) and drives each job of the
- * service through its WCF contract with a duplex client that records every callback.
+ * PID and mount namespace, so the real-time watcher on "/" can start) and drives each job through
+ * the window program's client, Helper's AvServiceProxy, recording the events it raises. Calls the
+ * proxy has no wrapper for (ScanFile, GetState) go over a second, unsubscribed channel.
  */
 using System;
 using System.Collections.Concurrent;
@@ -13,6 +14,8 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
 using System.Threading;
 using AvSrvEngine;
+using Helper;
+using Helper.Proxy;
 using SavapiNET;
 using Xunit;
 using State = AvSrvEngine.SavapiHelper.SavapiState;
@@ -57,7 +60,8 @@ namespace Tests
         public static readonly string BuildDir = AppDomain.CurrentDomain.BaseDirectory;
         public static readonly string DataDir = Path.Combine(BuildDir, "Security");
         public readonly ServiceCallbacks Events = new ServiceCallbacks();
-        public IAvServiceEng Service;
+        public readonly AvServiceProxy Proxy = new AvServiceProxy();
+        public readonly IAvServiceEng Channel;
         private readonly Process _process;
 
         public ServiceFixture()
@@ -66,26 +70,24 @@ namespace Tests
                 { WorkingDirectory = BuildDir, UseShellExecute = false };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             _process = Process.Start(psi);
-            var factory = new DuplexChannelFactory<IAvServiceEng>(new InstanceContext(Events),
-                new NetTcpBinding(SecurityMode.None), new EndpointAddress("net.tcp://localhost:8766/AvServiceEng"));
-            for (var end = DateTime.Now.AddSeconds(60); ; Thread.Sleep(500))
-            {
-                try
-                {
-                    Service = factory.CreateChannel();
-                    if (Service.Subscribe(Guid.NewGuid())) return;
-                }
-                catch (Exception e)
-                {
-                    if (DateTime.Now > end || _process.HasExited) throw new Exception("service not reachable", e);
-                    ((ICommunicationObject)Service)?.Abort();
-                }
-            }
+            for (var end = DateTime.Now.AddSeconds(60); !Proxy.Connect(); Thread.Sleep(500))
+                if (DateTime.Now > end || _process.HasExited) throw new Exception("service not reachable");
+            Proxy.OnPreScan += Events.OnSavapiPreScan;
+            Proxy.OnReportFileStatusData += Events.OnSavapiReportFileStatusData;
+            Proxy.OnReportApFileStatusData += Events.OnSavapiApReportFileStatusData;
+            Proxy.OnSavapiChangedState += Events.OnSavapiStateChanged;
+            Proxy.OnCleanCompleted += Events.OnSavapiCleanCompleted;
+            Proxy.OnCleanFileCompleted += Events.OnSavapiCleanFileCompleted;
+            Proxy.OnOptionsLoad += Events.OnOptionsLoaded;
+            Proxy.OnQuarantineComplete += Events.OnQuarantineCompleted;
+            Proxy.OnHistoryComplete += Events.OnHistoryCompleted;
+            Channel = new DuplexChannelFactory<IAvServiceEng>(new InstanceContext(new ServiceCallbacks()),
+                new NetTcpBinding(SecurityMode.None), new EndpointAddress("net.tcp://localhost:8766/AvServiceEng")).CreateChannel();
         }
 
         public void Dispose()
         {
-            try { Service.UnSubscribe(); } catch { }
+            Proxy.Dispose();
             _process.Kill();
             _process.WaitForExit();
         }
@@ -94,13 +96,15 @@ namespace Tests
     public class AvSrvEngineTests : IClassFixture<ServiceFixture>
     {
         private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
-        private readonly IAvServiceEng _service;
+        private readonly AvServiceProxy _proxy;
+        private readonly IAvServiceEng _channel;
         private readonly ServiceCallbacks _events;
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "avsrv-" + Guid.NewGuid().ToString("N"));
 
         public AvSrvEngineTests(ServiceFixture fixture)
         {
-            _service = fixture.Service;
+            _proxy = fixture.Proxy;
+            _channel = fixture.Channel;
             _events = fixture.Events;
             _events.Clear();
             Directory.CreateDirectory(_dir);
@@ -113,25 +117,19 @@ namespace Tests
             return path;
         }
 
-        /// <summary>Scans the folder entries, waits for the end, and returns the infected files reported.</summary>
-        private List<FileStatusDataSer> Scan(TypeOfScan tos, params string[] folders)
+        /// <summary>Runs the scan, waits for its end, and returns the infected files reported.</summary>
+        private List<FileStatusDataSer> Scan(ScanType scanType)
         {
-            _service.ScanFolder(folders.ToList(), tos, RunType.Manual);
+            _events.Clear();
+            _proxy.Scan(scanType, RunType.Manual);
             _events.WaitFor<State>("State", s => s == State.ScanFinished || s == State.Error);
             Assert.Equal(new[] { State.ScanStarted, State.ScanFinished }, _events.Of<State>("State").ToArray());
             return _events.Of<FileStatusDataSer>("Report").ToList();
         }
 
-        private static List<FileStatusDataSer> ReadList(string path)
+        private List<FileStatusDataSer> Scan(params string[] folders)
         {
-            using (var f = File.OpenRead(path)) return (List<FileStatusDataSer>)new BinaryFormatter().Deserialize(f);
-        }
-
-        private string WriteLines(params string[] lines)
-        {
-            var path = Path.Combine(_dir, "list.txt");
-            File.WriteAllLines(path, lines);
-            return path;
+            return Scan(new ScanType(TypeOfScan.Custom, Guid.NewGuid()) { Folders = folders.ToList() });
         }
 
         private static QuarantineItem Quarantined(string originalPath)
@@ -139,11 +137,24 @@ namespace Tests
             return new Quarantine(Path.Combine(ServiceFixture.DataDir, "Quarantine")).Items.FirstOrDefault(q => q.OriginalPath == originalPath);
         }
 
+        private static HistoryFile LastHistoryEntry()
+        {
+            return HistoryFile.Load(new DirectoryInfo(Path.Combine(ServiceFixture.DataDir, "History")).GetFiles()
+                .OrderBy(f => f.LastWriteTime).Last().FullName);
+        }
+
         [Fact]
         public void SubscribeAndWatchdog()
         {
-            Assert.True(_service.Subscribe(Guid.NewGuid()));
-            _events.WaitFor<object>("Watchdog", null, 10);
+            var other = new ServiceCallbacks();
+            var channel = new DuplexChannelFactory<IAvServiceEng>(new InstanceContext(other),
+                new NetTcpBinding(SecurityMode.None), new EndpointAddress("net.tcp://localhost:8766/AvServiceEng")).CreateChannel();
+            try
+            {
+                Assert.True(channel.Subscribe(Guid.NewGuid()));
+                other.WaitFor<object>("Watchdog", null, 10);
+            }
+            finally { Assert.True(_proxy.Subscribe()); }
         }
 
         [Theory]
@@ -154,14 +165,20 @@ namespace Tests
         {
             var bad = NewFile("eicar.com");
             for (var i = 0; i < 13; i++) NewFile("clean" + i + ".txt", "clean " + i);
-            // a quick scan's drive entries carry an exclude after the folder
-            var report = Assert.Single(Scan(tos, tos == TypeOfScan.Quick ? _dir + "\":\\\" -re \\WINDOWS" : _dir));
+            var sid = Guid.NewGuid();
+            File.WriteAllLines(Helper.Helper.ScanFolderListFileSchedulerPrefix + sid, new[] { _dir });
+            var scanType = new ScanType(tos, sid);
+            // quick and full scans cover whole drives; here they get this folder, a quick one with the drive entries' exclude
+            var drive = scanType.Folders.Last();
+            if (tos == TypeOfScan.Quick) scanType.Folders = new List<string> { _dir + drive.Substring(drive.IndexOf('"')) };
+            if (tos == TypeOfScan.Full) scanType.Folders = new List<string> { _dir };
+
+            var report = Assert.Single(Scan(scanType));
             Assert.Equal(bad, report.FileDetails.Name);
             Assert.Equal(ScanStatus.Dirty, report.ScanAnswer);
             Assert.NotEmpty(_events.Of<PreScanFileData>("PreScan"));
-            Assert.Equal(State.ScanFinished, _service.GetState());
-            var history = new DirectoryInfo(Path.Combine(ServiceFixture.DataDir, "History")).GetFiles()
-                .OrderBy(f => f.LastWriteTime).Select(f => HistoryFile.Load(f.FullName)).Last();
+            Assert.Equal(State.ScanFinished, _channel.GetState());
+            var history = LastHistoryEntry();
             Assert.Equal(tos, history.ScanType);
             Assert.Equal(14, history.TotalScanned);
             Assert.Equal(bad, Assert.Single(history.IssueFiles).FileDetails.Name);
@@ -171,7 +188,7 @@ namespace Tests
         public void ScanFileReportsInfectedFile()
         {
             var bad = NewFile("one.com");
-            _service.ScanFile(bad, TypeOfScan.SingleFile, RunType.Manual);
+            _channel.ScanFile(bad, TypeOfScan.SingleFile, RunType.Manual);
             Assert.Equal(ScanStatus.Dirty, _events.WaitFor<FileStatusDataSer>("Report", r => r.FileDetails.Name == bad).ScanAnswer);
             _events.WaitFor<State>("State", s => s == State.ScanFinished);
         }
@@ -179,15 +196,15 @@ namespace Tests
         [Fact]
         public void AbortScanStopsRunningScan()
         {
-            // Mono's net.tcp channel reads one message per 50 ms, so the service's callbacks pace the scan
-            const int count = 1000;
+            // Mono's net.tcp channel reads one message per 50 ms, so a full scan, which reports every 13th file, keeps the queue short
+            const int count = 5000;
             for (var i = 0; i < count; i++) NewFile("f" + i + ".txt", "clean");
-            _service.ScanFolder(new List<string> { _dir }, TypeOfScan.Custom, RunType.Manual);
+            _proxy.Scan(new ScanType(TypeOfScan.Full) { Folders = new List<string> { _dir } }, RunType.Manual);
             _events.WaitFor<PreScanFileData>("PreScan");
-            _service.AbortScan();
+            _proxy.AbortScan();
             _events.WaitFor<State>("State", s => s == State.ScanFinished, 120);
-            Assert.Equal(State.ScanFinished, _service.GetState());
-            Assert.InRange(_events.Of<PreScanFileData>("PreScan").Count(), 1, count - 1);
+            Assert.Equal(State.ScanFinished, _channel.GetState());
+            Assert.InRange(_events.Of<PreScanFileData>("PreScan").Count(), 1, count / 13 - 1);
             Assert.Equal(new[] { State.ScanStarted, State.ScanFinished }, _events.Of<State>("State").ToArray());
         }
 
@@ -196,14 +213,13 @@ namespace Tests
         {
             var files = new[] { "quarantine.com", "disinfect.com", "delete.com", "ignore.com" }
                 .Select(n => NewFile(n, n == "disinfect.com" ? "head SECURITY-STANDIN-REPAIRABLE-VIRUS tail" : Eicar)).ToList();
-            var found = Scan(TypeOfScan.Custom, _dir).OrderBy(r => files.IndexOf(r.FileDetails.Name)).ToList();
+            var found = Scan(_dir).OrderBy(r => files.IndexOf(r.FileDetails.Name)).ToList();
             for (var i = 0; i < found.Count; i++) { found[i].Checked = true; found[i].Action = i; }
-            var list = Path.Combine(_dir, "CleanIssues.tmp");
-            using (var f = File.Create(list)) new BinaryFormatter().Serialize(f, found);
+            _proxy.FoundIssues = found;
 
-            _service.Clean(list);
-            Assert.Equal(list, _events.WaitFor<string>("CleanCompleted"));
-            Assert.Equal(new[] { 0, 1, 2, 3 }, ReadList(list).Select(r => r.CleanResult).ToArray());
+            _proxy.Clean();
+            var list = _events.WaitFor<string>("CleanCompleted");
+            Assert.Equal(new[] { 0, 1, 2, 3 }, AvServiceEng.DeserializeValues(list).Select(r => r.CleanResult).ToArray());
             Assert.False(File.Exists(files[0]));
             Assert.NotNull(Quarantined(files[0]));
             Assert.Equal("head  tail", File.ReadAllText(files[1]));
@@ -215,18 +231,19 @@ namespace Tests
         public void CleanFileQuarantinesOneFile()
         {
             var bad = NewFile("single.com");
-            var report = Assert.Single(Scan(TypeOfScan.Custom, _dir));
+            var report = Assert.Single(Scan(_dir));
             report.Action = (int)SavapiHelper.CleanAction.Quarantine;
-            _service.CleanFile(report);
+            _proxy.CleanFile(report);
             _events.WaitFor<object>("CleanFileCompleted");
             Assert.False(File.Exists(bad));
             Assert.NotNull(Quarantined(bad));
+            Assert.Equal(TypeOfScan.SingleFile, LastHistoryEntry().ScanType);
         }
 
         [Fact]
         public void RealTimeProtectionReportsNewInfectedFile()
         {
-            _service.SetApEnabled(true);
+            _proxy.SetApEnable(true);
             try
             {
                 // the watcher on "/" needs a while to reach every folder, so new files follow until one is reported
@@ -235,20 +252,23 @@ namespace Tests
                 Assert.Equal(ScanStatus.Dirty, report.ScanAnswer);
                 Assert.StartsWith(Path.Combine(_dir, "new"), report.FileDetails.Name);
             }
-            finally { _service.SetApEnabled(false); }
+            finally { _proxy.SetApEnable(false); }
         }
 
         [Fact]
         public void SetOptionsMergesFileAndGetOptionsReturnsThem()
         {
-            Assert.Contains("ScanArchive = True", _service.GetOptions());
+            Assert.Contains("ScanArchive = True", _proxy.GetOptions());
             _events.WaitFor<object>("OptionsLoaded");
-            _service.SetOptions(WriteLines("ScanArchive = False", "Extensions = .EXE;-.TXT"));
+            var path = Path.Combine(_dir, "Options.xml");
+            File.WriteAllLines(path, new[] { "ScanArchive = False", "Extensions = .EXE;-.TXT" });
+            _proxy.SetOptions(path);
             Thread.Sleep(500);
-            var options = _service.GetOptions();
+            var options = _proxy.GetOptions();
             Assert.Contains("ScanArchive = False", options);
             Assert.Contains("Extensions = .EXE;-.TXT", options);
-            _service.SetOptions(WriteLines("ScanArchive = True"));
+            File.WriteAllLines(path, new[] { "ScanArchive = True" });
+            _proxy.SetOptions(path);
         }
 
         [Fact]
@@ -256,31 +276,28 @@ namespace Tests
         {
             foreach (var allow in new[] { false, true })
             {
-                _events.Clear();
                 var bad = NewFile("restore.com");
-                var report = Assert.Single(Scan(TypeOfScan.Custom, _dir));
-                _service.CleanFile(report);
+                _proxy.CleanFile(Assert.Single(Scan(_dir)));
                 _events.WaitFor<object>("CleanFileCompleted");
                 var item = Quarantined(bad);
 
-                _service.RestoreFromQuarantine(WriteLines(item.QuarantinePath), allow);
+                _proxy.RestoreFromQuarantine(new[] { item.QuarantinePath }, allow);
                 _events.WaitFor<object>("QuarantineCompleted");
                 Assert.Equal(Eicar, File.ReadAllText(bad));
                 Assert.False(File.Exists(item.QuarantinePath));
-                _events.Clear();
-                Assert.Equal(allow ? 0 : 1, Scan(TypeOfScan.Custom, _dir).Count);
+                Assert.Equal(allow ? 0 : 1, Scan(_dir).Count);
             }
-            _service.UpdateAlwaysAllowed("NOALLOWED");
+            _proxy.UpdateAlwaysAllowed(new List<ExcludedItem>());
         }
 
         [Fact]
         public void DeleteFromQuarantineRemovesItem()
         {
             var bad = NewFile("delete.com");
-            _service.CleanFile(Assert.Single(Scan(TypeOfScan.Custom, _dir)));
+            _proxy.CleanFile(Assert.Single(Scan(_dir)));
             _events.WaitFor<object>("CleanFileCompleted");
             var item = Quarantined(bad);
-            _service.DeleteFromQuarantine(WriteLines(item.QuarantinePath));
+            _proxy.DeleteFromQuarantine(new[] { item.QuarantinePath });
             _events.WaitFor<object>("QuarantineCompleted");
             Assert.Null(Quarantined(bad));
         }
@@ -289,9 +306,9 @@ namespace Tests
         public void DeleteFromHistoryRemovesEntry()
         {
             NewFile("clean.txt", "clean");
-            Scan(TypeOfScan.Custom, _dir);
-            var entry = new DirectoryInfo(Path.Combine(ServiceFixture.DataDir, "History")).GetFiles().OrderBy(f => f.LastWriteTime).Last().FullName;
-            _service.DeleteFromHistory(WriteLines(entry));
+            Scan(_dir);
+            var entry = LastHistoryEntry().FilePath;
+            _proxy.DeleteFromHistory(new[] { entry });
             _events.WaitFor<object>("HistoryCompleted");
             Assert.False(File.Exists(entry));
         }
@@ -300,17 +317,13 @@ namespace Tests
         public void UpdateAlwaysAllowedSkipsListedFolderUntilCleared()
         {
             NewFile("allowed.com");
-            var list = Path.Combine(_dir, "always_allowed.txt");
-            using (var f = File.Create(list))
-                new BinaryFormatter().Serialize(f, new List<ExcludedItem> { new ExcludedItem(_dir, AlwaysAllowedType.Folder) });
-            _service.UpdateAlwaysAllowed(list);
-            Assert.Empty(Scan(TypeOfScan.Custom, _dir));
+            _proxy.UpdateAlwaysAllowed(new List<ExcludedItem> { new ExcludedItem(_dir, AlwaysAllowedType.Folder) });
+            Assert.Empty(Scan(_dir));
             var saved = Path.Combine(ServiceFixture.DataDir, "Quarantine", AlwaysAllowed.Name);
             Assert.True(File.Exists(saved));
 
-            _service.UpdateAlwaysAllowed("NOALLOWED");
-            _events.Clear();
-            Assert.Single(Scan(TypeOfScan.Custom, _dir));
+            _proxy.UpdateAlwaysAllowed(new List<ExcludedItem>());
+            Assert.Single(Scan(_dir));
             Assert.False(File.Exists(saved));
         }
     }

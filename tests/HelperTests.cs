@@ -5,7 +5,6 @@ using AvSrvEngine;
 using Helper;
 using Microsoft.Win32.TaskScheduler;
 using SavapiNET;
-using SpyBotVeto;
 using Xunit;
 using Options = Helper.SavapiOptions;
 
@@ -101,11 +100,23 @@ namespace Tests
         }
 
         [Fact]
+        public void InstallerArgumentsGiveThePageFlagsAndVars()
+        {
+            var cmd = new CommandArguments(new[] { "ds#5", "cup", "dp#10", "a=1", "b=2" });
+            Assert.True(cmd.ParseArguments());
+            Assert.Equal("?a=1&b=2", cmd.Vars);
+            Assert.True(cmd.CancelUninstallPage && cmd.DelayPage && !cmd.CancelInstallPage);
+            Assert.Equal(10, cmd.DelayPageMinutes);
+            Assert.False(new CommandArguments(null).ParseArguments());
+            Assert.False(new CommandArguments(new[] { "dp#soon" }).ParseArguments());
+        }
+
+        [Fact]
         public void ScanTypeGivesTheFoldersToScan()
         {
             var quick = new ScanType(TypeOfScan.Quick);
             Assert.Equal(TypeOfScan.Quick, quick.ScanToPerform);
-            Assert.Contains(SpecialFolders.GetPath(SpecialFolder.Desktop), quick.Folders);
+            Assert.Contains(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), quick.Folders);
             Assert.Contains(Path.GetTempPath(), quick.Folders);
 
             var drives = DriveInfo.GetDrives().Where(d => d.IsReady && d.DriveType != DriveType.Removable).Select(d => d.Name);

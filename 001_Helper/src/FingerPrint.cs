@@ -14,8 +14,9 @@ namespace Helper
         {
             get
             {
-                if (File.Exists("/etc/machine-id"))
-                    return new Guid(File.ReadAllText("/etc/machine-id").Trim()).ToString();
+                Guid id;
+                if (File.Exists("/etc/machine-id") && Guid.TryParse(File.ReadAllText("/etc/machine-id").Trim(), out id))
+                    return id.ToString();
                 return Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Cryptography", "MachineGuid", null) as string;
             }
         }

@@ -4,7 +4,7 @@
  * bookkeeping. Per-user values live under HKCU\Software\<LabelNameNoSpace>; the trial's first and last
  * run are kept in two files outside every product folder (the user's config and data folders), so a
  * new install folder, an uninstall or a setting doesn't reset them. Their earliest first run and latest
- * last run count, so removing or back-dating one file changes nothing.
+ * last run count, so removing one file or moving its first run later changes nothing.
  */
 using System;
 using System.Diagnostics;
@@ -26,8 +26,7 @@ namespace Helper
 
         /// <summary>
         /// Changes the product's key (or another key under HKCU), created when missing, and writes it
-        /// out at once, so a process started next sees the change (Mono's registry otherwise writes it
-        /// seconds later).
+        /// out at once, so a process started next sees the change.
         /// </summary>
         static void ChangeKey(Action<RegistryKey> change, string subKey = null)
         {
@@ -83,7 +82,7 @@ namespace Helper
         }
 
         /// <summary>
-        /// Uninstall: removes the product's values (not the trial subkey) and its start-up entry.
+        /// Uninstall: removes the product's registry values and its start-up entry.
         /// </summary>
         public static void DeleteRegistryValues()
         {

@@ -19,7 +19,7 @@ namespace AV
         {
             InitializeComponent();
             lbText.Text = Setup.LabelSetup.LabelName + " ran into an unexpected error. Send an error report so it can be fixed?";
-            tbDetails.Text = ex.ToString(); Console.Error.WriteLine("DEBUGCRASH " + ex);
+            tbDetails.Text = ex.ToString();
         }
 
         private void bnSend_Click(object sender, EventArgs e)

@@ -687,11 +687,11 @@ namespace AV {
 			return (isTrue) ? "1" : "0";
 		}
 		/// <summary>
-		/// Path of AvSvc.settings in AppData, used here only to report whether that file exists.
+		/// Path of the options file (Options.xml), used here only to report whether that file exists.
 		/// </summary>
 		private static string LocationSettings
 		{
-			get { return Path.Combine( Helper.Helper.AppData, "AvSvc.settings" ); }
+			get { return Global.Settings.Path; }
 		}
 		private static string SettingsExists()
 		{

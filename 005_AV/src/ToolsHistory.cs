@@ -157,12 +157,20 @@ namespace AV
         }
         /// <summary>
         /// Runs on the pool thread once FillListAsync returns; EndInvoke rethrows any exception the
-        /// scan raised.
+        /// scan raised, which is logged here: on this thread it would end the program, and it is
+        /// what happens when the page is closed before its scan ends.
         /// </summary>
         private void OnOperationCompleted(IAsyncResult ar)
         {
-            Invoke(new Action(() => _wait.Close()));
-            ((Action<BetterListViewItem[]>) ar.AsyncState).EndInvoke(ar);
+            try
+            {
+                Invoke(new Action(() => _wait.Close()));
+                ((Action<BetterListViewItem[]>) ar.AsyncState).EndInvoke(ar);
+            }
+            catch (Exception ex)
+            {
+                Logger.AppendLine(ex.Message, "ToolsHistory.OnOperationCompleted", true);
+            }
         }
 
         private void FillListAsync(BetterListViewItem[] items)

@@ -302,9 +302,9 @@ namespace AvSrvEngine
                     {
                         FileSystemWatcher watcher = new FileSystemWatcher()
                             {
-                                NotifyFilter =
-                                    NotifyFilters.FileName | NotifyFilters.Size | NotifyFilters.LastWrite |
-                                    NotifyFilters.LastAccess | NotifyFilters.CreationTime,
+                                // only Created is handled; on Linux the other filters add an inotify event for every
+                                // read and write on the machine, and that flood makes the watcher drop Created events
+                                NotifyFilter = NotifyFilters.FileName,
                                 IncludeSubdirectories = true,
                                 InternalBufferSize = 1024 * 1024 * 20,
                                 Filter = "*.*",
@@ -1748,6 +1748,7 @@ namespace AvSrvEngine
                             scanner.ScanDirectory(fol.Split('"')[0], null); // a quick scan's drive entry ends in an exclude: C:\":\" -re \WINDOWS
                         }
                     }
+                    CurrentScanner = null;
                 }
 
                 if (SavapiHelper.WasScanAborted)
@@ -1791,7 +1792,7 @@ namespace AvSrvEngine
             Log("ABORTING SCAN");
             SavapiHelper.WasScanAborted = true;
             
-            if (CurrentScanner != null && CurrentScanner.IsScanning())
+            if (CurrentScanner != null) // a folder scan is outside the engine between two files
             {
                 CurrentScanner.AbortScan();   
             }
