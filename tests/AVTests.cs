@@ -23,6 +23,7 @@ namespace Tests
     {
         readonly BackofficeServer _backoffice = new BackofficeServer();
         readonly System.Diagnostics.Process _service;
+        readonly bool _apEnabled;
 
         public MainWindowFixture()
         {
@@ -36,11 +37,13 @@ namespace Tests
                 Assert.True(DateTime.Now < end);
             loaded.WaitOne(20000);
             // Real-time detections of other tests' files would open their pop-up over these tests.
+            _apEnabled = Global.Settings.ApEnabled;
             Global.Settings.ApEnabled = false;
         }
 
         public void Dispose()
         {
+            Global.Settings.ApEnabled = _apEnabled;
             Global.Proxy.Dispose();
             _backoffice.Dispose();
             _service.Kill();
@@ -123,6 +126,26 @@ namespace Tests
         }
 
         [Fact]
+        public void DefinitionsStatusFollowsLastUpdateResult()
+        {
+            var overview = new Overview();
+            var status = Field<KryptonWrapLabel>(overview, "lbNeedUpdate");
+            var expected = new[]
+            {
+                Tuple.Create(SavapiNET.UpdateResult.LatestDatabase, Strings.Overview_SetDefinitionsStatusImage_UP_TO_DATE),
+                Tuple.Create(SavapiNET.UpdateResult.Updated, Strings.Overview_lbNeedUpdate),
+                Tuple.Create(SavapiNET.UpdateResult.ConnectionError, Strings.Overview_lbNeedUpdate),
+                Tuple.Create(SavapiNET.UpdateResult.UpdateTimeout, Strings.UNABLE_TO_CHECK),
+            };
+            foreach (var pair in expected)
+            {
+                Global.UpdateResult = pair.Item1;
+                overview.SetDefinitionsStatusImage();
+                Assert.Equal(pair.Item2, status.Text);
+            }
+        }
+
+        [Fact]
         public void NavigatesHubsTheirPagesBackAndToTrayAndOut()
         {
             var form = NewWindow();
@@ -183,13 +206,25 @@ namespace Tests
         }
 
         [Fact]
-        public void CommandLeftBySecondStartShowsRunningWindow()
+        public void CommandsLeftBySecondStartAreCarriedOutByRunningWindow()
         {
             var form = NewWindow();
             form.MinimazeForm();
             Assert.False(form.Visible);
             CommandWatcher.CreateCommand("show");
             Assert.True(Pump(() => form.Visible));
+
+            // A scheduled custom scan: the schedule's folder list names one small folder.
+            var schedule = Guid.NewGuid();
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "avtests-scheduled")).FullName;
+            File.WriteAllText(Path.Combine(dir, "clean.txt"), "nothing here");
+            File.WriteAllText(Helper.Helper.ScanFolderListFileSchedulerPrefix + schedule, dir + Environment.NewLine);
+            CommandWatcher.CreateCommand("scan|Folders|" + schedule);
+            Assert.True(Pump(() => form.CurrentPage == Page.ScanInProgress));
+            Assert.True(Pump(() => form.CurrentPage == Page.ScanFinished, 60000));
+            Assert.Equal(AvSrvEngine.TypeOfScan.Custom, Global.ScanType);
+            File.Delete(Helper.Helper.ScanFolderListFileSchedulerPrefix + schedule);
+            Directory.Delete(dir, true);
             Shutdown(form);
         }
 

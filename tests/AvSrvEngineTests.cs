@@ -2,7 +2,7 @@
  * Tests of the scanning service: the fixture starts build/AvSrvEngine.exe as the README does (own
  * PID and mount namespace, so the real-time watcher on "/" can start) and drives each job through
  * the window program's client, Helper's AvServiceProxy, recording the events it raises. Calls the
- * proxy has no wrapper for (ScanFile, GetState) go over a second, unsubscribed channel.
+ * proxy has no wrapper for (ScanFile, GetState) go over the proxy's own channel.
  */
 using System;
 using System.Collections.Concurrent;
@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
+using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
 using AvSrvEngine;
@@ -22,18 +22,18 @@ using State = AvSrvEngine.SavapiHelper.SavapiState;
 
 namespace Tests
 {
-    [CallbackBehavior(ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
-    public class ServiceCallbacks : IServiceCallback
+    /// <summary>Records the proxy's events by name, in order of arrival.</summary>
+    public class ServiceEvents
     {
-        public readonly ConcurrentQueue<KeyValuePair<string, object>> Calls = new ConcurrentQueue<KeyValuePair<string, object>>();
+        private readonly ConcurrentQueue<KeyValuePair<string, object>> _calls = new ConcurrentQueue<KeyValuePair<string, object>>();
 
-        private void Add(string name, object arg = null) { Calls.Enqueue(new KeyValuePair<string, object>(name, arg)); }
+        public void Add(string name, object arg = null) { _calls.Enqueue(new KeyValuePair<string, object>(name, arg)); }
 
-        public IEnumerable<T> Of<T>(string name) { return Calls.Where(c => c.Key == name).Select(c => (T)c.Value); }
+        public IEnumerable<T> Of<T>(string name) { return _calls.Where(c => c.Key == name).Select(c => (T)c.Value); }
 
-        public void Clear() { KeyValuePair<string, object> c; while (Calls.TryDequeue(out c)) { } }
+        public void Clear() { KeyValuePair<string, object> c; while (_calls.TryDequeue(out c)) { } }
 
-        /// <summary>Waits until a call named name (whose argument matches) has arrived.</summary>
+        /// <summary>Waits until an event named name (whose argument matches) has arrived.</summary>
         public T WaitFor<T>(string name, Func<T, bool> match = null, int seconds = 30)
         {
             for (var end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(50))
@@ -41,27 +41,16 @@ namespace Tests
                     if (match == null || match(c)) return c;
             throw new TimeoutException("no " + name);
         }
-
-        public void OnSavapiPreScan(PreScanFileData fileStatus) { Add("PreScan", fileStatus); }
-        public void OnSavapiReportFileStatusData(FileStatusDataSer fileStatus) { Add("Report", fileStatus); }
-        public void OnSavapiApReportFileStatusData(FileStatusDataSer fileStatus) { Add("ApReport", fileStatus); }
-        public void OnSavapiStateChanged(State state) { Add("State", state); }
-        public void OnSavapiReportProgress(string file, int percentCompleted) { Add("Progress", file); }
-        public void OnSavapiCleanCompleted(string file) { Add("CleanCompleted", file); }
-        public void OnSavapiCleanFileCompleted() { Add("CleanFileCompleted"); }
-        public void OnOptionsLoaded() { Add("OptionsLoaded"); }
-        public void OnQuarantineCompleted() { Add("QuarantineCompleted"); }
-        public void OnHistoryCompleted() { Add("HistoryCompleted"); }
-        public void OnWatchdogReset() { Add("Watchdog"); }
     }
 
     public class ServiceFixture : IDisposable
     {
         public static readonly string BuildDir = AppDomain.CurrentDomain.BaseDirectory;
         public static readonly string DataDir = Path.Combine(BuildDir, "Security");
-        public readonly ServiceCallbacks Events = new ServiceCallbacks();
+        public readonly ServiceEvents Events = new ServiceEvents();
         public readonly AvServiceProxy Proxy = new AvServiceProxy();
         public readonly IAvServiceEng Channel;
+        public readonly FieldInfo Watchdog = typeof(AvServiceProxy).GetField("watchdogWait", BindingFlags.NonPublic | BindingFlags.Instance);
         private readonly Process _process;
 
         public ServiceFixture()
@@ -71,44 +60,47 @@ namespace Tests
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             _process = Process.Start(psi);
             for (var end = DateTime.Now.AddSeconds(60); !Proxy.Connect(); Thread.Sleep(500))
-                if (DateTime.Now > end || _process.HasExited) throw new Exception("service not reachable");
-            Proxy.OnPreScan += Events.OnSavapiPreScan;
-            Proxy.OnReportFileStatusData += Events.OnSavapiReportFileStatusData;
-            Proxy.OnReportApFileStatusData += Events.OnSavapiApReportFileStatusData;
-            Proxy.OnSavapiChangedState += Events.OnSavapiStateChanged;
-            Proxy.OnCleanCompleted += Events.OnSavapiCleanCompleted;
-            Proxy.OnCleanFileCompleted += Events.OnSavapiCleanFileCompleted;
-            Proxy.OnOptionsLoad += Events.OnOptionsLoaded;
-            Proxy.OnQuarantineComplete += Events.OnQuarantineCompleted;
-            Proxy.OnHistoryComplete += Events.OnHistoryCompleted;
-            Channel = new DuplexChannelFactory<IAvServiceEng>(new InstanceContext(new ServiceCallbacks()),
-                new NetTcpBinding(SecurityMode.None), new EndpointAddress("net.tcp://localhost:8766/AvServiceEng")).CreateChannel();
+                if (DateTime.Now > end || _process.HasExited) { Dispose(); throw new Exception("service not reachable"); }
+            Proxy.OnPreScan += d => Events.Add("PreScan", d);
+            Proxy.OnReportFileStatusData += d => Events.Add("Report", d);
+            Proxy.OnReportApFileStatusData += d => Events.Add("ApReport", d);
+            Proxy.OnSavapiChangedState += d => Events.Add("State", d);
+            Proxy.OnCleanCompleted += d => Events.Add("CleanCompleted", d);
+            Proxy.OnCleanFileCompleted += () => Events.Add("CleanFileCompleted");
+            Proxy.OnOptionsLoad += () => Events.Add("OptionsLoaded");
+            Proxy.OnQuarantineComplete += () => Events.Add("QuarantineCompleted");
+            Proxy.OnHistoryComplete += () => Events.Add("HistoryCompleted");
+            Channel = (IAvServiceEng)typeof(AvServiceProxy).GetField("avService", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Proxy);
         }
 
         public void Dispose()
         {
             Proxy.Dispose();
-            _process.Kill();
+            if (!_process.HasExited) _process.Kill();
             _process.WaitForExit();
         }
     }
 
-    public class AvSrvEngineTests : IClassFixture<ServiceFixture>
+    public class AvSrvEngineTests : IClassFixture<ServiceFixture>, IDisposable
     {
         private const string Eicar = @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*";
         private readonly AvServiceProxy _proxy;
         private readonly IAvServiceEng _channel;
-        private readonly ServiceCallbacks _events;
+        private readonly ServiceEvents _events;
+        private readonly ServiceFixture _fixture;
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "avsrv-" + Guid.NewGuid().ToString("N"));
 
         public AvSrvEngineTests(ServiceFixture fixture)
         {
+            _fixture = fixture;
             _proxy = fixture.Proxy;
             _channel = fixture.Channel;
             _events = fixture.Events;
             _events.Clear();
             Directory.CreateDirectory(_dir);
         }
+
+        public void Dispose() { Directory.Delete(_dir, true); }
 
         private string NewFile(string name, string content = Eicar)
         {
@@ -146,15 +138,11 @@ namespace Tests
         [Fact]
         public void SubscribeAndWatchdog()
         {
-            var other = new ServiceCallbacks();
-            var channel = new DuplexChannelFactory<IAvServiceEng>(new InstanceContext(other),
-                new NetTcpBinding(SecurityMode.None), new EndpointAddress("net.tcp://localhost:8766/AvServiceEng")).CreateChannel();
-            try
-            {
-                Assert.True(channel.Subscribe(Guid.NewGuid()));
-                other.WaitFor<object>("Watchdog", null, 10);
-            }
-            finally { Assert.True(_proxy.Subscribe()); }
+            // the proxy counts down once a second and reconnects below zero; each watchdog callback sets it back to 30
+            Assert.True(_proxy.Subscribe());
+            _fixture.Watchdog.SetValue(_proxy, 3);
+            Thread.Sleep(3000);
+            Assert.InRange((int)_fixture.Watchdog.GetValue(_proxy), 27, 30);
         }
 
         [Theory]
@@ -168,6 +156,7 @@ namespace Tests
             var sid = Guid.NewGuid();
             File.WriteAllLines(Helper.Helper.ScanFolderListFileSchedulerPrefix + sid, new[] { _dir });
             var scanType = new ScanType(tos, sid);
+            File.Delete(Helper.Helper.ScanFolderListFileSchedulerPrefix + sid);
             // quick and full scans cover whole drives; here they get this folder, a quick one with the drive entries' exclude
             var drive = scanType.Folders.Last();
             if (tos == TypeOfScan.Quick) scanType.Folders = new List<string> { _dir + drive.Substring(drive.IndexOf('"')) };
@@ -241,18 +230,31 @@ namespace Tests
         }
 
         [Fact]
-        public void RealTimeProtectionReportsNewInfectedFile()
+        public void RealTimeProtectionReportsNewInfectedFileUnlessItsExtensionIsUnchecked()
         {
+            var options = Path.Combine(_dir, "Options.xml");
+            File.WriteAllLines(options, new[] { "ScanAllFiles = False", "Extensions = .COM;-.TXT" });
+            _proxy.SetOptions(options);
             _proxy.SetApEnable(true);
             try
             {
                 // the watcher on "/" needs a while to reach every folder, so new files follow until one is reported
-                for (var i = 0; !_events.Of<FileStatusDataSer>("ApReport").Any() && i < 60; i++, Thread.Sleep(2000)) NewFile("new" + i + ".com");
-                var report = _events.WaitFor<FileStatusDataSer>("ApReport", null, 1);
+                for (var i = 0; !_events.Of<FileStatusDataSer>("ApReport").Any() && i < 60; i++, Thread.Sleep(2000))
+                {
+                    NewFile("new" + i + ".txt");
+                    NewFile("new" + i + ".com");
+                }
+                Thread.Sleep(1000);
+                var report = Assert.Single(_events.Of<FileStatusDataSer>("ApReport"));
                 Assert.Equal(ScanStatus.Dirty, report.ScanAnswer);
-                Assert.StartsWith(Path.Combine(_dir, "new"), report.FileDetails.Name);
+                Assert.EndsWith(".com", report.FileDetails.Name);
             }
-            finally { _proxy.SetApEnable(false); }
+            finally
+            {
+                _proxy.SetApEnable(false);
+                File.WriteAllLines(options, new[] { "ScanAllFiles = True" });
+                _proxy.SetOptions(options);
+            }
         }
 
         [Fact]

@@ -101,7 +101,7 @@ namespace AV
                     break;
                 case "updatedefsscheduler":
                     AVGlobal.Settings.Load("");
-                    AVGlobal.UpdateResult = SavapiNET.UpdateResult.Updated;
+                    AVGlobal.UpdateResult = SavapiNET.UpdateResult.LatestDatabase;
                     PgOverview.UpdateGui();
                     break;
                 case "fromPopup":
@@ -117,9 +117,11 @@ namespace AV
                         ShowTrialExpired();
                         break;
                     }
+                    TypeOfScan type = ScanType.StringToTypeOfScan(parts[1]);
                     Guid schedule;
-                    Guid.TryParse(parts[2], out schedule);
-                    var scanType = new ScanType(ScanType.StringToTypeOfScan(parts[1]), schedule);
+                    if (type == TypeOfScan.None || !Guid.TryParse(parts[2], out schedule))
+                        break;
+                    var scanType = new ScanType(type, schedule);
                     SetWindowMinimized(false, true);
                     ShowPage(Page.ScanInProgress);
                     PgScanInProgress.StartScan(scanType, RunType.Scheduler);

@@ -87,7 +87,8 @@ namespace AV
                 bnCancel.Text = Strings.Close;
                 lbThreatsPercent.Visible = false;
             }
-            Global.UpdateResult = e.UpdateResult;
+            // After an installed update the definitions are the latest, which the home page shows as up to date.
+            Global.UpdateResult = e.UpdateResult == UpdateResult.Updated ? UpdateResult.LatestDatabase : e.UpdateResult;
             if (_auto)
             {
                 this.Close();

@@ -29,8 +29,8 @@ namespace AV
         }
 
         /// <summary>
-        /// Starts dragging the form with this handle while the left button is down; x and y are
-        /// where the cursor took hold of it, in the form's client coordinates.
+        /// Starts dragging the form with this handle while the left button is down. The grab point
+        /// comes from the cursor's screen position, so the callers' client x and y aren't needed.
         /// </summary>
         public static void Move(IntPtr hwnd, int x, int y)
         {

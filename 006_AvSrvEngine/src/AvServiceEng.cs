@@ -548,7 +548,7 @@ namespace AvSrvEngine
             if (!Settings.ScanAllFiles && ActiveExtensions != null && ActiveExtensions.Length > 0)
             {
                 string ext = Path.GetExtension(fileToScan);
-                ext = String.IsNullOrEmpty(ext) ? ext : ".";
+                ext = String.IsNullOrEmpty(ext) ? "." : ext.ToUpper(); // the list holds names like ".EXE"
                 bool wildM = ActiveExtensions.Any(s => ExcludedItem.WildcardMatch(ext, s));
 
                 if (wildM)
@@ -597,7 +597,7 @@ namespace AvSrvEngine
             if (!Settings.ScanAllFiles && ActiveExtensions != null && ActiveExtensions.Length > 0)
             {
                 string ext = Path.GetExtension(fileToScan);
-                ext = String.IsNullOrEmpty(ext) ? ext : ".";
+                ext = String.IsNullOrEmpty(ext) ? "." : ext.ToUpper(); // the list holds names like ".EXE"
                 bool wildM = ActiveExtensions.Any(s => ExcludedItem.WildcardMatch(ext, s));
 
                 if (wildM)
