@@ -6,6 +6,7 @@ export MONO_IOMAP=all
 dotnet build Security.sln -nologo -v:q
 RUNNER="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 cd build
-# A temp folder of the run's own: the history cleaner's tests clean the temp path.
-export TMPDIR="$(mktemp -d)"
+# A temp folder and a home of the run's own: the history cleaner's tests clean the temp path, and the
+# registry, settings and trial records of earlier runs must not carry over.
+export TMPDIR="$(mktemp -d)" HOME="$(mktemp -d)"
 xvfb-run -a mono "$RUNNER" Tests.dll -parallel none -noshadow

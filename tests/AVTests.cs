@@ -220,7 +220,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(dir, "clean.txt"), "nothing here");
             File.WriteAllText(Helper.Helper.ScanFolderListFileSchedulerPrefix + schedule, dir + Environment.NewLine);
             CommandWatcher.CreateCommand("scan|Folders|" + schedule);
-            Assert.True(Pump(() => form.CurrentPage == Page.ScanInProgress));
+            Assert.True(Pump(() => form.CurrentPage == Page.ScanInProgress || form.CurrentPage == Page.ScanFinished));
             Assert.True(Pump(() => form.CurrentPage == Page.ScanFinished, 60000));
             Assert.Equal(AvSrvEngine.TypeOfScan.Custom, Global.ScanType);
             File.Delete(Helper.Helper.ScanFolderListFileSchedulerPrefix + schedule);

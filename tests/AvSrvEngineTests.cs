@@ -186,7 +186,7 @@ namespace Tests
         public void AbortScanStopsRunningScan()
         {
             // Mono's net.tcp channel reads one message per 50 ms, so a full scan, which reports every 13th file, keeps the queue short
-            const int count = 5000;
+            const int count = 20000;
             for (var i = 0; i < count; i++) NewFile("f" + i + ".txt", "clean");
             _proxy.Scan(new ScanType(TypeOfScan.Full) { Folders = new List<string> { _dir } }, RunType.Manual);
             _events.WaitFor<PreScanFileData>("PreScan");

@@ -119,7 +119,9 @@ namespace Tests
             Run("removealltasks", null, workingDir);
             using (var ts = new TaskService())
                 Assert.Empty(ts.AllTasks);
-            Assert.Null(Value("Lang"));
+            // Mono serves a key's values from its cache while any handle to it is open in this process: read the store.
+            string values = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "registry", "CurrentUser", "software", "security", "values.xml");
+            Assert.DoesNotContain("\"Lang\"", File.Exists(values) ? File.ReadAllText(values) : "");
             Assert.False(Directory.Exists(Path.Combine(workingDir, "Security")));
             Assert.False(Directory.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), Setup.LabelSetup.LabelName)));
         }
