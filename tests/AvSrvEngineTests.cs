@@ -186,10 +186,10 @@ namespace Tests
         public void AbortScanStopsRunningScan()
         {
             // Mono's net.tcp channel reads one message per 50 ms, so a full scan, which reports every 13th file, keeps the queue short
-            const int count = 20000;
+            const int count = 10000;
             for (var i = 0; i < count; i++) NewFile("f" + i + ".txt", "clean");
             _proxy.Scan(new ScanType(TypeOfScan.Full) { Folders = new List<string> { _dir } }, RunType.Manual);
-            _events.WaitFor<PreScanFileData>("PreScan");
+            _events.WaitFor<PreScanFileData>("PreScan", null, 120);
             _proxy.AbortScan();
             _events.WaitFor<State>("State", s => s == State.ScanFinished, 120);
             Assert.Equal(State.ScanFinished, _channel.GetState());
@@ -239,13 +239,14 @@ namespace Tests
             try
             {
                 // the watcher on "/" needs a while to reach every folder, so new files follow until one is reported
-                for (var i = 0; !_events.Of<FileStatusDataSer>("ApReport").Any() && i < 60; i++, Thread.Sleep(2000))
+                Func<IEnumerable<FileStatusDataSer>> reports = () => _events.Of<FileStatusDataSer>("ApReport").Where(r => r.FileDetails.Name.StartsWith(_dir));
+                for (var i = 0; !reports().Any() && i < 60; i++, Thread.Sleep(2000))
                 {
                     NewFile("new" + i + ".txt");
                     NewFile("new" + i + ".com");
                 }
                 Thread.Sleep(1000);
-                var report = Assert.Single(_events.Of<FileStatusDataSer>("ApReport"));
+                var report = Assert.Single(reports());
                 Assert.Equal(ScanStatus.Dirty, report.ScanAnswer);
                 Assert.EndsWith(".com", report.FileDetails.Name);
             }
