@@ -39,6 +39,7 @@ namespace Tests
             // Real-time detections of other tests' files would open their pop-up over these tests.
             _apEnabled = Global.Settings.ApEnabled;
             Global.Settings.ApEnabled = false;
+            Global.Proxy.SetApEnable(false);
         }
 
         public void Dispose()

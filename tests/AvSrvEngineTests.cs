@@ -71,6 +71,8 @@ namespace Tests
             Proxy.OnQuarantineComplete += () => Events.Add("QuarantineCompleted");
             Proxy.OnHistoryComplete += () => Events.Add("HistoryCompleted");
             Channel = (IAvServiceEng)typeof(AvServiceProxy).GetField("avService", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Proxy);
+            // protection that an earlier run left on would scan the tests' files and hold the shared scanner
+            Proxy.SetApEnable(false);
         }
 
         public void Dispose()
