@@ -150,6 +150,75 @@ namespace Tests
         }
 
         [Fact]
+        public void StartupManagerSwitchesStartupShortcutAndLogonTask()
+        {
+            Global.TrialExpired = false;
+            string shortcut = Path.Combine(Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart")).FullName, "AvPagesLink.lnk");
+            File.WriteAllText(shortcut, "");
+            using (var ts = new Microsoft.Win32.TaskScheduler.TaskService())
+            {
+                var task = ts.NewTask();
+                task.Triggers.Add(new Microsoft.Win32.TaskScheduler.LogonTrigger());
+                task.Actions.Add(new Microsoft.Win32.TaskScheduler.ExecAction("/bin/date"));
+                ts.RootFolder.RegisterTaskDefinition("AvPagesLogon", task);
+            }
+            try
+            {
+                var page = new ToolsStartUp();
+                var list = Field<BetterListView>(page, "listHistory");
+                Func<string, BetterListViewItem> row = name => list.Items.Single(i => i.Text == name);
+                // Under xunit the program's folder is the runner's, so the page's TaskTool.exe step is run here on the file the page wrote.
+                string tasks = Path.Combine(Helper.Helper.AppData, "tasks.txt");
+                Func<int> taskTool = () => AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(Path.GetDirectoryName(typeof(ToolsStartUp).Assembly.Location), "TaskTool.exe"), new[] { tasks });
+                page.UpdateValues();
+                foreach (bool enable in new[] { false, true })
+                {
+                    Assert.True(row("AvPagesLink").Checked != enable && row("AvPagesLogon").Checked != enable);
+                    row("AvPagesLink").Checked = row("AvPagesLogon").Checked = enable;
+                    Click(page, "bnEnable_BtnClick");
+                    Assert.Equal(enable, File.Exists(shortcut));
+                    Assert.Equal(enable + "/AvPagesLogon", File.ReadAllText(tasks));
+                    Assert.Equal(0, taskTool());
+                    page.UpdateValues();
+                    Assert.True(row("AvPagesLink").Checked == enable && row("AvPagesLogon").Checked == enable);
+                }
+            }
+            finally
+            {
+                File.Delete(shortcut);
+                using (var ts = new Microsoft.Win32.TaskScheduler.TaskService())
+                    ts.RootFolder.DeleteTask("AvPagesLogon", false);
+            }
+        }
+
+        [Fact]
+        public void ExtensionsEditorRefusesBadExtensionAddsDeletesAndResets()
+        {
+            var pop = new popExtensions(new Extensions());
+            pop.Show();
+            var list = Field<BetterListView>(pop, "listExtensions");
+            var box = Field<KryptonTextBox>(pop, "tbExt");
+            int defaults = list.Items.Count;
+            box.Text = "a*b";
+            Assert.False(Field<AV.Buttons.TabSettings>(pop, "btnAdd").Enabled);
+            box.Text = "xyz";
+            Click(pop, "btnAdd_BtnClick");
+            Assert.Equal(".XYZ", list.Items[0].Text);
+            list.Items[1].Selected = true;
+            Click(pop, "btnDelete_BtnClick");
+            Assert.Equal(defaults, list.Items.Count);
+            Click(pop, "btnDefault_BtnClick");
+            Assert.DoesNotContain(list.Items, i => i.Text == ".XYZ");
+            box.Text = "xyz";
+            Click(pop, "btnAdd_BtnClick");
+            Click(pop, "btnOK_BtnClick");
+            Assert.Equal(DialogResult.OK, pop.DialogResult);
+            Assert.Equal(".XYZ", pop.Extensions.Items[0].Name);
+            Assert.Equal(defaults + 1, pop.Extensions.Items.Count);
+            pop.Close();
+        }
+
+        [Fact]
         public void StartupEntryFindsProgramAndState()
         {
             var entry = new StartupEntree(EntreeLocation.Registry);
@@ -346,6 +415,56 @@ namespace Tests
             Assert.False(File.Exists(chosen));
             Assert.True(File.Exists(left));
             Directory.Delete(dir, true);
+        }
+
+        static BaseForm NewMain(bool registered)
+        {
+            Global.IsRegistered = registered;
+            typeof(BaseForm).Assembly.GetType("AV.FormlessTray").GetField("_formlessTray", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            return new BaseForm(new string[0]);
+        }
+
+        [Fact]
+        public void ResultsPageOffersTrialRegistrationWhenTheOnlineConfigurationSaysSo()
+        {
+            var main = NewMain(false);
+            bool was = Global.Trialenabled;
+            try
+            {
+                foreach (bool enabled in new[] { false, true })
+                {
+                    Global.Trialenabled = enabled;
+                    main.ShowPage(Page.ScanFinished);
+                    Assert.Equal(enabled, Application.OpenForms.OfType<popSendMail>().Any());
+                }
+            }
+            finally
+            {
+                foreach (var pop in Application.OpenForms.OfType<popSendMail>().ToList())
+                    pop.Close();
+                Global.Trialenabled = was;
+                main.CloseFromTray();
+            }
+        }
+
+        [Fact]
+        public void SettingsFromScanPageShowScanOptionsAndCancelSavesNothing()
+        {
+            var main = NewMain(true);
+            string saved = File.ReadAllText(Global.Settings.Path);
+            try
+            {
+                var pop = new popSettings(main.PgScan, main);
+                Assert.Same(Field<TabPage>(pop, "tabScanOptions"), Field<TabControl>(pop, "tabSettings").SelectedTab);
+                Field<KryptonCheckBox>(pop, "cbHeuristicEnable").Checked = !Field<KryptonCheckBox>(pop, "cbHeuristicEnable").Checked;
+                Call(pop, "btnRestoreDefaults_BtnClick", null, EventArgs.Empty);
+                Call(pop, "btnCancel_BtnClick", null, EventArgs.Empty);
+                Assert.Equal(saved, File.ReadAllText(Global.Settings.Path));
+            }
+            finally
+            {
+                main.CloseFromTray();
+            }
         }
 
         [Fact]

@@ -187,7 +187,7 @@ namespace AV
                 case Page.Overview: PgOverview.UpdateGui(); break;
                 case Page.Scan: PgScan.UpdateGui(); break;
                 case Page.ScanInProgress: PgScanInProgress.UpdateGui(); break;
-                case Page.ScanFinished: PgScanFinished.UpdateGui(null); break;
+                case Page.ScanFinished: PgScanFinished.UpdateGui(null); PgScanFinished.PopTrial(); break;
                 case Page.ManageQuarantine: ((ManageQuarantine)ctrl).UpdateGui(); break;
                 case Page.ManageHistory: ((ManageHistory)ctrl).UpdateGui(); break;
                 case Page.ManageAlwaysAllowed: ((ManageAlwaysAllowed)ctrl).UpdateGui(); break;
@@ -224,6 +224,9 @@ namespace AV
         {
             TrayIcon.ShowMessage(expired ? Strings.Overview_lbSubscriptionExpired : Strings.Overview_lbSubscriptionWillExpire + " " +
                 DateTime.Now.AddDays(AVGlobal.TrialWillLastDays - Helper.Helper.TrialDays()).ToShortDateString());
+            // The online configuration's trial switch offers the free-trial registration (once at a time).
+            if (!expired && AVGlobal.Trialenabled && !Application.OpenForms.OfType<popSendMail>().Any())
+                new popSendMail().Show(this);
         }
 
         public void MoveMouse(MouseEventArgs e)
@@ -318,6 +321,8 @@ namespace AV
         {
             CloseFromTray();
             Application.Restart();
+            // Under Mono, Exit called from inside the settings dialog's loop leaves the main loop running.
+            Environment.Exit(0);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

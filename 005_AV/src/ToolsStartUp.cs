@@ -403,6 +403,8 @@ namespace AV
             try
             {
                 string startup = (type == StartupCurrentUser) ? Environment.GetFolderPath(Environment.SpecialFolder.Startup) : Environment.GetFolderPath(Environment.SpecialFolder.CommonStartup);
+                if (startup == "") // Mono has no start-up folders; the desktop's autostart folders stand for them
+                    startup = (type == StartupCurrentUser) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart") : "/etc/xdg/autostart";
                 foreach (string file in Directory.GetFiles(startup, "*.*"))
                 {
                     try
