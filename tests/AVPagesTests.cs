@@ -429,6 +429,8 @@ namespace Tests
         {
             var main = NewMain(false);
             bool was = Global.Trialenabled;
+            Action closeOffers = () => { foreach (var pop in Application.OpenForms.OfType<popSendMail>().ToList()) pop.Close(); };
+            closeOffers();
             try
             {
                 foreach (bool enabled in new[] { false, true })
@@ -440,8 +442,7 @@ namespace Tests
             }
             finally
             {
-                foreach (var pop in Application.OpenForms.OfType<popSendMail>().ToList())
-                    pop.Close();
+                closeOffers();
                 Global.Trialenabled = was;
                 main.CloseFromTray();
             }

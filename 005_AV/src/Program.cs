@@ -224,6 +224,8 @@ namespace AV {
 				// without scheduler and with update-on-start set runs a full engine update and
 				// blocks until OnUpdateFinished sets UpdateEvent; Reset first makes sure only that
 				// completion releases the wait.
+				// Mono's WinForms context posts through a control made by the first thread that uses it: this one, not the splash's.
+				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 				if (!args.Contains("/minimize") && !args.Contains("scheduler")) {
 					Thread sp = new Thread(SplashScreen.ShowSplashScreen);
 		            sp.IsBackground = true;
