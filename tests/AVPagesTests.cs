@@ -427,8 +427,8 @@ namespace Tests
         [Fact]
         public void ResultsPageOffersTrialRegistrationWhenTheOnlineConfigurationSaysSo()
         {
+            bool was = Global.Trialenabled, registered = Global.IsRegistered;
             var main = NewMain(false);
-            bool was = Global.Trialenabled;
             Action closeOffers = () => { foreach (var pop in Application.OpenForms.OfType<popSendMail>().ToList()) pop.Close(); };
             closeOffers();
             try
@@ -444,6 +444,7 @@ namespace Tests
             {
                 closeOffers();
                 Global.Trialenabled = was;
+                Global.IsRegistered = registered;
                 main.CloseFromTray();
             }
         }

@@ -220,12 +220,12 @@ namespace AV {
 				}
 				catch {}
 
+				// Mono's WinForms context posts through a control made by the first thread that uses it: this one, not the splash's.
+				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 				// A normal start shows the splash screen on a background thread. A /minimize start
 				// without scheduler and with update-on-start set runs a full engine update and
 				// blocks until OnUpdateFinished sets UpdateEvent; Reset first makes sure only that
 				// completion releases the wait.
-				// Mono's WinForms context posts through a control made by the first thread that uses it: this one, not the splash's.
-				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 				if (!args.Contains("/minimize") && !args.Contains("scheduler")) {
 					Thread sp = new Thread(SplashScreen.ShowSplashScreen);
 		            sp.IsBackground = true;
