@@ -23,7 +23,7 @@ namespace Tests
     {
         const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
 
-        static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             var type = owner.GetType();
             while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
@@ -55,7 +55,7 @@ namespace Tests
         }
 
         /// <summary>Clicks the parent's first image button (a dialog's OK).</summary>
-        static void PressFirst(Control parent)
+        internal static void PressFirst(Control parent)
         {
             var button = parent.Controls.OfType<AV.Buttons.TabSettings>().First();
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)

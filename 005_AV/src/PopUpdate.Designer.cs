@@ -60,6 +60,9 @@ namespace AV
 
         private void Up_UpdateFinished(object sender, UpdateFinishedEventArgs e)
         {
+            // The tool ran in this process; the engine that scans is the service's.
+            if (e.UpdateResult == UpdateResult.Updated)
+                Global.Proxy.ReloadEngine();
             Invoke(new ThreatsUpdateFinished(OnThreatsUpdateFinished), new object[] { e });
         }
 

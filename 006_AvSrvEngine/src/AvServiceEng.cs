@@ -1877,6 +1877,13 @@ namespace AvSrvEngine
             }
         }
 
+        public string ReloadEngine()
+        {
+            Savapi.ReloadEngine();
+            Settings.VdfVersion = SavapiHelper.Scanner.Options.VdfVersion;
+            return DefinitionsVersion();
+        }
+
         #region options
         public string GetOptions()
         {

@@ -61,5 +61,9 @@ namespace AvSrvEngine
 
         [OperationContract(IsOneWay = false)]
         SavapiHelper.SavapiState GetState();
+
+        /// <summary>Reloads the engine after the window's update tool installed new definitions; returns their version.</summary>
+        [OperationContract(IsOneWay = false)]
+        string ReloadEngine();
     }
 }

@@ -316,6 +316,22 @@ namespace Helper.Proxy
         }
 
         /// <summary>
+        /// After an update installed by the window: the service reloads its engine, and the new version is kept.
+        /// </summary>
+        public void ReloadEngine()
+        {
+            try
+            {
+                Global.Settings.VdfVersion = new Version(avService.ReloadEngine());
+            }
+            catch
+            {
+                try { if (Connect()) Global.Settings.VdfVersion = new Version(avService.ReloadEngine()); }
+                catch { }
+            }
+        }
+
+        /// <summary>
         /// Sets the options.
         /// </summary>
         /// <param name="path">
