@@ -64,13 +64,15 @@ namespace Tests
             var found = new List<FileStatusDataSer>();
             var finished = new ManualResetEvent(false);
             AvServiceProxy.ReportFileStatusData report = data => { if (data.ScanAnswer != SavapiNET.ScanStatus.Ok) lock (found) found.Add(data); };
-            AvServiceProxy.SavapiChangedState state = s => { if (s == SavapiHelper.SavapiState.ScanFinished) finished.Set(); };
+            var last = SavapiHelper.SavapiState.Unknown;
+            AvServiceProxy.SavapiChangedState state = s => { last = s; if (s == SavapiHelper.SavapiState.ScanFinished || s == SavapiHelper.SavapiState.Error) finished.Set(); };
             Global.Proxy.OnReportFileStatusData += report;
             Global.Proxy.OnSavapiChangedState += state;
             try
             {
                 Global.Proxy.Scan(new ScanType(TypeOfScan.Custom) { Folders = new List<string> { dir } }, RunType.Manual);
                 Assert.True(finished.WaitOne(60000));
+                Assert.Equal(SavapiHelper.SavapiState.ScanFinished, last);
             }
             finally
             {

@@ -254,7 +254,7 @@ namespace AV
 
                 Cursor = Cursors.WaitCursor;
 
-                var quarantine = new AvSrvEngine.Quarantine(Global.Settings.QuarantineDirectory);
+                var quarantine = new AvSrvEngine.Quarantine(AvSrvEngine.SavapiHelper.QuarantineFolder);
 
                 _wait = null;
 
