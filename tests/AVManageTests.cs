@@ -171,7 +171,8 @@ namespace Tests
                 var page = Field<ManageHistory>(form, "_shown");
                 var list = Field<BetterListView>(page, "list");
                 Func<HistoryFile[]> ours = () => list.Items.Select(i => i.Tag as HistoryFile).Where(h => h != null && h.TimeStarted >= start).OrderBy(h => h.TimeStarted).ToArray();
-                Assert.True(AVTests.Pump(() => ours().Length == 2, 20000));
+                Assert.True(AVTests.Pump(() => ours().Length == 2 && !Field<System.ComponentModel.BackgroundWorker>(page, "bgScanHistory").IsBusy, 20000));
+                Assert.DoesNotContain(Application.OpenForms.OfType<popPleaseWait>(), w => w.Visible);
                 var first = ours()[0];
                 var second = ours()[1];
 
