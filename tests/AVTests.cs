@@ -55,22 +55,22 @@ namespace Tests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static T Field<T>(object owner, string name)
+        internal static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, Any).GetValue(owner);
         }
 
-        static void Handler(object owner, string name)
+        internal static void Handler(object owner, string name)
         {
             owner.GetType().GetMethod(name, Any).Invoke(owner, new object[] { null, EventArgs.Empty });
         }
 
-        static void Click(Control control)
+        internal static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", Any).Invoke(control, new object[] { EventArgs.Empty });
         }
 
-        static bool Pump(Func<bool> done, int ms = 5000)
+        internal static bool Pump(Func<bool> done, int ms = 5000)
         {
             for (var end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(20))
                 Application.DoEvents();
@@ -78,7 +78,7 @@ namespace Tests
         }
 
         /// <summary>Runs the action and tells whether it opened a T window, which is closed at once.</summary>
-        static bool Opens<T>(Action action) where T : Form
+        internal static bool Opens<T>(Action action) where T : Form
         {
             bool shown = false;
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
@@ -92,18 +92,18 @@ namespace Tests
         }
 
         /// <summary>A fresh main window as Program.Main makes it (the tray is one per program, so it starts anew).</summary>
-        static BaseForm NewWindow(bool registered = false, bool expired = false)
+        internal static BaseForm NewWindow(bool registered = false, bool expired = false, params string[] args)
         {
             Global.IsRegistered = registered;
             Global.TrialExpired = expired;
             typeof(BaseForm).Assembly.GetType("AV.FormlessTray").GetField("_formlessTray", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            var form = new BaseForm(new string[0]);
+            var form = new BaseForm(args);
             form.Show();
             Pump(() => form.Visible);
             return form;
         }
 
-        static void Shutdown(BaseForm form)
+        internal static void Shutdown(BaseForm form)
         {
             Field<ToolStripMenuItem>(form.TrayIcon, "_miShutdown").PerformClick();
             Assert.True(Pump(() => form.IsDisposed));
@@ -220,7 +220,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(dir, "clean.txt"), "nothing here");
             File.WriteAllText(Helper.Helper.ScanFolderListFileSchedulerPrefix + schedule, dir + Environment.NewLine);
             CommandWatcher.CreateCommand("scan|Folders|" + schedule);
-            Assert.True(Pump(() => form.CurrentPage == Page.ScanInProgress));
+            Assert.True(Pump(() => form.CurrentPage == Page.ScanInProgress || form.CurrentPage == Page.ScanFinished)); // a small scan may end within one pump
             Assert.True(Pump(() => form.CurrentPage == Page.ScanFinished, 60000));
             Assert.Equal(AvSrvEngine.TypeOfScan.Custom, Global.ScanType);
             File.Delete(Helper.Helper.ScanFolderListFileSchedulerPrefix + schedule);

@@ -44,6 +44,8 @@ namespace AV
         private DriveDetector _drives;
         private bool _closing;
         private readonly bool _startMinimized;
+        private readonly int _scheduled;
+        private readonly string[] _args;
 
         public Overview PgOverview { get; private set; }
         public Scan PgScan { get; private set; }
@@ -62,6 +64,8 @@ namespace AV
             using (Graphics g = CreateGraphics())
                 DpiRatio = g.DpiX / 96f;
             _startMinimized = args != null && args.Contains("/minimize");
+            _scheduled = args == null ? -1 : Array.FindIndex(args, a => string.Equals(a, "scheduler", StringComparison.InvariantCultureIgnoreCase));
+            _args = args;
             PgOverview = (Overview)GetPage(Page.Overview);
             PgScan = (Scan)GetPage(Page.Scan);
             PgScanInProgress = (ScanInProgress)GetPage(Page.ScanInProgress);
@@ -81,6 +85,9 @@ namespace AV
             _drives.DeviceArrived += TrayIcon.UsbEventArrived;
             if (_startMinimized)
                 SetWindowMinimized(true, false);
+            // A first start by the scheduler ("scheduler TYPE ID") runs that scan as a later start's command would.
+            if (_scheduled >= 0 && _scheduled + 2 < _args.Length)
+                RunCommand(string.Format("scan|{0}|{1}", _args[_scheduled + 1], _args[_scheduled + 2]));
         }
 
         /// <summary>

@@ -246,7 +246,8 @@ namespace AV
             if (!driveInfo.IsReady)
                 return;
 
-            if (driveInfo.DriveType != DriveType.Removable)
+            // The detector stand-in decides removability itself (Mono reports every drive as Fixed).
+            if (driveInfo.DriveType != DriveType.Removable && !(sender is DriveDetector))
                 return;
 
             var frm = new UsbInserted(null);

@@ -172,7 +172,7 @@ namespace AV {
                     return;
                 }
 				// Check if it's already running
-				if (!mutex.WaitOne(0, false))
+				if (!mutex.WaitOne(0, false) || !OnlyOneProcess()) // a named mutex is seen only in its own process under Mono
 				{
 					Logger.AppendLine("APPLICATION IS ALREADY RUNNING", "", false);
 					if (args != null && args.Contains("scheduler"))

@@ -227,7 +227,8 @@ namespace AV
 
         private void Proxy_OnPreScan(PreScanFileData data)
         {
-            Invoke(new ScannerProgress(OnScanProgress), data);
+            // Not Invoke: a callback thread waiting on the UI thread deadlocks with a proxy call made from it (cancel).
+            BeginInvoke(new ScannerProgress(OnScanProgress), data);
         }
 
         private void Proxy_OnSavapiChangedState(SavapiState state)
@@ -235,7 +236,7 @@ namespace AV
             // An error ends the scan the same as a finish, so both leave this page.
             if (state == SavapiState.ScanFinished || state == SavapiState.Error)
             {
-                Invoke(new OnScanningCompleted(OnScanningDone));
+                BeginInvoke(new OnScanningCompleted(OnScanningDone));
             }
         }
 
@@ -249,7 +250,7 @@ namespace AV
             //withou limit the gui will crash when we have too many items
             if (Global.Proxy.FoundIssues.Count > 10000) return;
             Global.Proxy.FoundIssues.Add(data);
-            Invoke(new PutToList(OnPutToList), data);
+            BeginInvoke(new PutToList(OnPutToList), data);
         }
 
         private void OnPutToList(FileStatusDataSer data)

@@ -13,6 +13,7 @@
 #include <strings.h>
 #include <dirent.h>
 #include <unistd.h>
+#include <sys/stat.h>
 #include <pthread.h>
 #ifdef HAVE_ZLIB
 #include <zlib.h>
@@ -372,6 +373,8 @@ int SAVAPI_scan(INSTANCE *inst, const char *file)
     unsigned char *data = NULL; size_t size = 0; long length;
     int status = S_SUCCESS;
     inst->abort = 0;
+    struct stat st;                         /* only regular files: opening a FIFO or device could block */
+    if (stat(path, &st) == 0 && !S_ISREG(st.st_mode)) { free(path); return S_SUCCESS; }
     FILE *f = fopen(path, "rb");
     if (f && fseek(f, 0, SEEK_END) == 0 && (length = ftell(f)) >= 0 && fseek(f, 0, SEEK_SET) == 0) {
         data = malloc(length + 1);
