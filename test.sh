@@ -9,4 +9,5 @@ cd build
 # A temp folder and a home of the run's own: the history cleaner's tests clean the temp path, and the
 # registry, settings and trial records of earlier runs must not carry over.
 export TMPDIR="$(mktemp -d)" HOME="$(mktemp -d)"
+export TASKSCHEDULER_STORE="$HOME/tasks.dat"
 xvfb-run -a mono "$RUNNER" Tests.dll -parallel none -noshadow

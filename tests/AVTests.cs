@@ -93,12 +93,12 @@ namespace Tests
         }
 
         /// <summary>A fresh main window as Program.Main makes it (the tray is one per program, so it starts anew).</summary>
-        internal static BaseForm NewWindow(bool registered = false, bool expired = false)
+        internal static BaseForm NewWindow(bool registered = false, bool expired = false, params string[] args)
         {
             Global.IsRegistered = registered;
             Global.TrialExpired = expired;
             typeof(BaseForm).Assembly.GetType("AV.FormlessTray").GetField("_formlessTray", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            var form = new BaseForm(new string[0]);
+            var form = new BaseForm(args);
             form.Show();
             Pump(() => form.Visible);
             return form;
@@ -221,7 +221,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(dir, "clean.txt"), "nothing here");
             File.WriteAllText(Helper.Helper.ScanFolderListFileSchedulerPrefix + schedule, dir + Environment.NewLine);
             CommandWatcher.CreateCommand("scan|Folders|" + schedule);
-            Assert.True(Pump(() => form.CurrentPage == Page.ScanInProgress || form.CurrentPage == Page.ScanFinished));
+            Assert.True(Pump(() => form.CurrentPage == Page.ScanInProgress || form.CurrentPage == Page.ScanFinished)); // a small scan may end within one pump
             Assert.True(Pump(() => form.CurrentPage == Page.ScanFinished, 60000));
             Assert.Equal(AvSrvEngine.TypeOfScan.Custom, Global.ScanType);
             File.Delete(Helper.Helper.ScanFolderListFileSchedulerPrefix + schedule);
