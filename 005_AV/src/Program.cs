@@ -227,9 +227,6 @@ namespace AV {
 				// blocks until OnUpdateFinished sets UpdateEvent; Reset first makes sure only that
 				// completion releases the wait.
 				if (!args.Contains("/minimize") && !args.Contains("scheduler")) {
-					// Mono's Forms context posts through one control made by whichever thread first uses it; made here, not on the
-					// splash thread that ends, so BackgroundWorkers' completions reach the window.
-					WindowsFormsSynchronizationContext.AutoInstall = true;
 					Thread sp = new Thread(SplashScreen.ShowSplashScreen);
 		            sp.IsBackground = true;
 		            sp.Start();
