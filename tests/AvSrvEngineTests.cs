@@ -185,6 +185,15 @@ namespace Tests
         }
 
         [Fact]
+        public void CustomScanOfManyFilesFinishesWithoutWaitingForTheClient()
+        {
+            // every file of a custom scan reaches PreScan; sent all, they outran Mono's client and blocked the scan behind the socket
+            for (var i = 0; i < 3000; i++) NewFile("m" + i + ".txt", "clean");
+            Assert.Empty(Scan(_dir));
+            Assert.Equal(3000, LastHistoryEntry().TotalScanned);
+        }
+
+        [Fact]
         public void AbortScanStopsRunningScan()
         {
             // Mono's net.tcp channel reads one message per 50 ms, so a full scan, which reports every 13th file, keeps the queue short

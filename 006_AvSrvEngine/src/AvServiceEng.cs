@@ -52,6 +52,7 @@ namespace AvSrvEngine
         #endregion
 
         public ulong Counter;
+        private DateTime nextPreScanReport;
         public bool SkipCallback;
         #endregion
 
@@ -727,6 +728,12 @@ namespace AvSrvEngine
             }
 
             data.ScannedSoFar = HistoryFile.TotalScanned;
+            // Mono's client takes one callback per 50 ms; more would fill the socket, blocking the scan and the state changes behind it
+            if (DateTime.Now < nextPreScanReport)
+            {
+                return;
+            }
+            nextPreScanReport = DateTime.Now.AddMilliseconds(100);
             CommunicationManager cm = new CommunicationManager(Subscriber);
 
             #region Notify subscriber
