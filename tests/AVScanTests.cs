@@ -72,7 +72,7 @@ namespace Tests
         }
 
         /// <summary>The scan page shows the scan started; the scan is then stopped. Its results page is left to the
-        /// custom scan's tests: a scan of / stalls after some dozens of files here (see the skipped cancel test).</summary>
+        /// custom scan's tests and the cancel test.</summary>
         internal static void Started(BaseForm form, TypeOfScan type)
         {
             Assert.Equal(Page.ScanInProgress, form.CurrentPage);
@@ -268,13 +268,11 @@ namespace Tests
                     Handler(overview, "btnScan_BtnClick");
                     AVScanTests.Started(form, item == "cmiQuickScan" ? TypeOfScan.Quick : TypeOfScan.Full);
                 }
-                // The tray's scans are left out: its scan items stay disabled until the stopped scan's end reaches
-                // the window, which it doesn't after a scan of / (see the skipped cancel test).
             }
             finally { Shutdown(form); }
         }
 
-        [Fact(Skip = "Gap: a scan of / stalls after some dozens of files under Mono and the cancel's state change never reaches the page")]
+        [Fact]
         public void CancelAskedNoKeepsScanningYesShowsWhatWasScanned()
         {
             var form = NewWindow();
