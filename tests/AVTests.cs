@@ -55,6 +55,12 @@ namespace Tests
     public class AVTests : IClassFixture<MainWindowFixture>
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly MainWindowFixture _fixture;
+
+        public AVTests(MainWindowFixture fixture)
+        {
+            _fixture = fixture;
+        }
 
         internal static T Field<T>(object owner, string name)
         {
@@ -203,6 +209,30 @@ namespace Tests
                 Environment.SetEnvironmentVariable("PATH", path);
                 Directory.Delete(dir, true);
                 Shutdown(form);
+            }
+        }
+
+        [Fact]
+        public void SecondStartOfTheProgramHandsOverAndExits()
+        {
+            // The service-control stand-in knows a running service by its pid file.
+            string pidFile = Path.Combine(BackofficeServer.BuildDir, "AvSrv.pid");
+            File.WriteAllText(pidFile, Field<System.Diagnostics.Process>(_fixture, "_service").Id.ToString());
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", "Security.exe") { WorkingDirectory = BackofficeServer.BuildDir, UseShellExecute = false };
+            Func<int> checks = () => (Helper.Logger.LogText ?? "").Split(new[] { "Processes number" }, StringSplitOptions.None).Length;
+            int before = checks();
+            using (var first = System.Diagnostics.Process.Start(psi))
+            {
+                // As a user would, start again once the first start has passed its single-instance check.
+                for (var end = DateTime.Now.AddSeconds(60); checks() == before && DateTime.Now < end; Thread.Sleep(200)) { }
+                using (var second = System.Diagnostics.Process.Start(psi))
+                {
+                    bool exited = second.WaitForExit(60000);
+                    foreach (var p in new[] { first, second })
+                        if (!p.HasExited) p.Kill();
+                    File.Delete(pidFile);
+                    Assert.True(exited);
+                }
             }
         }
 

@@ -355,7 +355,8 @@ namespace AV {
 		/// </summary>
 		private static bool OnlyOneProcess() {
 			try {
-				Process[] process = Process.GetProcessesByName(LabelSetup.LabelNameNoSpace);
+				// Under Mono only the own process bears the label name; another copy is named after the runtime (mono-sgen) and its command line names the program.
+				Process[] process = Process.GetProcesses().Where(p => p.ProcessName == LabelSetup.LabelNameNoSpace || (p.ProcessName.StartsWith("mono") && RunsProgram(p.Id))).ToArray();
 				Logger.AppendLine(process.Count().ToString(), "Processes number", false);
 				if (process.Count() > 1)
 					return false;
@@ -364,6 +365,11 @@ namespace AV {
 				return true;
 			}
 			return true;
+		}
+
+		private static bool RunsProgram(int pid) {
+			try { return File.ReadAllText("/proc/" + pid + "/cmdline").Contains(LabelSetup.LabelNameNoSpace + ".exe"); }
+			catch { return false; }
 		}
 
 		/// <summary>
