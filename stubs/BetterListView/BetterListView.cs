@@ -1,9 +1,11 @@
 /*
  * Stand-in for the ComponentOwl.BetterListView control library (third-party, not on NuGet): a
- * BetterListView over the Windows Forms ListView in Details view, with only the members the window
- * program uses. Its item, column and sub-item collections are views over the base control's own
- * collections (under Mono a subclassed ListView collection keeps a private list the control never
- * sees). A sub-item made from an image keeps the image but shows an empty cell.
+ * BetterListView over the Windows Forms ListView in Details view once a column is added (before
+ * that in List view: like the real control, a list without columns shows one row per item, where
+ * Mono's Details view draws none), with only the members the window program uses. Its item,
+ * column and sub-item collections are views over the base control's own collections (under Mono a
+ * subclassed ListView collection keeps a private list the control never sees). A sub-item made
+ * from an image keeps the image but shows an empty cell.
  */
 using System;
 using System.Collections;
@@ -48,7 +50,7 @@ namespace ComponentOwl.BetterListView
         private BetterListViewCheckBoxes _checkBoxes;
         private BetterListViewHeaderStyle _headerStyle = BetterListViewHeaderStyle.Sortable;
 
-        public BetterListView() { base.View = System.Windows.Forms.View.Details; }
+        public BetterListView() { base.View = System.Windows.Forms.View.List; }
 
         public new event BetterListViewItemCheckedEventHandler ItemChecked;
         public event BetterListViewCheckedItemsChangedEventHandler CheckedItemsChanged;
@@ -157,7 +159,7 @@ namespace ComponentOwl.BetterListView
         public int Count { get { return _columns.Count; } }
         public BetterListViewColumnHeader this[int index] { get { return (BetterListViewColumnHeader)_columns[index]; } }
 
-        public BetterListViewColumnHeader Add(BetterListViewColumnHeader column) { _columns.Add(column); return column; }
+        public BetterListViewColumnHeader Add(BetterListViewColumnHeader column) { _columns.Add(column); column.ListView.View = View.Details; return column; }
         public BetterListViewColumnHeader Add(string text, int width) { return Add(new BetterListViewColumnHeader { Text = text, Width = width }); }
     }
 
