@@ -241,6 +241,25 @@ namespace Tests
         }
 
         [Fact]
+        public void ScheduledCustomScanFoldersShowAsRowsAndRemoveTakesTheChecked()
+        {
+            var guid = Guid.NewGuid();
+            string file = Helper.Helper.ScanFolderListFileSchedulerPrefix + guid;
+            File.WriteAllLines(file, new[] { "/data/a", "/data/b" });
+            using (var pop = new popSchedulerCustomScanSettings(guid))
+            {
+                pop.Show();
+                var list = Field<BetterListView>(pop, "listFiles");
+                // The first folder is drawn as the list's first row, where a click finds it.
+                list.GetItemAt(30, 5).Checked = true;
+                Handler(pop, "bnRemoveFolder_BtnClick");
+                Handler(pop, "btnApply_Click");
+            }
+            Assert.Equal(new[] { "/data/b" }, File.ReadAllLines(file));
+            File.Delete(file);
+        }
+
+        [Fact]
         public void SchedulesAreAddedEditedToggledWithoutClashAndDeleted()
         {
             string dir = Directory.CreateDirectory(NewDir("avmanage-s")).FullName;
