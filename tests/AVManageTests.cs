@@ -207,6 +207,29 @@ namespace Tests
         }
 
         [Fact]
+        public void AlwaysAllowedFileAddedByItsPathIsNoLongerReported()
+        {
+            string dir = NewDir("avmanage-f"), file = Path.Combine(dir, "a.com");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(file, Eicar);
+            var form = AVTests.NewWindow();
+            try
+            {
+                form.ShowPage(Page.ManageAlwaysAllowed);
+                var page = Field<ManageAlwaysAllowed>(form, "_shown");
+                Answering<popAddAllowed>(p => { Field<KryptonTextBox>(p, "_tbPath").Text = file; Call(p, "Add"); }, () => Handler(page, "btnAdd_BtnClick"));
+                Assert.True(AVTests.Pump(() => AlwaysAllowed.Load(null).Items.Count == 1, 10000));
+                Scan(dir, "b.com");
+            }
+            finally
+            {
+                Global.Proxy.UpdateAlwaysAllowed(new List<ExcludedItem>());
+                AVTests.Shutdown(form);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void AlwaysAllowedAddsRemovesAndClearsTheListForGood()
         {
             string listFile = Path.Combine(SavapiHelper.QuarantineFolder, AlwaysAllowed.Name);

@@ -281,9 +281,9 @@ namespace Tests
             };
             Assert.Equal(AlwaysAllowedType.Folder, add(Path.GetTempPath()).Type);
             Assert.Equal(AlwaysAllowedType.Path, add("/data/*.exe").Type);
-            var file = add(" /data/tool.exe ");
+            var file = add(" tool.exe ");
             Assert.Equal(AlwaysAllowedType.File, file.Type);
-            Assert.Equal("/data/tool.exe", file.Value);
+            Assert.Equal("tool.exe", file.Value);
             Assert.Null(new popAddAllowed().Item);
         }
 

@@ -1,8 +1,8 @@
 /*
  * Adds an always-allowed entry: a file or a folder picked with the browse buttons, or a path typed
  * in, which may hold the wildcards '*' and '?'. Add makes Item from the text (an existing folder is
- * a Folder entry, text with a wildcard a Path entry, anything else a File entry) and closes; Cancel
- * and the close button leave Item null.
+ * a Folder entry, a full path or text with a wildcard a Path entry, a bare file name a File entry,
+ * which matches that name in any folder) and closes; Cancel and the close button leave Item null.
  */
 using System;
 using System.Drawing;
@@ -63,7 +63,7 @@ namespace AV
         {
             string path = _tbPath.Text.Trim();
             var type = Directory.Exists(path) ? AlwaysAllowedType.Folder
-                     : path.IndexOfAny(new[] { '*', '?' }) >= 0 ? AlwaysAllowedType.Path : AlwaysAllowedType.File;
+                     : Path.IsPathRooted(path) || path.IndexOfAny(new[] { '*', '?' }) >= 0 ? AlwaysAllowedType.Path : AlwaysAllowedType.File;
             Item = new ExcludedItem(path, type);
             DialogResult = DialogResult.OK;
         }
