@@ -340,5 +340,16 @@ namespace Tests
             Assert.Single(Scan(_dir));
             Assert.False(File.Exists(saved));
         }
+
+        [Fact]
+        public void AlwaysAllowedWildcardsWithCapitalsMatch()
+        {
+            var set = Directory.CreateDirectory(Path.Combine(_dir, "Set1")).FullName;
+            File.WriteAllText(Path.Combine(set, "a.bin"), Eicar);
+            File.WriteAllText(Path.Combine(set, "B.com"), Eicar);
+            _proxy.UpdateAlwaysAllowed(new List<ExcludedItem> { new ExcludedItem(Path.Combine(set, "*.bin"), AlwaysAllowedType.Path), new ExcludedItem("B*.com", AlwaysAllowedType.File) });
+            Assert.Empty(Scan(set));
+            _proxy.UpdateAlwaysAllowed(new List<ExcludedItem>());
+        }
     }
 }

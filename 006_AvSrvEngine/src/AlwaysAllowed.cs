@@ -189,7 +189,7 @@ namespace AvSrvEngine
                     if (!ContainsWhildcards())
                         return (string.Equals(Value, value, StringComparison.CurrentCultureIgnoreCase));
                     else
-                        return (WildcardMatch(value.ToLower(), Value));
+                        return (WildcardMatch(value.ToLower(), Value.ToLower()));
                 case AlwaysAllowedType.Folder:
                     try
                     {
@@ -210,7 +210,7 @@ namespace AvSrvEngine
                         if (!ContainsWhildcards())
                             return string.Equals(Path.GetFileName(value), Value, StringComparison.CurrentCultureIgnoreCase);
                         else
-                            return WildcardMatch(Path.GetFileName(value).ToLower(), Value);
+                            return WildcardMatch(Path.GetFileName(value).ToLower(), Value.ToLower());
                     }
                     catch
                     {
