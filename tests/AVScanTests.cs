@@ -248,6 +248,24 @@ namespace Tests
                 Directory.Delete(drive, true);
             }
         }
+
+        [Fact]
+        public void DeepScanFromTrayStartsItsRiskCountAtZero()
+        {
+            string dir = Folder("count", Eicar);
+            var form = NewWindow();
+            try
+            {
+                form.PgScanInProgress.StartScan(new Helper.ScanType(TypeOfScan.Custom) { Folders = new System.Collections.Generic.List<string> { dir } }, RunType.Manual);
+                form.ShowPage(Page.ScanInProgress);
+                Assert.True(Pump(() => form.CurrentPage == Page.ScanFinished, 30000));
+                Field<ToolStripMenuItem>(form.TrayIcon, "_miDeepScan").PerformClick();
+                Assert.Equal(string.Format(AV.Translation.Strings.ScanInProgress_OnRiskDetected_Risks_detected___0, 0), Field<KryptonWrapLabel>(form.PgScanInProgress, "lbRiskDetected").Text);
+                Global.Proxy.AbortScan();
+                Assert.True(Pump(() => form.CurrentPage == Page.ScanFinished, 30000));
+            }
+            finally { Shutdown(form); Directory.Delete(dir, true); }
+        }
     }
 
     /// <summary>Scans of the whole disk, with a service of their own: a stopped scan of / goes on in the service and

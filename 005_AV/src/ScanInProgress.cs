@@ -210,6 +210,7 @@ namespace AV
             _notified = false;
             IsCancelled = false;
             lista.Items.Clear();
+            lbRiskDetected.Text = string.Format(Strings.ScanInProgress_OnRiskDetected_Risks_detected___0, 0);
             EnableButtons();
             Global.ScanType = scanType.ScanToPerform;
             Global.Proxy.ResetEvents();
