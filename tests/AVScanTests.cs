@@ -225,7 +225,7 @@ namespace Tests
         [Fact]
         public void NewRemovableDriveIsOfferedAScanOnlyWhenSettingIsOn()
         {
-            string drive = Folder("usb", "clean");
+            string drive = Folder("usb", Eicar, "clean");
             var form = NewWindow();
             bool setting = Global.Settings.ScanUsbOnInsertation;
             try
@@ -237,9 +237,11 @@ namespace Tests
                 Global.Settings.ScanUsbOnInsertation = false;
                 Assert.False(Opens<UsbInserted>(arrive));
                 Global.Settings.ScanUsbOnInsertation = true;
-                // Answered No: under Mono a folder's drive root is / (a whole-disk scan); a real mount point is its own root.
-                Assert.True(Answering<UsbInserted>(u => u.DialogResult = DialogResult.No, arrive));
-                Assert.Equal(Page.Overview, form.CurrentPage);
+                // Yes scans the drive's mount point (not /, Mono's root of every DriveInfo) and finds what is on it.
+                Assert.True(Answering<UsbInserted>(u => u.DialogResult = DialogResult.Yes, arrive, () => form.CurrentPage == Page.ScanFinished));
+                Assert.Equal(Page.ScanFinished, form.CurrentPage);
+                Assert.Equal("2", Field<KryptonWrapLabel>(form.PgScanFinished, "lbFilesScannedStr").Text);
+                Assert.Equal("1", Field<KryptonWrapLabel>(form.PgScanFinished, "lbTracesFilesStr").Text);
             }
             finally
             {

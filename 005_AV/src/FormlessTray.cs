@@ -256,11 +256,10 @@ namespace AV
             if (dialogResult != DialogResult.Yes)
                 return;
 
-            DirectoryInfo infos = driveInfo.RootDirectory;
             // The delegate is invoked on the current thread, so the scan starts before this
             // handler returns.
             Action<string> action = StartScan;
-            action.Invoke(infos.Name);
+            action.Invoke(e.Drive);
         }
 
         /// <summary>
