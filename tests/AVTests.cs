@@ -260,6 +260,39 @@ namespace Tests
         }
 
         [Fact]
+        public void ScansInARowEndOnResultsWithTrayBalloonsMadeOnTheWindowsThread()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "avtests-balloons")).FullName;
+            File.WriteAllText(Path.Combine(dir, "clean.txt"), "nothing here");
+            File.WriteAllText(Helper.Helper.ScanFolderListFile, dir + Environment.NewLine);
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            // The service calls back one window only: copies started by other tests here may have taken it.
+            Global.Proxy.Subscribe();
+            var form = NewWindow();
+            try
+            {
+                // The default online configuration offers the trial: each results page shows a balloon of its own as well.
+                Assert.True(Global.Trialenabled);
+                for (int i = 0; i < 3; i++)
+                {
+                    form.PgScanInProgress.StartScan(new Helper.ScanType(AvSrvEngine.TypeOfScan.Custom), AvSrvEngine.RunType.Manual);
+                    form.ShowPage(Page.ScanInProgress);
+                    Assert.True(Pump(() => form.CurrentPage == Page.ScanFinished, 30000));
+                }
+                // The scan's balloons come from the service's callbacks; Mono's X11 layer hangs on windows made off the window's thread.
+                string done = string.Format(Strings.FormlessTray_ScanController_ScanProgressStateCB__0__has_completed_a_scan_, Setup.LabelSetup.LabelName);
+                Assert.True(Pump(() => Application.OpenForms.Cast<Form>().Except(before).Any(f => f.Text == done)));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>().Except(before), f => f.InvokeRequired);
+            }
+            finally
+            {
+                Shutdown(form);
+                File.Delete(Helper.Helper.ScanFolderListFile);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void CrashReporterSendsReportToBackoffice()
         {
             string logged = BackofficeServer.Logged(() =>

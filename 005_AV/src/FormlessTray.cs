@@ -281,6 +281,12 @@ namespace AV
         /// </summary>
         public void OnSavapiChangedState(SavapiHelper.SavapiState state)
         {
+            // Raised on a thread of the service's callbacks: the balloon's window is made on the form's thread (Mono's X11 layer wants that).
+            if (BaseFrm.InvokeRequired)
+            {
+                BaseFrm.BeginInvoke(new Action<SavapiHelper.SavapiState>(OnSavapiChangedState), state);
+                return;
+            }
             switch ( state )
             {
                 case SavapiHelper.SavapiState.ScanStarted:
