@@ -237,6 +237,29 @@ namespace Tests
         }
 
         [Fact]
+        public void CopyStartedByAnEndingCopyRunsOn()
+        {
+            // As BaseForm.Restart does after a language change: a copy (here a script whose command line names Security.exe)
+            // starts the new copy and ends a moment later; the new copy must not hand "show" to it and exit.
+            string pidFile = Path.Combine(BackofficeServer.BuildDir, "AvSrv.pid"), newPid = Path.Combine(BackofficeServer.BuildDir, "restarted.pid");
+            File.WriteAllText(pidFile, Field<System.Diagnostics.Process>(_fixture, "_service").Id.ToString());
+            string restart = "System.IO.File.WriteAllText(\"restarted.pid\", System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(\"mono\", \"Security.exe\") { UseShellExecute = false }).Id.ToString()); System.Threading.Thread.Sleep(5000);";
+            string csharp = Path.Combine(Path.GetDirectoryName(typeof(object).Assembly.Location), "csharp.exe");
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", csharp + " -e '" + restart + "'") { WorkingDirectory = BackofficeServer.BuildDir, UseShellExecute = false };
+            using (var old = System.Diagnostics.Process.Start(psi))
+            {
+                Assert.True(old.WaitForExit(60000));
+                int copy = int.Parse(File.ReadAllText(newPid));
+                Thread.Sleep(5000);
+                bool runs = File.Exists("/proc/" + copy + "/cmdline") && File.ReadAllText("/proc/" + copy + "/cmdline").Contains("Security.exe");
+                if (runs) System.Diagnostics.Process.GetProcessById(copy).Kill();
+                File.Delete(pidFile);
+                File.Delete(newPid);
+                Assert.True(runs);
+            }
+        }
+
+        [Fact]
         public void CommandsLeftBySecondStartAreCarriedOutByRunningWindow()
         {
             var form = NewWindow();

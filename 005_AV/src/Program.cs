@@ -356,7 +356,9 @@ namespace AV {
 		private static bool OnlyOneProcess() {
 			try {
 				// Under Mono only the own process bears the label name; another copy is named after the runtime (mono-sgen) and its command line names the program.
-				Process[] process = Process.GetProcesses().Where(p => p.ProcessName == LabelSetup.LabelNameNoSpace || (p.ProcessName.StartsWith("mono") && RunsProgram(p.Id))).ToArray();
+				// The copy that started this one (BaseForm.Restart after a language change) is ending: it does not count.
+				int parent = ParentId();
+				Process[] process = Process.GetProcesses().Where(p => p.Id != parent && (p.ProcessName == LabelSetup.LabelNameNoSpace || (p.ProcessName.StartsWith("mono") && RunsProgram(p.Id)))).ToArray();
 				Logger.AppendLine(process.Count().ToString(), "Processes number", false);
 				if (process.Count() > 1)
 					return false;
@@ -365,6 +367,11 @@ namespace AV {
 				return true;
 			}
 			return true;
+		}
+
+		private static int ParentId() {
+			try { return int.Parse(File.ReadAllLines("/proc/self/status").First(l => l.StartsWith("PPid:")).Substring(5).Trim()); }
+			catch { return -1; }
 		}
 
 		private static bool RunsProgram(int pid) {
