@@ -237,6 +237,29 @@ namespace Tests
         }
 
         [Fact]
+        public void CopyStartedByAnEndingCopyRunsOn()
+        {
+            // As BaseForm.Restart does after a language change: a copy (here a script whose command line names Security.exe)
+            // starts the new copy and ends a moment later; the new copy must not hand "show" to it and exit.
+            string pidFile = Path.Combine(BackofficeServer.BuildDir, "AvSrv.pid"), newPid = Path.Combine(BackofficeServer.BuildDir, "restarted.pid");
+            File.WriteAllText(pidFile, Field<System.Diagnostics.Process>(_fixture, "_service").Id.ToString());
+            string restart = "System.IO.File.WriteAllText(\"restarted.pid\", System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(\"mono\", \"Security.exe\") { UseShellExecute = false }).Id.ToString()); System.Threading.Thread.Sleep(5000);";
+            string csharp = Path.Combine(Path.GetDirectoryName(typeof(object).Assembly.Location), "csharp.exe");
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", csharp + " -e '" + restart + "'") { WorkingDirectory = BackofficeServer.BuildDir, UseShellExecute = false };
+            using (var old = System.Diagnostics.Process.Start(psi))
+            {
+                Assert.True(old.WaitForExit(60000));
+                int copy = int.Parse(File.ReadAllText(newPid));
+                Thread.Sleep(5000);
+                bool runs = File.Exists("/proc/" + copy + "/cmdline") && File.ReadAllText("/proc/" + copy + "/cmdline").Contains("Security.exe");
+                if (runs) System.Diagnostics.Process.GetProcessById(copy).Kill();
+                File.Delete(pidFile);
+                File.Delete(newPid);
+                Assert.True(runs);
+            }
+        }
+
+        [Fact]
         public void CommandsLeftBySecondStartAreCarriedOutByRunningWindow()
         {
             var form = NewWindow();
@@ -257,6 +280,39 @@ namespace Tests
             File.Delete(Helper.Helper.ScanFolderListFileSchedulerPrefix + schedule);
             Directory.Delete(dir, true);
             Shutdown(form);
+        }
+
+        [Fact]
+        public void ScansInARowEndOnResultsWithTrayBalloonsMadeOnTheWindowsThread()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "avtests-balloons")).FullName;
+            File.WriteAllText(Path.Combine(dir, "clean.txt"), "nothing here");
+            File.WriteAllText(Helper.Helper.ScanFolderListFile, dir + Environment.NewLine);
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            // The service calls back one window only: copies started by other tests here may have taken it.
+            Global.Proxy.Subscribe();
+            var form = NewWindow();
+            try
+            {
+                // The default online configuration offers the trial: each results page shows a balloon of its own as well.
+                Assert.True(Global.Trialenabled);
+                for (int i = 0; i < 3; i++)
+                {
+                    form.PgScanInProgress.StartScan(new Helper.ScanType(AvSrvEngine.TypeOfScan.Custom), AvSrvEngine.RunType.Manual);
+                    form.ShowPage(Page.ScanInProgress);
+                    Assert.True(Pump(() => form.CurrentPage == Page.ScanFinished, 30000));
+                }
+                // The scan's balloons come from the service's callbacks; Mono's X11 layer hangs on windows made off the window's thread.
+                string done = string.Format(Strings.FormlessTray_ScanController_ScanProgressStateCB__0__has_completed_a_scan_, Setup.LabelSetup.LabelName);
+                Assert.True(Pump(() => Application.OpenForms.Cast<Form>().Except(before).Any(f => f.Text == done)));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>().Except(before), f => f.InvokeRequired);
+            }
+            finally
+            {
+                Shutdown(form);
+                File.Delete(Helper.Helper.ScanFolderListFile);
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]

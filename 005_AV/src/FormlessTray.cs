@@ -256,11 +256,10 @@ namespace AV
             if (dialogResult != DialogResult.Yes)
                 return;
 
-            DirectoryInfo infos = driveInfo.RootDirectory;
             // The delegate is invoked on the current thread, so the scan starts before this
             // handler returns.
             Action<string> action = StartScan;
-            action.Invoke(infos.Name);
+            action.Invoke(e.Drive);
         }
 
         /// <summary>
@@ -282,6 +281,12 @@ namespace AV
         /// </summary>
         public void OnSavapiChangedState(SavapiHelper.SavapiState state)
         {
+            // Raised on a thread of the service's callbacks: the balloon's window is made on the form's thread (Mono's X11 layer wants that).
+            if (BaseFrm.InvokeRequired)
+            {
+                BaseFrm.BeginInvoke(new Action<SavapiHelper.SavapiState>(OnSavapiChangedState), state);
+                return;
+            }
             switch ( state )
             {
                 case SavapiHelper.SavapiState.ScanStarted:
