@@ -197,9 +197,11 @@ namespace Tests
         }
 
         [Fact]
-        public void NotifyShowsTheBalloonWithoutError()
+        public void NotifyShowsTheBalloonForItsTimeThenEnds()
         {
+            var watch = Stopwatch.StartNew();
             Assert.Equal("", NetLogAfter("notify"));
+            Assert.InRange(watch.Elapsed.TotalSeconds, 1, 60); // its time: Mono, like Windows, keeps a balloon at least 10 s
         }
 
         [Fact]

@@ -1,6 +1,6 @@
 /*
  * Shows a one-time tray balloon, titled with the label name and carrying a fixed protection
- * message, then disposes the tray icon.
+ * message, until the balloon closes after its time, then disposes the tray icon.
  */
 using InstCtrl.Properties;
 using Setup;
@@ -28,7 +28,11 @@ namespace InstCtrl
             string alertmessage = "Antivirus software is now protecting your PC !";
 
             DefineBaloon(LabelSetup.LabelName, alertmessage);
+            // The balloon is drawn, and closes after its time, only while messages are handled.
+            _notify.BalloonTipClosed += (sender, e) => Application.ExitThread();
+            _notify.BalloonTipClicked += (sender, e) => Application.ExitThread();
             _notify.ShowBalloonTip(1000);
+            Application.Run();
             _notify.Dispose();
             // Nulling the field makes ShowNotify single-use; a second call would throw in
             // DefineBaloon.

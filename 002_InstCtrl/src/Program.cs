@@ -202,7 +202,7 @@ namespace InstCtrl
 
                 if (args[0] == "notify")
                 {
-                    // ShowNotify both shows the balloon and disposes the icon; Main returns right
+                    // ShowNotify shows the balloon until it closes, then disposes the icon; Main returns right
                     // after.
                     var n = new NotifyBaloon();
                     n.ShowNotify();
