@@ -198,5 +198,20 @@ namespace Tests
                 Helper.Global.Settings.DefinitionsUpdateInterval = 3;
             }
         }
+
+        [Fact]
+        public void WindowSeesTheServiceStartedAsTheReadmeSaysRunning()
+        {
+            var psi = new System.Diagnostics.ProcessStartInfo("unshare", "-m --pid --fork --kill-child --mount-proc mono AvSrvEngine.exe")
+                { WorkingDirectory = BackofficeServer.BuildDir, UseShellExecute = false };
+            using (var service = System.Diagnostics.Process.Start(psi))
+            {
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                var seen = typeof(AV.Program).GetMethod("StartService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
+                service.Kill();
+                Assert.Equal(true, seen);
+                Assert.InRange(watch.Elapsed.TotalSeconds, 0, 20); // not the minute's wait that ends in a second copy
+            }
+        }
     }
 }

@@ -2,8 +2,8 @@
  * Stand-in for the Windows service control manager (System.ServiceProcess.ServiceController), which
  * Mono does not implement. The installed services are the lines of services.txt beside this assembly
  * (name=command line). Start runs the command from that folder with MONO_IOMAP=all and its output in
- * <name>.log, and keeps its process id in <name>.pid; Status is Running while that process lives;
- * Stop ends it.
+ * <name>.log, and keeps its process id in <name>.pid; Status is Running while that process, or else
+ * one running that command line (started by hand, as the README does), lives; Stop ends it.
  */
 using System.Diagnostics;
 using System.IO;
@@ -55,8 +55,15 @@ namespace System.ServiceProcess
             }
             catch
             {
-                return null;
+                // The service started by its command line itself (the README's command) runs as well.
+                return Process.GetProcesses().FirstOrDefault(p => CommandLine(p.Id).EndsWith(_command)); // its program named with or without a path
             }
+        }
+
+        static string CommandLine(int pid)
+        {
+            try { return File.ReadAllText("/proc/" + pid + "/cmdline").Replace('\0', ' ').Trim(); }
+            catch { return ""; }
         }
 
         public ServiceControllerStatus Status => Running() != null ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
