@@ -450,6 +450,26 @@ namespace Tests
         }
 
         [Fact]
+        public void EachPagesHelpLinkLiesAboveTheHeader()
+        {
+            var main = NewMain(true);
+            try
+            {
+                foreach (Page page in Enum.GetValues(typeof(Page)))
+                {
+                    main.ShowPage(page);
+                    var shown = Field<UserControl>(main, "_shown");
+                    var help = shown.Controls.OfType<KryptonWrapLabel>().Single(l => l.Text == AV.Translation.Strings.btnHelp);
+                    Assert.Same(help, shown.GetChildAtPoint(new System.Drawing.Point(help.Left + 5, help.Top + help.Height / 2)));
+                }
+            }
+            finally
+            {
+                main.CloseFromTray();
+            }
+        }
+
+        [Fact]
         public void SettingsFromScanPageShowScanOptionsAndCancelSavesNothing()
         {
             var main = NewMain(true);

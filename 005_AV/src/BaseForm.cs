@@ -378,7 +378,7 @@ namespace AV
             lbTools = HeaderLabel(Strings.BaseForm_lbTools, 260, 45, (s, e) => ShowPage(Page.Tools));
             lbSettings = HeaderLabel(Strings.BaseForm_lbSettings, 420, 45, OpenSettings);
             lbVer = HeaderLabel(Helper.Helper.ApplicationVersionStr, 20, 522, null);
-            lbDotCom = HeaderLabel(Setup.LabelSetup.LabelName, 600, 522, (s, e) => Helper.Helper.GotoWeb(AVGlobal.MainProductPage));
+            lbDotCom = HeaderLabel(Setup.LabelSetup.LabelName, 720, 522, (s, e) => Helper.Helper.GotoWeb(AVGlobal.MainProductPage));
             lbVer.StateCommon.TextColor = lbDotCom.StateCommon.TextColor = Skin.GlobalTextColor;
             pbSettings = new PictureBox { BackColor = Color.Transparent, Cursor = Cursors.Hand, Image = Properties.Resources.main_settings, Location = new Point(395, 45), Size = new Size(20, 20), SizeMode = PictureBoxSizeMode.StretchImage };
             pbSettings.Click += OpenSettings;
