@@ -470,6 +470,34 @@ namespace Tests
         }
 
         [Fact]
+        public void ScheduledDefinitionsUpdateCommandLetsTheServiceFindTheNewSignature()
+        {
+            string vdf = Path.Combine(AvSrvEngine.SavapiHelper.ProgramDataFolder, "MotifLib", "avpages.vdf");
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "avpages-defs")).FullName;
+            File.WriteAllText(Path.Combine(dir, "new.txt"), "AVPAGES-NEW-SIGNATURE");
+            File.WriteAllText(Helper.Helper.ScanFolderListFile, dir + Environment.NewLine);
+            var main = NewMain(true);
+            try
+            {
+                // What the second start's update lands in the engine folder before it leaves the command.
+                File.WriteAllText(vdf, "version 8.1.9.1\nTest.AvPages.A virus 0 415650414745532d4e45572d5349474e4154555245\n");
+                main.RunCommand("updatedefsscheduler");
+                main.PgScanInProgress.StartScan(new Helper.ScanType(TypeOfScan.Custom), RunType.Manual);
+                main.ShowPage(Page.ScanInProgress);
+                Assert.True(AVTests.Pump(() => main.CurrentPage == Page.ScanFinished, 30000));
+                Assert.Contains(Global.Proxy.FoundIssues, i => i.MalwareInfo.Name == "Test.AvPages.A");
+            }
+            finally
+            {
+                File.Delete(vdf);
+                Global.Proxy.ReloadEngine();
+                File.Delete(Helper.Helper.ScanFolderListFile);
+                Directory.Delete(dir, true);
+                main.CloseFromTray();
+            }
+        }
+
+        [Fact]
         public void SettingsFromScanPageShowScanOptionsAndCancelSavesNothing()
         {
             var main = NewMain(true);

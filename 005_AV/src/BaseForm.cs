@@ -108,6 +108,7 @@ namespace AV
                     break;
                 case "updatedefsscheduler":
                     AVGlobal.Settings.Load("");
+                    AVGlobal.Proxy.ReloadEngine();
                     AVGlobal.UpdateResult = SavapiNET.UpdateResult.LatestDatabase;
                     PgOverview.UpdateGui();
                     break;
