@@ -340,5 +340,23 @@ namespace Tests
             Assert.Single(Scan(_dir));
             Assert.False(File.Exists(saved));
         }
+
+        [Fact]
+        public void CleaningAfterAScanCountsTheScanOnceInTheTotals()
+        {
+            NewFile("t1.com"); NewFile("t2.com"); NewFile("clean.txt", "clean");
+            var before = new History();
+            var found = Scan(_dir);
+            foreach (var report in found)
+            {
+                report.Checked = true; report.Action = (int)SavapiHelper.CleanAction.Delete;
+                _events.Clear();
+                _proxy.FoundIssues = found;
+                _proxy.Clean();
+                _events.WaitFor<string>("CleanCompleted");
+            }
+            var after = new History();
+            Assert.Equal(new[] { 3, 2, 2 }, new[] { after.TotalFilesScanned - before.TotalFilesScanned, after.TotalThreatsFound - before.TotalThreatsFound, after.TotalFilesCleaned - before.TotalFilesCleaned });
+        }
     }
 }

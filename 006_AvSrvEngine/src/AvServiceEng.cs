@@ -1581,15 +1581,15 @@ namespace AvSrvEngine
                 if (fileStatus.CleanResult != -1)
                 {
                     HistoryFile.CleanedCount++;
+                    History.TotalFilesCleaned++;
                 }
                 
                 OnReportProgress(file, (int)((i * 100f) / list.Count));
             }
             
-            History.Add(HistoryFile);
-            
             try
             {
+                HistoryFile.Save();
                 History.Save();
             }
             catch (Exception e)
