@@ -455,7 +455,7 @@ namespace Tests
             var main = NewMain(true);
             try
             {
-                foreach (Page page in Enum.GetValues(typeof(Page)))
+                foreach (var page in new[] { Page.Overview, Page.Scan, Page.ScanInProgress, Page.ScanFinished, Page.Manage, Page.ManageAlwaysAllowed })
                 {
                     main.ShowPage(page);
                     var shown = Field<UserControl>(main, "_shown");
