@@ -52,11 +52,13 @@ namespace Helper
             fNative.WIN32_FIND_DATAW findData;
             // The \\?\ prefix asks Windows for extended-length path handling, so paths past the
             // usual length limit can be opened.
-            IntPtr fHandle = fNative.FindFirstFileW(@"\\?\" + path + @"\*", out findData);
+            IntPtr fHandle = fNative.FindFirstFileW(SearchPattern(path), out findData);
 
             // A missing or unreadable folder returns 0, with both counts already set to 0.
             if (fHandle == INVALID_HANDLE_VALUE) return dirTotal;
 
+            try
+            {
             do
             {
                 // if Cancel button pressed, break from while loop
@@ -97,12 +99,22 @@ namespace Helper
                     Thread.Sleep(sleepFor);
                 }
             } while (fNative.FindNextFileW(fHandle, out findData) && (!worker.CancellationPending));
-
+            }
+            finally
+            {
             // Reached both after the last entry and after a cancellation break, so the find handle
             // is closed in either case.
             fNative.FindClose(fHandle);
+            }
 
             return dirTotal;
+        }
+
+        private static string SearchPattern(string path)
+        {
+            if (path.StartsWith(@"\\")) return @"\\?\UNC\" + path.Substring(2) + @"\*";
+            if (path.Length >= 3 && path[1] == ':' && path[2] == '\\') return @"\\?\" + path + @"\*";
+            return path + @"\*";
         }
         #endregion
 
