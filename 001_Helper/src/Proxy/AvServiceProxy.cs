@@ -99,6 +99,7 @@ namespace Helper.Proxy
         public bool Connect()
         {
             bool result;
+            CloseChannel();
             Log("Creating cf");
 
             //
@@ -152,6 +153,17 @@ namespace Helper.Proxy
                 return;
 
             Connect();
+        }
+
+        private void CloseChannel()
+        {
+            if (dcf == null)
+                return;
+
+            dcf.Faulted -= OnPipeFaulted;
+            if (avService != null)
+                ((IClientChannel)avService).Abort();
+            dcf.Abort();
         }
 
         public CommunicationState PipeState
@@ -275,7 +287,10 @@ namespace Helper.Proxy
 
         public void Dispose()
         {
+            wcTimer.Stop();
+            wcTimer.Dispose();
             Unsubscribe();
+            CloseChannel();
         }
 
         public string DefinitionsVersion
@@ -383,10 +398,12 @@ namespace Helper.Proxy
             catch (IOException io)
             {
                 Log("Could not open file: " + io.Message);
+                return;
             }
             catch (Exception ex)
             {
                 Log(ex.ToString());
+                return;
             }
 
             try
@@ -419,6 +436,7 @@ namespace Helper.Proxy
             catch (Exception ex)
             {
                 Log("Error writing to quarantine file: " + ex.Message);
+                return;
             }
 
             try
@@ -450,6 +468,7 @@ namespace Helper.Proxy
             catch (Exception ex)
             {
                 Log("Error writing to quarantine file: " + ex.Message);
+                return;
             }
 
             try
