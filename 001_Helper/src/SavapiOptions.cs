@@ -93,7 +93,7 @@ namespace Helper
         /// Reads the options file at Path when present, or else parses serializedOptions into a new
         /// table built with Path. Either way, defaults and then serializedOptions are merged in and
         /// the result is saved. Any exception is logged and swallowed, leaving m_settings as far as
-        /// it got, and IsLoaded turns true regardless.
+        /// it got with the defaults merged in, and IsLoaded turns true regardless.
         /// </summary>
         public void Load(string serializedOptions)
         {
@@ -137,6 +137,9 @@ namespace Helper
                     // log.
                     Logger.AppendLine("LoadOptions failed, " + exp.Message,
                         "LoadOptions failed", true);
+                    Settings defaults = new Settings();
+                    LoadDefaults(defaults);
+                    m_settings.AddFrom(defaults);
                 }
             }
             finally
