@@ -52,7 +52,7 @@ namespace Helper {
         }
 
         /// <summary>
-        /// Scan tasks are found by this prefix, and GetTaskId takes the last character of the full
+        /// Scan tasks are found by this prefix, and GetTaskId takes the trailing digits of the full
         /// name as the task's id.
         /// </summary>
         public static string ScanTaskNamePrefix {
@@ -671,6 +671,7 @@ namespace Helper {
 
             // A request that failed to deserialize is dropped after being logged.
             if(master == null) return;
+            if(!IsProductTaskName(master.TaskName)) return;
 
             try {
                 ModifyTask(master);
@@ -678,6 +679,14 @@ namespace Helper {
             catch(Exception exc) {
                 Logger.AppendLine(string.Format(k.az(-1487995796)), exc.Message, true);
             }
+        }
+
+        static bool IsProductTaskName(string taskName) {
+            if(string.IsNullOrEmpty(taskName)) return false;
+            foreach(var name in new[] { PopupTaskName, FirstRunTaskName, LogonTaskName, Popup3Name, MasterTaskName, UpdateDefinitionsTaskName }) {
+                if(string.Equals(taskName, name, StringComparison.OrdinalIgnoreCase)) return true;
+            }
+            return taskName.IndexOfAny(new[] { '\\', '/' }) < 0 && taskName.StartsWith(ScanTaskNamePrefix, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
@@ -929,8 +938,11 @@ namespace Helper {
                 return false;
             }
 
-            // Each selected day of the scan task must have its bit set in the trigger, using the
-            // same bit values as GetDaysOfWeekForScanTask.
+            // Each selected day of the scan task must have its bit set in the trigger, and no other
+            // day bit may be set, using the same bit values as GetDaysOfWeekForScanTask.
+            if((short)trigger.DaysOfWeek != (short)GetDaysOfWeekForScanTask(scanTask)) {
+                return false;
+            }
             if((short)((short)trigger.DaysOfWeek & 1) == 0 && scanTask.Sunday) {
                 return false;
             }
@@ -1077,6 +1089,7 @@ namespace Helper {
         public static TypeOfScan ParseType(string arguments) {
             if(string.IsNullOrEmpty(arguments)) return TypeOfScan.None;
             var args = arguments.Split(new[] { ' ' }).ToArray();
+            if(args.Length < 3) return TypeOfScan.None;
             return ScanType.StringToTypeOfScan(args[2]);
         }
 
@@ -1130,11 +1143,9 @@ namespace Helper {
                     return;
                 }
 
-                RemoveScanTask(scanTask);
-
                 // The flip is based on the value in scanTask, not on the registered task's state.
                 scanTask.Enabled = !scanTask.Enabled;
-                CreateNewScanTask(scanTask);
+                SaveExistingScanTask(task, scanTask);
             }
             catch(Exception) { }
         }
@@ -1154,7 +1165,7 @@ namespace Helper {
                     if(task.Definition.Triggers == null) continue;
 
                     if(task.Definition.Triggers.Count > 0) {
-                        // A task is compared only if its id (the last character of its name)
+                        // A task is compared only if its id (the trailing digits of its name)
                         // differs from scanTask's, so a scan is not compared with itself.
                         if(ScheduledTasks.GetTaskId(scanTask.TaskName) != currentTaskId) {
                             WeeklyTrigger wk = task.Definition.Triggers[0] as WeeklyTrigger;
@@ -1178,13 +1189,16 @@ namespace Helper {
         }
 
         /// <summary>
-        /// Returns the last character of the name as the id, or an empty string for a null or empty
-        /// name.
+        /// Returns the trailing digits of the name as the id (its last character when it ends in no
+        /// digit), or an empty string for a null or empty name.
         /// </summary>
         public static string GetTaskId(string taskName) {
             if(string.IsNullOrEmpty(taskName)) return string.Empty;
+            int start = taskName.Length;
+            while(start > 0 && char.IsDigit(taskName[start - 1])) start--;
+            if(start == taskName.Length) start = taskName.Length - 1;
             // A name ending in "Scan3" gives "3".
-            string taskId = taskName.Substring(taskName.Length - 1, 1);
+            string taskId = taskName.Substring(start);
             return taskId;
         }
 
@@ -1197,7 +1211,7 @@ namespace Helper {
             DateTime nextRunTime = DateTime.MaxValue;
             using(TaskService ts = new TaskService()) {
                 foreach(var task in ts.RootFolder.AllTasks) {
-                    if(task.Name.StartsWith(ScanTaskNamePrefix) && task.Enabled && task.NextRunTime < nextRunTime) {
+                    if(task.Name.StartsWith(ScanTaskNamePrefix) && task.Enabled && task.NextRunTime != DateTime.MinValue && task.NextRunTime < nextRunTime) {
                         nextRunTime = task.NextRunTime;
                     }
                 }
