@@ -326,6 +326,7 @@ namespace SavapiNET
             if (apcInitialized)
             {
                 apcUninitializeStatus = NativeMethods.SAVAPI_APC_uninitialize();
+                apcInitialized = false;
             }
 
             // Both native shutdowns and FreeLibrary run before any status is checked, so the
