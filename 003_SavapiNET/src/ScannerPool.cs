@@ -49,7 +49,7 @@ namespace SavapiNET
 		/// <summary>
 		/// If true, the current scan job is aborted.
 		/// </summary>
-		private bool abortScan;
+		private volatile bool abortScan;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ScannerPool"/> class. This class uses the <see cref="Savapi"/> class as a
@@ -491,9 +491,8 @@ namespace SavapiNET
 		private Status ScanFileWithAbort(string filePath)
 		{
 			// While an abort is in effect the path is dropped, and the caller still gets Success.
-			if (!abortScan)
+			while (!abortScan && !scanJobs.TryAdd(filePath, 100))
 			{
-				EnqueueScan(filePath);
 			}
 			// Always Success, whether the path was queued or dropped.
 			return Status.Success;
@@ -505,9 +504,9 @@ namespace SavapiNET
 		/// <returns>True if no agent is scanning.</returns>
 		private bool AgentsFinished()
 		{
-			// The cast requires every agent's scanner to be a Scanner; any other IScanner from the
-			// factory throws InvalidCastException here.
-			return scanAgents.All( scanAgent => !((Scanner)scanAgent.Scanner).IsScanning() );
+			// Only a Scanner reports whether it is scanning; any other IScanner from the factory
+			// is treated as not scanning.
+			return scanAgents.All( scanAgent => !(scanAgent.Scanner is Scanner) || !((Scanner)scanAgent.Scanner).IsScanning() );
 		}
 
         private void ReportException(Exception ex)
