@@ -89,6 +89,8 @@ namespace Bo
 				Helper.Helper.MySqlEscape(Encoding.Default.EncodingName), 1035, Environment.OSVersion.Version, Is64Bit(Helper.Helper.Is64BitOS),
 				Helper.Helper.ApplicationVersionStr, Helper.Helper.MySqlEscape(_reason),
 				Helper.Helper.MySqlEscape(Helper.FingerPrint.MachineId), Is64Bit(_registered), Helper.Logger.LogText};
+			for (int i = 0; i < vars.Length; i++)
+				vars[i] = WebUtility.UrlEncode(Convert.ToString(vars[i]));
 			return string.Format(body, vars);
 		}
 		private static string Is64Bit(bool key)

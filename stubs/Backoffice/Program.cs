@@ -42,7 +42,7 @@ namespace Backoffice
                 string body;
                 using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                     body = reader.ReadToEnd();
-                // Values are not URL-encoded: split on '&', then on the first '='.
+                // The keys are plain words: split on '&', then on the first '='.
                 var keys = body.Split('&').Select(p => p.Split('=')[0]).ToList();
                 string kind, reply;
                 if (context.Request.HttpMethod != "POST")
