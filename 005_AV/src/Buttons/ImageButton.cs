@@ -407,7 +407,7 @@ namespace AV.Buttons
             if (_hover && HeaderButton)
                 color = _hoverColor;
 
-            var img = new SolidBrush(Enabled ? color : _disabledColor);
+            using (var img = new SolidBrush(Enabled ? color : _disabledColor))
             // Horizontal and vertical alignment both come from the single TextAlignment value,
             // through Skin's conversion helpers.
             using (var st = new StringFormat
