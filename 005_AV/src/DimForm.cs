@@ -34,6 +34,11 @@ namespace AV
             // Both events go to AdjustPosition, which treats the sender as the parent Form.
             parent.Move      += this.AdjustPosition;
             parent.SizeChanged += this.AdjustPosition;
+            this.Disposed += (s, e) =>
+            {
+                parent.Move      -= this.AdjustPosition;
+                parent.SizeChanged -= this.AdjustPosition;
+            };
         }
         #endregion
         #region Methods
