@@ -252,6 +252,7 @@ namespace AV
 
             var frm = new UsbInserted(null);
             DialogResult dialogResult = frm.ShowDialog();
+            frm.Dispose();
 
             if (dialogResult != DialogResult.Yes)
                 return;
@@ -378,6 +379,7 @@ namespace AV
             };
 
             updates.ShowDialog();
+            updates.Dispose();
         }
 
         private void OnShutdownClick(object sender, EventArgs eventArgs)
@@ -504,6 +506,10 @@ namespace AV
             {
                 try
                 {
+                    _timer.Stop();
+                    _timer.Dispose();
+                    _found.Dispose();
+
                     _menu.Dispose();
                     _miActiveProtection.Dispose();
 
