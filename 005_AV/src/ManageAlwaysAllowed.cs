@@ -129,6 +129,7 @@ namespace AV
                 AddItemToList(pop.Item);
                 UpdateAlwaysAllowed();
             }
+            pop.Dispose();
             btnSelectAll.Enabled = listAlowed.Items.Count > 0;
         }
 
