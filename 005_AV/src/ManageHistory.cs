@@ -387,9 +387,13 @@ namespace AV
 		/// </summary>
 		private void bgScanHistory_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+		    if (e.Error != null)
+		    {
+		        Logger.AppendLine(e.Error.ToString(), "ManageHistory:bgScanHistory_DoWork", true);
+		    }
 		    try
 		    {
-		        if (_wait != null || !_wait.IsDisposed)
+		        if (_wait != null && !_wait.IsDisposed)
 		        {
 		            _wait.Close();
 		        }
