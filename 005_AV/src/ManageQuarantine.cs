@@ -231,6 +231,7 @@ namespace AV
             var item = listQuarantine.SelectedItems[0].Tag as AvSrvEngine.QuarantineItem;
             var riskDetailsQuarantine = new RiskDetailsQuarantine(item);
             riskDetailsQuarantine.ShowDialog();
+            riskDetailsQuarantine.Dispose();
             BaseFrm.UnDimAll();
         }
 
@@ -293,6 +294,8 @@ namespace AV
 
                 listQuarantine.EndUpdate();
                 listQuarantine.Invalidate();
+                try { action.EndInvoke(result); }
+                catch (Exception ex) { Logger.AppendLine(ex.ToString(), "ManageQuarantine:LoadList", true); }
             }
             finally
             {
