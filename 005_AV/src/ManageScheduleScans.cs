@@ -230,7 +230,7 @@ namespace AV
         /// <summary>
         /// The trial check comes first, so an expired, unregistered copy changes nothing. If a
         /// start time clashes, the method returns straight away: tasks toggled earlier in the loop
-        /// stay saved, but the list is not reloaded on that path.
+        /// stay saved, and the list is reloaded before returning.
         /// </summary>
         private void btnEnableDisable_BtnClick(object sender, EventArgs e)
         {
@@ -252,6 +252,7 @@ namespace AV
                             popPlease pp =
                                 new popPlease(Strings.popScheduler_btnOK_BtnClick_Start_time_already_exists__Please__select_other_Start_time_);
                             pp.ShowDialog();
+                            UpdateGui();
                             return;
                         }
 
