@@ -232,6 +232,7 @@ namespace AV
             PopUpdate pp = new PopUpdate(false) { StartPosition = FormStartPosition.Manual };
             Window.CenterToForm(pp, BaseFrm);
             pp.ShowDialog();
+            pp.Dispose();
             BaseFrm.UnDimAll();
             UpdateGui();
         }
@@ -257,8 +258,14 @@ namespace AV
                 BaseFrm.DimAll();
                 // Whatever LocalSettings.UpdateAvailable returns is passed on to the host, which
                 // handles the program update.
-                BaseFrm.UpdateApp(LocalSettings.UpdateAvailable());
-                BaseFrm.UnDimAll();
+                try
+                {
+                    BaseFrm.UpdateApp(LocalSettings.UpdateAvailable());
+                }
+                finally
+                {
+                    BaseFrm.UnDimAll();
+                }
             }
             finally
             {
