@@ -205,9 +205,17 @@ namespace AV
                 // Dimming wraps the modal ShowDialog, so the host stays dimmed until the popup
                 // closes.
                 BaseFrm.DimAll();
-                var win = new popSettings(this, BaseFrm);
-                win.ShowDialog();
-                BaseFrm.UnDimAll();
+                try
+                {
+                    using (var win = new popSettings(this, BaseFrm))
+                    {
+                        win.ShowDialog();
+                    }
+                }
+                finally
+                {
+                    BaseFrm.UnDimAll();
+                }
             }
         }
         private void btnScan_BtnClick(object sender, EventArgs e)
@@ -385,10 +393,18 @@ namespace AV
                 BaseFrm.DimAll();
                 // A manual start position lets CenterToForm place the popup over BaseFrm before
                 // ShowDialog runs.
-                var win = new PopUpdate(false) {StartPosition = FormStartPosition.Manual};
-                Window.CenterToForm(win, BaseFrm);
-                win.ShowDialog();
-                BaseFrm.UnDimAll();
+                try
+                {
+                    using (var win = new PopUpdate(false) {StartPosition = FormStartPosition.Manual})
+                    {
+                        Window.CenterToForm(win, BaseFrm);
+                        win.ShowDialog();
+                    }
+                }
+                finally
+                {
+                    BaseFrm.UnDimAll();
+                }
             }
         }
         private void Overview_MouseDown(object sender, MouseEventArgs e)
@@ -471,7 +487,10 @@ namespace AV
                 if (i == 26)
                 {
                     i = -1;
-                    Invoke(new Action(UpdateGui));
+                    if (IsHandleCreated)
+                    {
+                        Invoke(new Action(UpdateGui));
+                    }
                 }
             }
         }
