@@ -164,8 +164,10 @@ namespace AV
 
         private void lbDetails_Click(object sender, EventArgs e)
         {
-            var frmDetails = new PopRiskDetails(_data){TopMost = true};
-            frmDetails.ShowDialog();
+            using (var frmDetails = new PopRiskDetails(_data){TopMost = true})
+            {
+                frmDetails.ShowDialog();
+            }
         }
 
         private void PopFound_Load(object sender, EventArgs e)
