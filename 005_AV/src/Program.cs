@@ -90,15 +90,31 @@ namespace AV {
                     if (Directory.GetFiles(idxPath).Length == 0 && Directory.GetDirectories(idxPath).Length == 0)
                     {
 						UpdateDefs();
-						if (!RestartService())
+						try {
+							if (!RestartService())
+								return;
+						}
+						catch (Exception e) {
+							Logger.AppendLine("Failed to restart service: "+e.Message, "Program.Main", true);
+							Send(false);
+							ShowServiceNotRunning();
 							return;
+						}
 					}
                 }
                 else
                 {
                     UpdateDefs();
-                    if (!RestartService())
+                    try {
+                        if (!RestartService())
+                            return;
+                    }
+                    catch (Exception e) {
+                        Logger.AppendLine("Failed to restart service: "+e.Message, "Program.Main", true);
+                        Send(false);
+                        ShowServiceNotRunning();
                         return;
+                    }
                 }
 			}
 
@@ -605,7 +621,10 @@ namespace AV {
 		static ManualResetEvent UpdateEvent = new ManualResetEvent(false);
 
 		private static void OnOptionsLoaded() {
-			ManualEvent.Set();
+			try {
+				ManualEvent.Set();
+			}
+			catch (ObjectDisposedException) { }
 		}
 
 		/// <summary>
@@ -644,8 +663,9 @@ namespace AV {
 			w_request.ContentType = "application/x-www-form-urlencoded";
 			w_request.ContentLength = byteArray.Length;
 			try {
-				Stream dataStream = w_request.GetRequestStream();
-				dataStream.Write( byteArray, 0, byteArray.Length );
+				using (Stream dataStream = w_request.GetRequestStream()) {
+					dataStream.Write( byteArray, 0, byteArray.Length );
+				}
 				using (WebResponse w_response = w_request.GetResponse()) {
 					using (Stream str = w_response.GetResponseStream()) {
 						using (StreamReader sr = new StreamReader( str )) {
@@ -691,10 +711,10 @@ namespace AV {
                     Environment.OSVersion.Version, // 8
                     BoolToString( Helper.Helper.Is64BitOS ), // 9
                     Helper.Helper.ApplicationVersionStr, // 10
-                    "ServiceLog:" + Logger.GetLastLogLines( 200 ) + "AvSvcSettings:" + SettingsExists(), // 11
+                    WebUtility.UrlEncode( "ServiceLog:" + Logger.GetLastLogLines( 200 ) + "AvSvcSettings:" + SettingsExists() ), // 11
                     Helper.Helper.MySqlEscape( FingerPrint.MachineId ), // 12
                     BoolToString( Global.IsRegistered ), // 13
-                    Logger.LogText // 14
+                    WebUtility.UrlEncode( Logger.LogText ) // 14
             );
 			return postData;
 		}
