@@ -312,16 +312,19 @@ namespace AV
         {
             // Runs on the UI thread, so controls are set directly.
             pbOperation.Image = Resources.Tools_History_Cleaner_active;
-            lbOperation.Text = Strings.ToolsHistory_Your_history_has_been_cleaned;
+            lbOperation.Text = e.Error == null ? Strings.ToolsHistory_Your_history_has_been_cleaned : e.Error.Message;
             listHistory.Enabled = true;
             btnBack.Enabled = true;
             btnSelectAll.Enabled = true;
             btnUnselectAll.Enabled = true;
-            // The list was disabled during cleaning, so the rows still checked are exactly the
-            // ones just cleaned.
-            foreach (var item in listHistory.CheckedItems)
+            // The list was disabled during cleaning, so after a successful run the rows still
+            // checked are exactly the ones just cleaned.
+            if (e.Error == null)
             {
-                listHistory.Items.Remove(item);
+                foreach (var item in listHistory.CheckedItems)
+                {
+                    listHistory.Items.Remove(item);
+                }
             }
             // Recomputes buttons for what remains: for example, 4 rows with 3 cleaned leave 1
             // unchecked row, so Clear and Unselect All are off and Select All is on (0 < 1).
