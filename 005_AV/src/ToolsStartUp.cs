@@ -217,8 +217,8 @@ namespace AV
         /// <summary>
         /// Copies MSConfig's stored items into the Run key they came from, with ":" in front of the
         /// command, which is the disabled marker used by EnableEntry and DisableEntry. A value is
-        /// written only when the key path does not exist yet, so an item whose Run key is already
-        /// there is skipped. Any exception, such as an unknown "hkey" text, is logged and ends the
+        /// written only when the key has no value with that item name yet, so an existing value is
+        /// kept. Any exception, such as an unknown "hkey" text, is logged and ends the
         /// rest of the migration.
         /// </summary>
         public static void MoveFromMsConfig()
@@ -243,9 +243,9 @@ namespace AV
                             data = ":" + Convert.ToString(itemData.GetValue("command"));
                         }
 
-                        if (!KeyExists(hive, key))
+                        using (RegistryKey registryKey = CreateRegKey(hive, key))
                         {
-                            using (RegistryKey registryKey = CreateRegKey(hive, key))
+                            if (registryKey.GetValue(item) == null)
                                 registryKey.SetValue(item, data);
                         }
                     }
@@ -299,8 +299,8 @@ namespace AV
             {
                 switch (hive)
                 {
-                    case RegistryHive.LocalMachine: return (Registry.LocalMachine.OpenSubKey(key) != null);
-                    case RegistryHive.CurrentUser: return (Registry.CurrentUser.OpenSubKey(key) != null);
+                    case RegistryHive.LocalMachine: return ((regkey = Registry.LocalMachine.OpenSubKey(key)) != null);
+                    case RegistryHive.CurrentUser: return ((regkey = Registry.CurrentUser.OpenSubKey(key)) != null);
                     default: throw new ArgumentException("Argument is out of range", "hive");
                 }
 
@@ -317,7 +317,8 @@ namespace AV
         /// Lists tasks in the scheduler's root folder only. One entry is added for each logon
         /// trigger, so a task with two logon triggers appears twice. Only a first action that is an
         /// ExecAction is used. The entry is kept only when the target file exists and it is not
-        /// this product. Any exception ends the task scan, and entries added before it are kept.
+        /// this product. An exception for one task skips that task; any other exception ends the
+        /// task scan, and entries added before it are kept.
         /// </summary>
         private void DisplaySchedulerStartup()
         {
@@ -327,31 +328,38 @@ namespace AV
                 {
                     foreach (var task in service.RootFolder.Tasks)
                     {
-                        foreach (var trigger in task.Definition.Triggers)
+                        try
                         {
-                            if (trigger is Microsoft.Win32.TaskScheduler.LogonTrigger)
+                            foreach (var trigger in task.Definition.Triggers)
                             {
-                                var entree = new StartupEntree(EntreeLocation.TaskScheduler);
-                                var execAction = task.Definition.Actions[0] as Microsoft.Win32.TaskScheduler.ExecAction;
-                                if (execAction != null)
+                                if (trigger is Microsoft.Win32.TaskScheduler.LogonTrigger)
                                 {
-                                    entree.CompleteCommand(execAction.Path);
-                                    // The checkbox follows the logon trigger's own Enabled flag
-                                    // rather than the task's.
-                                    entree.Enabled = trigger.Enabled;
-                                    entree.Description = task.Name;
-                                    entree.Location = TaskScheduler;
-                                    if (File.Exists(entree.FilePath) && !IsOurApplication(entree))
-                                        _entries.Add(entree);
+                                    var entree = new StartupEntree(EntreeLocation.TaskScheduler);
+                                    var execAction = task.Definition.Actions[0] as Microsoft.Win32.TaskScheduler.ExecAction;
+                                    if (execAction != null)
+                                    {
+                                        entree.CompleteCommand(execAction.Path);
+                                        // The checkbox follows the logon trigger's own Enabled flag
+                                        // rather than the task's.
+                                        entree.Enabled = trigger.Enabled;
+                                        entree.Description = task.Name;
+                                        entree.Location = TaskScheduler;
+                                        if (File.Exists(entree.FilePath) && !IsOurApplication(entree))
+                                            _entries.Add(entree);
+                                    }
                                 }
                             }
+                        }
+                        catch (Exception exception)
+                        {
+                            Logger.AppendLine(exception.Message, "DisplaySchedulerStartup1", true);
                         }
                     }
                 }
             }
             catch (Exception exception)
             {
-                Console.WriteLine(exception);
+                Logger.AppendLine(exception.Message, "DisplaySchedulerStartup2", true);
             }
         }
 
@@ -593,7 +601,8 @@ namespace AV
             }
             catch (Exception exception)
             {
-                _registryValuesToChange.AppendFormat("{0}*{1};", entry.FilePath, StartupEntree.RemoveLeadingColon(entry.Command));
+                if (entry.Location == HKCU || entry.Location == HKLM)
+                    _registryValuesToChange.AppendFormat("{0}*{1};", entry.FilePath, StartupEntree.RemoveLeadingColon(entry.Command));
                 Logger.AppendLine(exception.Message, "EnableItem", true);
             }
             finally
@@ -606,8 +615,8 @@ namespace AV
         /// <summary>
         /// Reverse of EnableEntry. A registry command gets ":" added unless it already has one. A
         /// folder file has its attributes reset, and a .lnk is moved aside into AppData. A task is
-        /// queued with False. A file that no longer exists is only marked disabled. On failure, the
-        /// colon-prefixed command is queued for the helper tool, and Enabled stays true.
+        /// queued with False. A file that no longer exists is only marked disabled. On failure, a
+        /// registry entry's colon-prefixed command is queued for the helper tool, and Enabled stays true.
         /// </summary>
         private void DisableEntry(StartupEntree entry)
         {
@@ -642,7 +651,8 @@ namespace AV
             }
             catch (Exception exception)
             {
-                _registryValuesToChange.AppendFormat("{0}*{1};", entry.FilePath, string.Format(":{0}", entry.Command));
+                if (entry.Location == HKCU || entry.Location == HKLM)
+                    _registryValuesToChange.AppendFormat("{0}*{1};", entry.FilePath, string.Format(":{0}", entry.Command));
                 Logger.AppendLine(exception.Message, "DisableEntry", true);
             }
             finally
@@ -1069,10 +1079,9 @@ namespace AV
                 if (Exist(shortcutPath))
                     return;
 
-                Items.Add(new Entry { OriginalPath = shortcutPath, StoredPath = storedPath, Location = location });
-                // The record is added before the move, so if File.Move throws, the record stays in
-                // Items but is not saved.
+                // The record is added after the move, so if File.Move throws, nothing is recorded.
                 File.Move(shortcutPath, storedPath);
+                Items.Add(new Entry { OriginalPath = shortcutPath, StoredPath = storedPath, Location = location });
                 Save();
             }
 
