@@ -114,7 +114,7 @@ namespace AV
                 // not added. Rows added before the failure stay in the list.
                 foreach (FileStatusDataSer issue in history.IssueFiles)
                 {
-                    using (var lvi = new BetterListViewItem(issue.MalwareInfo.Name))
+                    var lvi = new BetterListViewItem(issue.MalwareInfo.Name);
                     {
                         lvi.SubItems.Add(issue.MalwareInfo.Type.ToUpper());
                         // The level column shows the image for the risk level derived from the
@@ -141,11 +141,11 @@ namespace AV
 
         private void btnRiskDetails_BtnClick(object sender, EventArgs e)
         {
-            // Expects at least one selected item, because SelectedItems[0] is read without a count
-            // check.
+            // Does nothing when no item is selected, because SelectedItems[0] is read below.
+            if (list.SelectedItems.Count == 0) return;
             var issue = (FileStatusDataSer)list.SelectedItems[0].Tag;
-            var pop = new PopRiskDetails(issue);
-            pop.ShowDialog();
+            using (var pop = new PopRiskDetails(issue))
+                pop.ShowDialog();
         }
 
         private void btnCloseX_BtnClick(object sender, EventArgs e)
