@@ -301,7 +301,7 @@ namespace AV
 			// empty list leaves an empty file.
 			using (TextWriter tw = new StreamWriter(Helper.Helper.ScanFolderListFile, false))
 			{
-				foreach (BetterListViewItem item in listFiles)
+				foreach (BetterListViewItem item in listFiles.Items)
 				{
 					string text = item.Tag as string;
 					if (text != null)

@@ -91,7 +91,7 @@ namespace AV
             // from the list disappear from it.
             using (TextWriter tw = new StreamWriter(_filePath, false))
             {
-                foreach (BetterListViewItem item in listFiles)
+                foreach (BetterListViewItem item in listFiles.Items)
                 {
                     string s;
                     if ((s = item.Text) != null)

@@ -103,9 +103,6 @@ namespace ComponentOwl.BetterListView
             base.Items.AddRange(items.ToArray());
         }
 
-        /// <summary>foreach over the control walks its items.</summary>
-        public IEnumerator<BetterListViewItem> GetEnumerator() { return Items.GetEnumerator(); }
-
         public void BeginInit() { }
         public void EndInit() { }
 
