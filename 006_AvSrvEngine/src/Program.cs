@@ -569,9 +569,10 @@ namespace AvSrvEngine
                 {
                     scanner.Options.ScanArchive = true;
                     scanner.OnReportFileStatus += OnReportArchiveStatus;
-                    ScannedArchive.Add(scanner, path);
+                    lock (ScannedArchive) ScannedArchive.Add(scanner, path);
 
-                    scanner.ScanFile(path);
+                    try { scanner.ScanFile(path); }
+                    finally { lock (ScannedArchive) ScannedArchive.Remove(scanner); }
                 }
             }).Start();
         }
@@ -584,7 +585,9 @@ namespace AvSrvEngine
             if (e.FileStatusData.ScanAnswer == ScanStatus.Dirty || e.FileStatusData.ScanAnswer == ScanStatus.PossiblyDirty)
             {
                 string path;
-                if (ScannedArchive.TryGetValue(scanner, out path))
+                bool found;
+                lock (ScannedArchive) found = ScannedArchive.TryGetValue(scanner, out path);
+                if (found)
                 {
                     var scannedFile = new FileStatusDataSer()
                     {
