@@ -47,7 +47,7 @@ namespace AvSrvEngine
             // and the SavapiExpirationData getter parses it back with Convert.ToInt64 before
             // calling FromBinary.
             _settings.Add("SavapiExpirationData", options.SavapiExpirationData.ToBinary());
-            _settings.Add("SavapiProcessId", options.SavapiExpirationData.ToBinary());
+            _settings.Add("SavapiProcessId", options.SavapiProcessId);
             _settings.Add("SavapiVersion", options.SavapiVersion);
             _settings.Add("ScanArchive", options.ScanArchive);
             _settings.Add("ScanMode", options.ScanMode);
