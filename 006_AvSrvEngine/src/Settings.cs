@@ -38,8 +38,8 @@ namespace AvSrvEngine
         }
 
         /// <summary>
-        /// Every line must contain the delimiter, because the second column is read without a
-        /// check. A repeated key takes the value from its last line, and existing entries are
+        /// Lines that do not contain the delimiter are skipped. A repeated key takes the value
+        /// from its last line, and existing entries are
         /// merged into rather than cleared.
         /// </summary>
         public void LoadTable(string content)
@@ -50,6 +50,7 @@ namespace AvSrvEngine
                 while ((line = sr.ReadLine()) != null)
                 {
                     var columns = line.Split(new[] {Delimiter}, StringSplitOptions.None);
+                    if (columns.Length < 2) continue;
                     if (!Table.ContainsKey(columns[0]))
                     {
                         Table.Add(columns[0], columns[1]);
@@ -123,7 +124,7 @@ namespace AvSrvEngine
         {
             // File.Exists is false for a null Path too, so an unset Path also throws here. Each
             // IOException leads to a 200 ms wait, for up to ten attempts or about two seconds.
-            // After the tenth failure the loop ends without loading or throwing.
+            // The tenth failure is thrown.
             if (!File.Exists(Path)) throw new FileNotFoundException();
             var trying = 10;
             while (trying > 0)
@@ -136,6 +137,7 @@ namespace AvSrvEngine
                 }
                 catch (IOException)
                 {
+                    if (trying <= 1) throw;
                     Thread.Sleep(200);
                     continue;
                 }
@@ -170,6 +172,7 @@ namespace AvSrvEngine
                 }
                 catch (IOException)
                 {
+                    if (trying <= 1) throw;
                     Thread.Sleep(200);
                     continue;
                 }
