@@ -183,6 +183,7 @@ namespace Tests
                     report.Show();
                     var risks = Field<BetterListView>(report, "list");
                     Assert.Single(risks.Items);
+                    Handler(report, "lista_DoubleClick");
                     risks.Items[0].Selected = true;
                     Assert.True(AVTests.Opens<PopRiskDetails>(() => Handler(report, "btnRiskDetails_BtnClick")));
                 }

@@ -22,6 +22,7 @@ namespace Tests
     public class AVPagesTests : IClassFixture<BackofficeServer>
     {
         const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+        const string MsConfigKey = @"SOFTWARE\Microsoft\Shared Tools\MSConfig\startupreg";
 
         internal static T Field<T>(object owner, string name)
         {
@@ -123,6 +124,14 @@ namespace Tests
             const string command = "\"/bin/ls\" -l";
             using (var key = Registry.CurrentUser.CreateSubKey(RunKey))
                 key.SetValue("AvPagesEntry", command);
+            // An item that MSConfig disabled comes back into the Run key, disabled.
+            using (var key = Registry.LocalMachine.CreateSubKey(MsConfigKey + @"\AvPagesStored"))
+            {
+                key.SetValue("key", RunKey);
+                key.SetValue("hkey", "HKCU");
+                key.SetValue("item", "AvPagesStored");
+                key.SetValue("command", command);
+            }
             try
             {
                 var page = new ToolsStartUp();
@@ -131,6 +140,7 @@ namespace Tests
 
                 page.UpdateValues();
                 Assert.True(row().Checked);
+                Assert.Equal(":" + command, Registry.CurrentUser.OpenSubKey(RunKey).GetValue("AvPagesStored"));
 
                 row().Checked = false;
                 Click(page, "bnEnable_BtnClick");
@@ -145,7 +155,11 @@ namespace Tests
             finally
             {
                 using (var key = Registry.CurrentUser.CreateSubKey(RunKey))
+                {
                     key.DeleteValue("AvPagesEntry", false);
+                    key.DeleteValue("AvPagesStored", false);
+                }
+                Registry.LocalMachine.DeleteSubKeyTree(MsConfigKey + @"\AvPagesStored", false);
             }
         }
 

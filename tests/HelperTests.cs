@@ -69,6 +69,7 @@ namespace Tests
             Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), read.LastScan);
             // The service reads the same file with its own options class.
             Assert.Equal(HeuristicDetectionLevels.Normal, new ScannerOptions(File.ReadAllText(read.Path)).HeuristicLevel);
+            Assert.Equal(HeuristicDetectionLevels.Normal, new ScannerOptions(Environment.NewLine + File.ReadAllText(read.Path)).HeuristicLevel);
         }
 
         [Fact]
@@ -164,11 +165,21 @@ namespace Tests
             Assert.False(ScheduledTasks.TimeAlreadyExists(at930.AddMinutes(1), new ScanTask { ScheduleID = 2, Monday = true }));
             Assert.False(ScheduledTasks.TimeAlreadyExists(at930, new ScanTask { ScheduleID = 2, Tuesday = true }));
             Assert.False(ScheduledTasks.TimeAlreadyExists(at930, task));
+            Assert.True(ScheduledTasks.TimeAlreadyExists(at930, new ScanTask { ScheduleID = 11, Monday = true }));
 
             var next = ScheduledTasks.NextScanSchedule();
             Assert.Equal(DayOfWeek.Monday, next.DayOfWeek);
             Assert.Equal(new TimeSpan(9, 30, 0), next.TimeOfDay);
             Assert.InRange(next, DateTime.Now, DateTime.Now.AddDays(7));
+
+            // A weekday taken off a schedule as the window edits it (loaded back, then saved).
+            task.Tuesday = true;
+            ScheduledTasks.SaveScanTask(task);
+            var edited = ScheduledTasks.LoadScanTasksAndPerformCleanup().Single();
+            edited.Tuesday = false;
+            ScheduledTasks.SaveScanTask(edited);
+            Assert.False(ScheduledTasks.LoadScanTasksAndPerformCleanup().Single().Tuesday);
+            task.Tuesday = false;
 
             ScheduledTasks.EnableDisableScanTask(task);
             Assert.False(ScheduledTasks.LoadScanTasksAndPerformCleanup().Single().Enabled);
@@ -176,6 +187,9 @@ namespace Tests
 
             ScheduledTasks.RemoveScanTask(task);
             Assert.Empty(ScheduledTasks.LoadScanTasksAndPerformCleanup());
+            // An enabled schedule with no weekday has no next run.
+            ScheduledTasks.SaveScanTask(new ScanTask(true) { ScheduleID = 3, StartDt = at930 });
+            Assert.Equal(DateTime.MaxValue, ScheduledTasks.NextScanSchedule());
         }
 
         [Fact]
