@@ -134,8 +134,6 @@ namespace SavapiNET
 			// through UpdateFinished.
 			_updater.BeginOutputReadLine();
 
-			// Exited is only raised when EnableRaisingEvents is true.
-			_updater.EnableRaisingEvents = true;
 			var process = _updater;
 			_updater.Exited += (param0, param1) => 
 			{
@@ -198,6 +196,9 @@ namespace SavapiNET
 					UpdateFinished(this, new UpdateFinishedEventArgs((UpdateResult)process.ExitCode));
 				}
 			};
+			// Exited is only raised when EnableRaisingEvents is true; it is set after the handler
+			// is attached, so a tool that has already ended still reports.
+			_updater.EnableRaisingEvents = true;
 		}
 
 		/// <summary>
