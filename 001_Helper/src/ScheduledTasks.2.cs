@@ -823,7 +823,7 @@ namespace Helper {
                     td.Principal.LogonType = TaskLogonType.InteractiveToken;
                     // The constructor's Sunday is only a placeholder; the days are replaced from
                     // the scan task two lines later, and the interval of 1 means every week.
-                    WeeklyTrigger wt = new WeeklyTrigger(DaysOfTheWeek.Sunday, (short)1);
+                    WeeklyTrigger wt = new WeeklyTrigger(DaysOfTheWeek.Sunday, 1);
                     wt.StartBoundary = scanTask.StartDt;
                     // If no day is selected, the mask is 0.
                     wt.DaysOfWeek = GetDaysOfWeekForScanTask(scanTask);
@@ -872,21 +872,21 @@ namespace Helper {
             DaysOfTheWeek tmpWeek = (DaysOfTheWeek)127;
             // 127 masked with its complement gives 0, so the mask starts empty; Monday and Friday
             // together give 2 | 32 = 34.
-            tmpWeek = (DaysOfTheWeek)((short)tmpWeek & (short)~(short)127);
+            tmpWeek = (DaysOfTheWeek)((short)tmpWeek & ~127);
             if(task.Monday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | (short)2);
+                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 2);
             if(task.Tuesday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | (short)4);
+                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 4);
             if(task.Wednesday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | (short)8);
+                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 8);
             if(task.Thursday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | (short)16);
+                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 16);
             if(task.Friday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | (short)32);
+                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 32);
             if(task.Saturday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | (short)64);
+                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 64);
             if(task.Sunday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | (short)1);
+                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 1);
             return tmpWeek;
         }
 
@@ -943,25 +943,25 @@ namespace Helper {
             if((short)trigger.DaysOfWeek != (short)GetDaysOfWeekForScanTask(scanTask)) {
                 return false;
             }
-            if((short)((short)trigger.DaysOfWeek & 1) == 0 && scanTask.Sunday) {
+            if(((short)trigger.DaysOfWeek & 1) == 0 && scanTask.Sunday) {
                 return false;
             }
-            if((short)((short)trigger.DaysOfWeek & 2) == 0 && scanTask.Monday) {
+            if(((short)trigger.DaysOfWeek & 2) == 0 && scanTask.Monday) {
                 return false;
             }
-            if((short)((short)trigger.DaysOfWeek & 4) == 0 && scanTask.Tuesday) {
+            if(((short)trigger.DaysOfWeek & 4) == 0 && scanTask.Tuesday) {
                 return false;
             }
-            if((short)((short)trigger.DaysOfWeek & 8) == 0 && scanTask.Wednesday) {
+            if(((short)trigger.DaysOfWeek & 8) == 0 && scanTask.Wednesday) {
                 return false;
             }
-            if((short)((short)trigger.DaysOfWeek & 16) == 0 && scanTask.Thursday) {
+            if(((short)trigger.DaysOfWeek & 16) == 0 && scanTask.Thursday) {
                 return false;
             }
-            if((short)((short)trigger.DaysOfWeek & 32) == 0 && scanTask.Friday) {
+            if(((short)trigger.DaysOfWeek & 32) == 0 && scanTask.Friday) {
                 return false;
             }
-            if((short)((short)trigger.DaysOfWeek & 64) == 0 && scanTask.Saturday) {
+            if(((short)trigger.DaysOfWeek & 64) == 0 && scanTask.Saturday) {
                 return false;
             }
 
@@ -1052,13 +1052,13 @@ namespace Helper {
             if(task.Definition.Triggers.Count == 1 && task.Definition.Triggers[0].TriggerType == TaskTriggerType.Weekly) {
                 WeeklyTrigger trigger = task.Definition.Triggers[0] as WeeklyTrigger;
                 ret.StartDt = trigger.StartBoundary;
-                ret.Monday = (short)((short)trigger.DaysOfWeek & 2) != 0;
-                ret.Tuesday = (short)((short)trigger.DaysOfWeek & 4) != 0;
-                ret.Wednesday = (short)((short)trigger.DaysOfWeek & 8) != 0;
-                ret.Thursday = (short)((short)trigger.DaysOfWeek & 16) != 0;
-                ret.Friday = (short)((short)trigger.DaysOfWeek & 32) != 0;
-                ret.Saturday = (short)((short)trigger.DaysOfWeek & 64) != 0;
-                ret.Sunday = (short)((short)trigger.DaysOfWeek & 1) != 0;
+                ret.Monday = ((short)trigger.DaysOfWeek & 2) != 0;
+                ret.Tuesday = ((short)trigger.DaysOfWeek & 4) != 0;
+                ret.Wednesday = ((short)trigger.DaysOfWeek & 8) != 0;
+                ret.Thursday = ((short)trigger.DaysOfWeek & 16) != 0;
+                ret.Friday = ((short)trigger.DaysOfWeek & 32) != 0;
+                ret.Saturday = ((short)trigger.DaysOfWeek & 64) != 0;
+                ret.Sunday = ((short)trigger.DaysOfWeek & 1) != 0;
             }
             else return null;
             return ret;
@@ -1173,13 +1173,13 @@ namespace Helper {
                             DateTime startTime = wk.StartBoundary;
                             // Example: scanTask on Monday, another task with bit 2 set and a
                             // trigger at 09:30, and currentTime at 09:30 give true.
-                            if(scanTask.Monday && ((short)((short)wk.DaysOfWeek & 2) == 2) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Tuesday && ((short)((short)wk.DaysOfWeek & 4) == 4) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Wednesday && ((short)((short)wk.DaysOfWeek & 8) == 8) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Thursday && ((short)((short)wk.DaysOfWeek & 16) == 16) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Friday && ((short)((short)wk.DaysOfWeek & 32) == 32) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Saturday && ((short)((short)wk.DaysOfWeek & 64) == 64) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Sunday && ((short)((short)wk.DaysOfWeek & 1) == 1) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Monday && (((short)wk.DaysOfWeek & 2) == 2) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Tuesday && (((short)wk.DaysOfWeek & 4) == 4) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Wednesday && (((short)wk.DaysOfWeek & 8) == 8) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Thursday && (((short)wk.DaysOfWeek & 16) == 16) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Friday && (((short)wk.DaysOfWeek & 32) == 32) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Saturday && (((short)wk.DaysOfWeek & 64) == 64) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Sunday && (((short)wk.DaysOfWeek & 1) == 1) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
                         }
                     }
                 }
