@@ -28,10 +28,9 @@ namespace Helper
         {
             get
             {
-                string text = string.Empty;
                 // Returns the full log contents, or an empty string when the log does not exist.
-                if (File.Exists(LogFile())) { using (TextReader r = new StreamReader(LogFile())) { string _ = r.ReadToEnd(); { return _; }; } };
-                return text;
+                if (File.Exists(LogFile())) { using (TextReader r = new StreamReader(LogFile())) { return r.ReadToEnd(); } };
+                return string.Empty;
             }
         }
         public static string GetLastLogLines(int numOfLines)

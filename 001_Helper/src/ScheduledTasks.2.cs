@@ -290,16 +290,14 @@ namespace Helper {
                             td.Principal.RunLevel = TaskRunLevel.Highest;
                     }
 
-                    TimeTrigger tt;
                     // With delayMinutes 5, the window opens at now plus 5 minutes and closes at
                     // now plus 15 minutes.
                     var trigger = new TimeTrigger {
                         StartBoundary = DateTime.Now.Add(TimeSpan.FromMinutes(delayMinutes)),
                         EndBoundary = DateTime.Now.Add(TimeSpan.FromMinutes(delayMinutes + 10))
                     };
-                    tt = trigger;
 
-                    td.Triggers.Add(tt);
+                    td.Triggers.Add(trigger);
                     // Lets the task start on battery power so the first run is not lost on
                     // laptops.
                     td.Settings.DisallowStartIfOnBatteries = false;
@@ -1198,8 +1196,7 @@ namespace Helper {
             while(start > 0 && char.IsDigit(taskName[start - 1])) start--;
             if(start == taskName.Length) start = taskName.Length - 1;
             // A name ending in "Scan3" gives "3".
-            string taskId = taskName.Substring(start);
-            return taskId;
+            return taskName.Substring(start);
         }
 
         /// <summary>

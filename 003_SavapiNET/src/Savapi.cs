@@ -364,8 +364,7 @@ namespace SavapiNET
             {
                 try
                 {
-                    var sav = new Scanner();
-                    return sav;
+                    return new Scanner();
                 }
                 catch (SavapiException ex)
                 {

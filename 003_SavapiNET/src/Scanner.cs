@@ -73,8 +73,7 @@ namespace SavapiNET
             try
             {
                 isScanning = true;
-                var status = NativeMethods.SAVAPI_scan(savapiInstance, filePath);
-                return status;
+                return NativeMethods.SAVAPI_scan(savapiInstance, filePath);
             }
             catch
             {
