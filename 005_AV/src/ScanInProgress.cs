@@ -135,24 +135,16 @@ namespace AV
         private void SetSkin()
         {
             lbScanInProgress.StateCommon.TextColor = Skin.LinksTextColor;
-            // The chained assignments below end with lbHelp and all six labels referenced by pG to
-            // pL using Skin.GlobalTextColor.
-            PaletteWrapLabel pL = lbSubtitle.StateCommon, pK = lbScanInProgress.StateCommon;
-            PaletteWrapLabel pJ = lbRiskDetected.StateCommon, pI = lbTimeElapsed.StateCommon;
-            PaletteWrapLabel pH = lbScanProgress.StateCommon, pG = lbFilesScaned.StateCommon;
-            Color colFodo;
-            lbHelp.StateCommon.TextColor = colFodo = Skin.GlobalTextColor;
-            Color color;
-            pG.TextColor = color = colFodo;
-            Color color1;
-            pH.TextColor = color1 = color;
-            Color color2;
-            pI.TextColor = color2 = color1;
-            Color color3;
-            pJ.TextColor = color3 = color2;
-            Color color4;
-            pK.TextColor = color4 = color3;
-            pL.TextColor = color4;
+            // lbHelp and the six labels below all end with Skin.GlobalTextColor, lbScanInProgress
+            // included.
+            Color textColor = Skin.GlobalTextColor;
+            lbHelp.StateCommon.TextColor = textColor;
+            lbFilesScaned.StateCommon.TextColor = textColor;
+            lbScanProgress.StateCommon.TextColor = textColor;
+            lbTimeElapsed.StateCommon.TextColor = textColor;
+            lbRiskDetected.StateCommon.TextColor = textColor;
+            lbScanInProgress.StateCommon.TextColor = textColor;
+            lbSubtitle.StateCommon.TextColor = textColor;
         }
 
         /// <summary>
