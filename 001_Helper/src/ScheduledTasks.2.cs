@@ -376,32 +376,32 @@ namespace Helper {
 
                     // At 13:30 the hour is under 16, so the first start is today at 16:00; at
                     // 21:00 no slot is left today and the start is 8:00 tomorrow.
-                    DateTime buildingTestData = DateTime.Now;
-                    DateTime startTime = buildingTestData.AddDays(1);
+                    DateTime now = DateTime.Now;
+                    DateTime tomorrow = now.AddDays(1);
 
                     //start at 8:00,12:00,16:00,20:00
-                    DailyTrigger dly1 = new DailyTrigger();
-                    dly1.DaysInterval = 1;
-                    if(buildingTestData.Hour < 8)
-                        dly1.StartBoundary = new DateTime(buildingTestData.Year, buildingTestData.Month, buildingTestData.Day, 8, 0, 0);
-                    else if(buildingTestData.Hour < 12)
-                        dly1.StartBoundary = new DateTime(buildingTestData.Year, buildingTestData.Month, buildingTestData.Day, 12, 0, 0);
-                    else if(buildingTestData.Hour < 16)
-                        dly1.StartBoundary = new DateTime(buildingTestData.Year, buildingTestData.Month, buildingTestData.Day, 16, 0, 0);
-                    else if(buildingTestData.Hour < 20)
-                        dly1.StartBoundary = new DateTime(buildingTestData.Year, buildingTestData.Month, buildingTestData.Day, 20, 0, 0);
+                    DailyTrigger dailyTrigger = new DailyTrigger();
+                    dailyTrigger.DaysInterval = 1;
+                    if(now.Hour < 8)
+                        dailyTrigger.StartBoundary = new DateTime(now.Year, now.Month, now.Day, 8, 0, 0);
+                    else if(now.Hour < 12)
+                        dailyTrigger.StartBoundary = new DateTime(now.Year, now.Month, now.Day, 12, 0, 0);
+                    else if(now.Hour < 16)
+                        dailyTrigger.StartBoundary = new DateTime(now.Year, now.Month, now.Day, 16, 0, 0);
+                    else if(now.Hour < 20)
+                        dailyTrigger.StartBoundary = new DateTime(now.Year, now.Month, now.Day, 20, 0, 0);
                     else
-                        dly1.StartBoundary = new DateTime(startTime.Year, startTime.Month, startTime.Day, 8, 0, 0);
+                        dailyTrigger.StartBoundary = new DateTime(tomorrow.Year, tomorrow.Month, tomorrow.Day, 8, 0, 0);
 
                     // Repetition every 4 hours from an 8:00 start gives 8:00, 12:00, 16:00 and
                     // 20:00.
-                    dly1.Repetition.Interval = TimeSpan.FromHours(4);
+                    dailyTrigger.Repetition.Interval = TimeSpan.FromHours(4);
                     // On systems with major version 5 or lower, the repetition lasts 5 hours, so
                     // from 8:00 only the 8:00 and 12:00 runs fall inside it.
                     if(Helper.OsVersion.Major <= 5)
-                        dly1.Repetition.Duration = TimeSpan.FromHours(5);
+                        dailyTrigger.Repetition.Duration = TimeSpan.FromHours(5);
 
-                    td.Triggers.Add(dly1);
+                    td.Triggers.Add(dailyTrigger);
 
                     // The fixed argument string comes from k.az, with no working directory.
                     td.Actions.Add(new ExecAction(popupFilePath, k.az(-1487995508), null));
@@ -549,9 +549,9 @@ namespace Helper {
                     int delayMinutes = 0;
                     try {
                         if(File.Exists(Helper.LogonTaskDelayFilePath)) {
-                            var wr = new StreamReader(Helper.LogonTaskDelayFilePath);
-                            using(wr) {
-                                var text = wr.ReadToEnd();
+                            var reader = new StreamReader(Helper.LogonTaskDelayFilePath);
+                            using(reader) {
+                                var text = reader.ReadToEnd();
                                 int.TryParse(text, out delayMinutes);
                             }
                         }
@@ -692,8 +692,8 @@ namespace Helper {
         /// returns at once if it already exists.
         /// </summary>
         public static void CreatePopupTaskAsAdmin() {
-            Task t = GetTaskByType(TaskType.PopupTask);
-            if(t != null) return;
+            Task popupTask = GetTaskByType(TaskType.PopupTask);
+            if(popupTask != null) return;
 
             if(!MakeSureMasterTaskFileNotExist()) return;
 
@@ -971,14 +971,14 @@ namespace Helper {
         /// that cannot be parsed back into a ScanTask.
         /// </summary>
         public static List<ScanTask> LoadScanTasksAndPerformCleanup() {
-            List<ScanTask> ar = new List<ScanTask>();
+            List<ScanTask> scanTasks = new List<ScanTask>();
             using(TaskService ts = new TaskService()) {
                 foreach(var task in ts.RootFolder.AllTasks) {
                     if(task.Name.StartsWith(ScanTaskNamePrefix)) {
-                        ScanTask st = ConvertTaskToScanTask(task);
+                        ScanTask scanTask = ConvertTaskToScanTask(task);
                         // A task that fails conversion is deleted right away; on access denied the
                         // helper installer is asked to remove it, as in SaveExistingScanTask.
-                        if(st == null) {
+                        if(scanTask == null) {
                             try {
                                 ts.RootFolder.DeleteTask(task.Name, false);
                             }
@@ -1005,12 +1005,12 @@ namespace Helper {
                             }
                         }
                         else {
-                            ar.Add(st);
+                            scanTasks.Add(scanTask);
                         }
                     }
                 }
             }
-            return ar;
+            return scanTasks;
         }
 
         /// <summary>
@@ -1223,9 +1223,9 @@ namespace Helper {
         /// </summary>
         public static int FindNextId(List<ScanTask> tasks) {
             int max = 0;
-            foreach(ScanTask st in tasks) {
-                if(st.ScheduleID > max) {
-                    max = st.ScheduleID;
+            foreach(ScanTask task in tasks) {
+                if(task.ScheduleID > max) {
+                    max = task.ScheduleID;
                 }
             }
             return (max + 1);
@@ -1276,16 +1276,16 @@ namespace Helper {
         /// / 60 = 0.5 hours and 90 gives 90 hours.
         /// </summary>
         static double GetIntervalInHours() {
-            int x = Global.Settings.DefinitionsUpdateInterval;
-            if(x < 0) {
-                return x;
+            int interval = Global.Settings.DefinitionsUpdateInterval;
+            if(interval < 0) {
+                return interval;
             }
-            else if(x > 100) {
+            else if(interval > 100) {
                 // A setting of 100 is still read as 100 hours; only 101 and above use the minute
                 // form.
-                return (((double)(x - 100)) / 60.0);
+                return (((double)(interval - 100)) / 60.0);
             }
-            else return x;
+            else return interval;
         }
     }
 }
