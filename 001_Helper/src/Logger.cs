@@ -52,7 +52,7 @@ namespace Helper
         }
         public static void OpenLog()
         {
-            try { string[] fi = Directory.GetFiles(Helper.AppData, k.az(-1488001376)); for (int f = 0; f < fi.Length; f++) { string file = fi[f]; if ((DateTime.Now - File.GetLastWriteTime(file)).TotalDays > 30) { File.Delete(file); } } } catch { };
+            try { string[] files = Directory.GetFiles(Helper.AppData, k.az(-1488001376)); for (int i = 0; i < files.Length; i++) { string file = files[i]; if ((DateTime.Now - File.GetLastWriteTime(file)).TotalDays > 30) { File.Delete(file); } } } catch { };
             try
             {
                 FileInfo logfile = new FileInfo(LogFile());

@@ -25,7 +25,7 @@ namespace Helper.Proxy
         private static readonly string HistoryFile    = Path.Combine(Helper.AppData, "history.txt");
         private static readonly string AllowedFile    = Path.Combine(Helper.AppData, "always_allowed.txt");
         private IAvServiceEng                 avService;
-        private DuplexChannelFactory<IAvServiceEng> dcf;
+        private DuplexChannelFactory<IAvServiceEng> channelFactory;
         
         private int watchdogWait = 30;
 
@@ -40,7 +40,7 @@ namespace Helper.Proxy
         public event Action                       OnQuarantineComplete;
         public event Action                       OnHistoryComplete;
 
-        private Timer wcTimer = new Timer(1000);
+        private Timer watchdogTimer = new Timer(1000);
 
         /// <summary>
         /// Initializes a new instance of the <see cref="AvServiceProxy" /> class
@@ -51,15 +51,15 @@ namespace Helper.Proxy
             // Setup the timer to check the connection state. Normally this is not
             // needed, not sure why it loses the connection sometimes.
             //
-            wcTimer.Elapsed += (s,e) =>
+            watchdogTimer.Elapsed += (s,e) =>
                 {
                     if(watchdogWait < 0)
                     {
-                        wcTimer.Stop();
+                        watchdogTimer.Stop();
                         Log("Checking connection..." + watchdogWait);
                         Connect();
                         watchdogWait = 30;
-                        wcTimer.Start();
+                        watchdogTimer.Start();
                     }
                     else
                     {
@@ -67,7 +67,7 @@ namespace Helper.Proxy
                     }
                 };
 
-            wcTimer.Enabled = true;
+            watchdogTimer.Enabled = true;
         }
 
         void Log(string log)
@@ -75,9 +75,9 @@ namespace Helper.Proxy
             Log(log, false);
         }
 
-        void Log(string log, bool interal=false)
+        void Log(string log, bool isInternal=false)
         {
-            string logPath = interal ? Helper.ProgramDataFolder+"\\frontend_internal.log" : Helper.ProgramDataFolder+"\\frontend.log";
+            string logPath = isInternal ? Helper.ProgramDataFolder+"\\frontend_internal.log" : Helper.ProgramDataFolder+"\\frontend.log";
 
             try
             {
@@ -105,17 +105,17 @@ namespace Helper.Proxy
             //
             // Connect to the service over a named pipe
             //
-            dcf = new DuplexChannelFactory<IAvServiceEng>(
+            channelFactory = new DuplexChannelFactory<IAvServiceEng>(
                 new InstanceContext(this),
                 new NetTcpBinding(SecurityMode.None),
                 new EndpointAddress("net.tcp://localhost:8766/AvServiceEng"));
 
-            dcf.Faulted += OnPipeFaulted;
+            channelFactory.Faulted += OnPipeFaulted;
 
             try
             {
                 Log("Creating channel");
-                avService = dcf.CreateChannel();
+                avService = channelFactory.CreateChannel();
                 Log("Subscribing..");
                 result    = Subscribe();
 
@@ -157,13 +157,13 @@ namespace Helper.Proxy
 
         private void CloseChannel()
         {
-            if (dcf == null)
+            if (channelFactory == null)
                 return;
 
-            dcf.Faulted -= OnPipeFaulted;
+            channelFactory.Faulted -= OnPipeFaulted;
             if (avService != null)
                 ((IClientChannel)avService).Abort();
-            dcf.Abort();
+            channelFactory.Abort();
         }
 
         public CommunicationState PipeState
@@ -287,8 +287,8 @@ namespace Helper.Proxy
 
         public void Dispose()
         {
-            wcTimer.Stop();
-            wcTimer.Dispose();
+            watchdogTimer.Stop();
+            watchdogTimer.Dispose();
             Unsubscribe();
             CloseChannel();
         }
