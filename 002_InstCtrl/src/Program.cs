@@ -32,7 +32,7 @@ namespace InstCtrl
         /// Shared log for every WriteLog call; it is opened in append mode each time, so entries
         /// build up across runs and verbs.
         /// </summary>
-        static string _exeptpath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"AvSetup\net.log");
+        static string _logpath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"AvSetup\net.log");
         /// <summary>
         /// Progress lines from updatedefs; DeleteUpdateLogs clears it at the start of each update
         /// run, and each progress event appends to it.
@@ -157,9 +157,9 @@ namespace InstCtrl
                         WriteLog("Uninstall page", null);
                         OpenUrl(false);
                     }
-                    catch (Exception e1)
+                    catch (Exception ex)
                     {
-                        WriteLog(e1.Message, e1.StackTrace);
+                        WriteLog(ex.Message, ex.StackTrace);
                     }
                 }
 
@@ -170,9 +170,9 @@ namespace InstCtrl
                         WriteLog("Install page", null);
                         OpenUrl(true);
                     }
-                    catch (Exception e2)
+                    catch (Exception ex)
                     {
-                        WriteLog(e2.Message, e2.StackTrace);
+                        WriteLog(ex.Message, ex.StackTrace);
                     }
                 }
 
@@ -184,12 +184,12 @@ namespace InstCtrl
 
                     WriteUpdateLog("start", null);
 
-                    Updater up = new Updater();
+                    Updater updater = new Updater();
                     // Handlers are attached before UpdateEngineCustomAction is called, so any
                     // event it raises reaches them.
-                    up.OnUpdateProgress += new Updater.UpdateProgress(Up_OnUpdateProgress);
-                    up.UpdateFinished += new EventHandler<UpdateFinishedEventArgs>(Up_UpdateFinished);
-                    up.UpdateEngineCustomAction();
+                    updater.OnUpdateProgress += new Updater.UpdateProgress(Up_OnUpdateProgress);
+                    updater.UpdateFinished += new EventHandler<UpdateFinishedEventArgs>(Up_UpdateFinished);
+                    updater.UpdateEngineCustomAction();
 
                     // Busy-wait in 50 ms steps; the finished handler is the only exit, so if it
                     // never fires the process keeps running.
@@ -204,8 +204,8 @@ namespace InstCtrl
                 {
                     // ShowNotify shows the balloon until it closes, then disposes the icon; Main returns right
                     // after.
-                    var n = new NotifyBaloon();
-                    n.ShowNotify();
+                    var balloon = new NotifyBaloon();
+                    balloon.ShowNotify();
                 }
 
                 if (args[0] == "removeservice")
@@ -308,9 +308,9 @@ namespace InstCtrl
         {
             // A fresh Backoffice is built on each call, and the chosen link is logged even when it
             // is empty.
-            var back = new Backoffice(null, false);
+            var backoffice = new Backoffice(null, false);
 
-            string link = isInstall ? back.InstallLink : back.UninstallLink;
+            string link = isInstall ? backoffice.InstallLink : backoffice.UninstallLink;
             WriteLog("Found: " + link, null);
 
             return link;
@@ -569,25 +569,25 @@ namespace InstCtrl
             try
             {
                 // Read start install time
-                string ssiStr = "";
+                string startInstallStr = "";
                 try
                 {
                     WriteLog("READING START INSTALL TIME", null);
                     // The path is relative, so the file is looked up in the current working
-                    // directory; any read error is logged and ssiStr stays empty.
+                    // directory; any read error is logged and startInstallStr stays empty.
                     using (TextReader reader = new StreamReader("startinstall.txt"))
-                        ssiStr = reader.ReadToEnd();
-                    WriteLog("START TIME STR: ", ssiStr);
+                        startInstallStr = reader.ReadToEnd();
+                    WriteLog("START TIME STR: ", startInstallStr);
                 }
                 catch (Exception ex)
                 {
                     WriteLog(ex.Message, null);
                 }
 
-                DateTime ssi = DateTime.MinValue;
-                // A failed parse leaves ssi at DateTime.MinValue, which is sent as an empty start
-                // value.
-                DateTime.TryParse(ssiStr, out ssi);
+                DateTime startInstall = DateTime.MinValue;
+                // A failed parse leaves startInstall at DateTime.MinValue, which is sent as an empty
+                // start value.
+                DateTime.TryParse(startInstallStr, out startInstall);
 
                 string mac = Helper.Helper.GetMacAddress();
                 string appVer = Helper.Helper.ApplicationVersionStr;
@@ -598,7 +598,7 @@ namespace InstCtrl
                 // Local times are converted to UTC; for example, a start of 10:00 local at UTC+2
                 // is sent as 08:00:00 in yyyy-MM-dd HH:mm:ss form.
                 string data = String.Format("startstop=1&start={0}&stop={1}&mac={2}&appver={3}&machineid={4}&labelid={5}",
-                                            ssi == DateTime.MinValue ? "" : ssi.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss"),
+                                            startInstall == DateTime.MinValue ? "" : startInstall.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss"),
                                             DateTime.Now.ToUniversalTime().ToString("yyyy-MM-dd HH:mm:ss"),
                                             mac,
                                             appVer,
@@ -656,19 +656,19 @@ namespace InstCtrl
 
        
 
-        static void WriteLog(string line1, string line2)
+        static void WriteLog(string text, string detail)
         {
-            // Appends the short local time and line1, then line2 on its own line when it is not
+            // Appends the short local time and text, then detail on its own line when it is not
             // empty; every error is swallowed, so logging cannot break a verb, and nothing is
             // written if AvSetup does not exist.
             try
             {
-                using (StreamWriter w = new StreamWriter(_exeptpath, true))
+                using (StreamWriter w = new StreamWriter(_logpath, true))
                 {
                     w.Write(DateTime.Now.ToShortTimeString() + " ");
-                    w.WriteLine(line1);
-                    if (!String.IsNullOrEmpty(line2))
-                        w.WriteLine(line2);
+                    w.WriteLine(text);
+                    if (!String.IsNullOrEmpty(detail))
+                        w.WriteLine(detail);
                 }                
             }
             catch
