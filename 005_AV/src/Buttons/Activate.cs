@@ -41,29 +41,29 @@ namespace AV.Buttons
             // retries with the value another thread stored.
             add
             {
-                EventHandler handler2;
-                EventHandler btnClickEvent = this.btnClickEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickEvent;
                 do
                 {
-                    handler2 = btnClickEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    btnClickEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, updated, expected);
                 }
-                while (btnClickEvent != handler2);
+                while (current != expected);
             }
             // Removal uses the same compare-and-swap retry. Removing a handler that was never
             // added leaves the list unchanged.
             remove
             {
-                EventHandler handler2;
-                EventHandler btnClickEvent = this.btnClickEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickEvent;
                 do
                 {
-                    handler2 = btnClickEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    btnClickEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, updated, expected);
                 }
-                while (btnClickEvent != handler2);
+                while (current != expected);
             }
         }
 
@@ -72,27 +72,27 @@ namespace AV.Buttons
             // Same retry loop as BtnClick, applied to the cancel handler list.
             add
             {
-                EventHandler handler2;
-                EventHandler btnClickCancelEvent = this.btnClickCancelEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickCancelEvent;
                 do
                 {
-                    handler2 = btnClickCancelEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    btnClickCancelEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, updated, expected);
                 }
-                while (btnClickCancelEvent != handler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler handler2;
-                EventHandler btnClickCancelEvent = this.btnClickCancelEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickCancelEvent;
                 do
                 {
-                    handler2 = btnClickCancelEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    btnClickCancelEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, updated, expected);
                 }
-                while (btnClickCancelEvent != handler2);
+                while (current != expected);
             }
         }
 

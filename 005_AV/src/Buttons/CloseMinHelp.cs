@@ -37,28 +37,28 @@ namespace AV.Buttons
             // thread changed the field meanwhile, otherwise retries.
             add
             {
-                EventHandler handler2;
-                EventHandler btnClickEvent = this.BtnClickEvent;
+                EventHandler expected;
+                EventHandler current = this.BtnClickEvent;
                 do
                 {
-                    handler2 = btnClickEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    btnClickEvent = Interlocked.CompareExchange<EventHandler>(ref this.BtnClickEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.BtnClickEvent, updated, expected);
                 }
-                while (btnClickEvent != handler2);
+                while (current != expected);
             }
             // Lock-free remove with the same retry. An unknown handler leaves the list as it was.
             remove
             {
-                EventHandler handler2;
-                EventHandler btnClickEvent = this.BtnClickEvent;
+                EventHandler expected;
+                EventHandler current = this.BtnClickEvent;
                 do
                 {
-                    handler2 = btnClickEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    btnClickEvent = Interlocked.CompareExchange<EventHandler>(ref this.BtnClickEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.BtnClickEvent, updated, expected);
                 }
-                while (btnClickEvent != handler2);
+                while (current != expected);
             }
         }
 

@@ -38,28 +38,28 @@ namespace AV.Buttons
             // thread replaced the field before the swap.
             add
             {
-                EventHandler handler2;
-                EventHandler btnClickEvent = this.btnClickEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickEvent;
                 do
                 {
-                    handler2 = btnClickEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    btnClickEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, updated, expected);
                 }
-                while (btnClickEvent != handler2);
+                while (current != expected);
             }
             // Removal follows the same retry pattern. Removing an absent handler changes nothing.
             remove
             {
-                EventHandler handler2;
-                EventHandler btnClickEvent = this.btnClickEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickEvent;
                 do
                 {
-                    handler2 = btnClickEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    btnClickEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, updated, expected);
                 }
-                while (btnClickEvent != handler2);
+                while (current != expected);
             }
         }
 
@@ -68,27 +68,27 @@ namespace AV.Buttons
             // Same lock-free loop, for the cancel handler list.
             add
             {
-                EventHandler handler2;
-                EventHandler btnClickCancelEvent = this.btnClickCancelEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickCancelEvent;
                 do
                 {
-                    handler2 = btnClickCancelEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    btnClickCancelEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, updated, expected);
                 }
-                while (btnClickCancelEvent != handler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler handler2;
-                EventHandler btnClickCancelEvent = this.btnClickCancelEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickCancelEvent;
                 do
                 {
-                    handler2 = btnClickCancelEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    btnClickCancelEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, updated, expected);
                 }
-                while (btnClickCancelEvent != handler2);
+                while (current != expected);
             }
         }
 

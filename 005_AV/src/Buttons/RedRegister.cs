@@ -39,29 +39,29 @@ namespace AV.Buttons
             // still holds that snapshot, retrying after a concurrent change.
             add
             {
-                EventHandler handler2;
-                EventHandler btnClickEvent = this.btnClickEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickEvent;
                 do
                 {
-                    handler2 = btnClickEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    btnClickEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, updated, expected);
                 }
-                while (btnClickEvent != handler2);
+                while (current != expected);
             }
             // Removes with the same retry. A handler that was never added leaves the list
             // untouched.
             remove
             {
-                EventHandler handler2;
-                EventHandler btnClickEvent = this.btnClickEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickEvent;
                 do
                 {
-                    handler2 = btnClickEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    btnClickEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickEvent, updated, expected);
                 }
-                while (btnClickEvent != handler2);
+                while (current != expected);
             }
         }
 
@@ -70,27 +70,27 @@ namespace AV.Buttons
             // Identical lock-free add for the cancel handler list.
             add
             {
-                EventHandler handler2;
-                EventHandler btnClickCancelEvent = this.btnClickCancelEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickCancelEvent;
                 do
                 {
-                    handler2 = btnClickCancelEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
-                    btnClickCancelEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, updated, expected);
                 }
-                while (btnClickCancelEvent != handler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler handler2;
-                EventHandler btnClickCancelEvent = this.btnClickCancelEvent;
+                EventHandler expected;
+                EventHandler current = this.btnClickCancelEvent;
                 do
                 {
-                    handler2 = btnClickCancelEvent;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
-                    btnClickCancelEvent = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, handler3, handler2);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<EventHandler>(ref this.btnClickCancelEvent, updated, expected);
                 }
-                while (btnClickCancelEvent != handler2);
+                while (current != expected);
             }
         }
 
