@@ -243,9 +243,9 @@ namespace AV {
 				// blocks until OnUpdateFinished sets UpdateEvent; Reset first makes sure only that
 				// completion releases the wait.
 				if (!args.Contains("/minimize") && !args.Contains("scheduler")) {
-					Thread sp = new Thread(SplashScreen.ShowSplashScreen);
-		            sp.IsBackground = true;
-		            sp.Start();
+					Thread splashThread = new Thread(SplashScreen.ShowSplashScreen);
+		            splashThread.IsBackground = true;
+		            splashThread.Start();
 				} else if (args.Contains("/minimize")) {
 					if (checkForUpdatesOnStart && !args.Contains("scheduler")) {
 						UpdateEvent.Reset();
@@ -448,8 +448,8 @@ namespace AV {
 		/// </summary>
 		private static void UpdateDefs()
 		{
-			PopUpdate pu = new PopUpdate(true);
-			pu.ShowDialog();
+			PopUpdate popUpdate = new PopUpdate(true);
+			popUpdate.ShowDialog();
 		}
 
 		/// <summary>
@@ -476,17 +476,17 @@ namespace AV {
 			while (wait > 0 && serv.Status != ServiceControllerStatus.Running) {
 				try {
 					if (serv.Status == ServiceControllerStatus.Stopped) {
-						TimeSpan timeL20 = TimeSpan.FromSeconds(180);
+						TimeSpan startTimeout = TimeSpan.FromSeconds(180);
 						serv.Start();
 						try {
-							serv.WaitForStatus(ServiceControllerStatus.Running, timeL20);
+							serv.WaitForStatus(ServiceControllerStatus.Running, startTimeout);
 						}
 						catch {}
 					}
 					else if (serv.Status == ServiceControllerStatus.StartPending) {
-						TimeSpan timeL20 = TimeSpan.FromSeconds(180);
+						TimeSpan startTimeout = TimeSpan.FromSeconds(180);
 						try {
-							serv.WaitForStatus(ServiceControllerStatus.Running, timeL20);
+							serv.WaitForStatus(ServiceControllerStatus.Running, startTimeout);
 						}
 						catch {}
 					}
@@ -539,8 +539,8 @@ namespace AV {
 				}
 				try
 				{
-					TimeSpan timeL20 = TimeSpan.FromSeconds(20);
-					serv.WaitForStatus(ServiceControllerStatus.Running, timeL20);
+					TimeSpan passTimeout = TimeSpan.FromSeconds(20);
+					serv.WaitForStatus(ServiceControllerStatus.Running, passTimeout);
 				}
 				catch {}
 				Logger.AppendLine(String.Format("AvSrv Status:{0},{1}", wait, serv.Status), "Program.StatusFinal", false);
@@ -656,19 +656,19 @@ namespace AV {
 		/// </summary>
 		public static void Send(bool second) {
 			string report = Report();
-			WebRequest w_request = WebRequest.Create( LabelSetup.BugReportLink );
+			WebRequest request = WebRequest.Create( LabelSetup.BugReportLink );
 			byte[] byteArray = Encoding.UTF8.GetBytes( report );
-			w_request.Method = "POST";
-			w_request.Timeout = 10000;
-			w_request.ContentType = "application/x-www-form-urlencoded";
-			w_request.ContentLength = byteArray.Length;
+			request.Method = "POST";
+			request.Timeout = 10000;
+			request.ContentType = "application/x-www-form-urlencoded";
+			request.ContentLength = byteArray.Length;
 			try {
-				using (Stream dataStream = w_request.GetRequestStream()) {
+				using (Stream dataStream = request.GetRequestStream()) {
 					dataStream.Write( byteArray, 0, byteArray.Length );
 				}
-				using (WebResponse w_response = w_request.GetResponse()) {
-					using (Stream str = w_response.GetResponseStream()) {
-						using (StreamReader sr = new StreamReader( str )) {
+				using (WebResponse response = request.GetResponse()) {
+					using (Stream stream = response.GetResponseStream()) {
+						using (StreamReader sr = new StreamReader( stream )) {
 							sr.ReadToEnd();
 						}
 					}
