@@ -166,9 +166,9 @@ namespace AV
 
 			try
 			{
-				using (var htis = new popHistoryOptions())
+				using (var options = new popHistoryOptions())
 				{
-					htis.ShowDialog();
+					options.ShowDialog();
 				}
 			}
 			catch (Exception ex)

@@ -423,18 +423,18 @@ namespace AV
                     return;
                 }
 
-                var excl = new List<string>();
+                var pathsToAllow = new List<string>();
                 var itemsToRestore = new List<string>();
 
                 foreach (BetterListViewItem item in listQuarantine.CheckedItems)
                 {
-                    var m = item.Tag as AvSrvEngine.QuarantineItem;
-                    if (m != null)
+                    var quarantineItem = item.Tag as AvSrvEngine.QuarantineItem;
+                    if (quarantineItem != null)
                     {
-                        itemsToRestore.Add(m.QuarantinePath);
+                        itemsToRestore.Add(quarantineItem.QuarantinePath);
                         if (pop.MoveToAllowed)
                         {
-                            excl.Add(m.OriginalPath);
+                            pathsToAllow.Add(quarantineItem.OriginalPath);
                         }
                     }
                 }
@@ -466,18 +466,18 @@ namespace AV
             try
             {
                 Cursor = Cursors.WaitCursor;
-                var excl = new List<string>();
+                var pathsToDelete = new List<string>();
 
                 foreach (BetterListViewItem item in listQuarantine.CheckedItems)
                 {
-                    var m = item.Tag as AvSrvEngine.QuarantineItem;
-                    if (m != null)
+                    var quarantineItem = item.Tag as AvSrvEngine.QuarantineItem;
+                    if (quarantineItem != null)
                     {
-                        excl.Add(m.QuarantinePath);
+                        pathsToDelete.Add(quarantineItem.QuarantinePath);
                     }
                 }
 
-                Global.Proxy.DeleteFromQuarantine(excl);
+                Global.Proxy.DeleteFromQuarantine(pathsToDelete);
                 listQuarantine.Items.RemoveRange(listQuarantine.CheckedItems);
 
                 UpdateButtons();

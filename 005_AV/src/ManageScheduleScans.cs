@@ -122,15 +122,15 @@ namespace AV
             _tasks = ScheduledTasks.LoadScanTasksAndPerformCleanup();
             lista.Items.Clear();
             BetterListViewItem vi;
-            foreach (ScanTask name in _tasks)
+            foreach (ScanTask scanTask in _tasks)
             {
                 // Storing the task in Tag lets the edit, delete and toggle handlers act on the
                 // object itself instead of parsing the row text.
-                vi = new BetterListViewItem(Localize(name.ScanType));
-                vi.SubItems.Add(name.Enabled ? Strings.Overview_UpdateGui_Enabled : Strings.Overview_UpdateGui_Disabled);
-                vi.SubItems.Add(name.StartDt.ToShortTimeString());
-                vi.SubItems.Add(DaysOfWeekToString(name));
-                vi.Tag = name;
+                vi = new BetterListViewItem(Localize(scanTask.ScanType));
+                vi.SubItems.Add(scanTask.Enabled ? Strings.Overview_UpdateGui_Enabled : Strings.Overview_UpdateGui_Disabled);
+                vi.SubItems.Add(scanTask.StartDt.ToShortTimeString());
+                vi.SubItems.Add(DaysOfWeekToString(scanTask));
+                vi.Tag = scanTask;
                 lista.Items.Add(vi);
             }
             lista.Refresh();

@@ -144,16 +144,16 @@ namespace AV
             // The setting packs three cases into one integer. -1 means manual. A value above 100
             // means minutes offset by 100, so 130 shows 30 minutes. Any other value is shown as
             // hours, so 6 shows 6 hours and 100 shows 100 hours.
-            int sec = Global.Settings.DefinitionsUpdateInterval;
-            if (sec == -1)
+            int interval = Global.Settings.DefinitionsUpdateInterval;
+            if (interval == -1)
                 lbFrequency.Text = Strings.Manually;
-            else if (sec > 100)
+            else if (interval > 100)
             {
-                lbFrequency.Text = String.Format(Strings.ManageUpdates_UpdateGui__0__minutes, sec - 100);
+                lbFrequency.Text = String.Format(Strings.ManageUpdates_UpdateGui__0__minutes, interval - 100);
             }
             else
             {
-                lbFrequency.Text = String.Format(Strings.ManageUpdates_UpdateGui__0__hours, sec);
+                lbFrequency.Text = String.Format(Strings.ManageUpdates_UpdateGui__0__hours, interval);
 
             }
             // This suffix is appended to whichever schedule text was chosen above, including
@@ -229,10 +229,10 @@ namespace AV
         private void TryUpdate()
         {
             BaseFrm.DimAll();
-            PopUpdate pp = new PopUpdate(false) { StartPosition = FormStartPosition.Manual };
-            Window.CenterToForm(pp, BaseFrm);
-            pp.ShowDialog();
-            pp.Dispose();
+            PopUpdate pop = new PopUpdate(false) { StartPosition = FormStartPosition.Manual };
+            Window.CenterToForm(pop, BaseFrm);
+            pop.ShowDialog();
+            pop.Dispose();
             BaseFrm.UnDimAll();
             UpdateGui();
         }

@@ -241,12 +241,12 @@ namespace AV
 		{
 			// Expects a FileScanner as the worker argument; the file and folder totals returned
 			// through the out parameters are discarded.
-			var param = e.Argument as FileScanner;
+			var fileScanner = e.Argument as FileScanner;
 			var bgWorker = sender as BackgroundWorker;
 
 			int mTotalFiles;
 			int mTotalDirs;
-			param.RecurseSelectedDirectory(0, out mTotalFiles, out mTotalDirs, bgWorker, 0);
+			fileScanner.RecurseSelectedDirectory(0, out mTotalFiles, out mTotalDirs, bgWorker, 0);
 		}
 
 		/// <summary>

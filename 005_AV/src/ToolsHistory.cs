@@ -273,11 +273,11 @@ namespace AV
                 BaseFrm.ShowTrialExpired();
                 return;
             }
-            var obj = new List<ScannerBase>();
+            var selected = new List<ScannerBase>();
             foreach (var item in listHistory.Items)
             {
                 // Only ticked rows are cleaned; their Tag is the scanner created in UpdateGui.
-                if (item.Checked) obj.Add(item.Tag as ScannerBase);
+                if (item.Checked) selected.Add(item.Tag as ScannerBase);
             }
 
             // Everything is locked so the checked set cannot change while the worker runs;
@@ -287,7 +287,7 @@ namespace AV
             btnSelectAll.Enabled = false;
             btnUnselectAll.Enabled = false;
             btnClearHistory.Enabled = false;
-            bgClean.RunWorkerAsync(obj);
+            bgClean.RunWorkerAsync(selected);
         }
 
         private void bgClean_DoWork(object sender, DoWorkEventArgs e)

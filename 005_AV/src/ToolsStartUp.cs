@@ -501,9 +501,9 @@ namespace AV
         public Image ResizeImage(Image img, int width, int height)
         {
             var bitmap = new Bitmap(width, height);
-            using (Graphics s = Graphics.FromImage(bitmap))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
             {
-                s.DrawImage(img, 0, 0, width, height);
+                graphics.DrawImage(img, 0, 0, width, height);
             }
             return bitmap;
         }

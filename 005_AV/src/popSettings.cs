@@ -263,8 +263,8 @@ namespace AV
             // A stored -1 shows the Manually text; any other interval is looked up by tag. When no
             // menu item has that tag, the raw number is shown: a stored 48 displays as "48", which
             // PickIntervalTag can't match later, so Save stores 3.
-            string final = Global.Settings.DefinitionsUpdateInterval == (-1) ? Translation.Strings.Manually : PickIntervalText(defUpdate);
-            dropBtnUpdates.Text = final == null ? defUpdate.ToString() : final;
+            string intervalText = Global.Settings.DefinitionsUpdateInterval == (-1) ? Translation.Strings.Manually : PickIntervalText(defUpdate);
+            dropBtnUpdates.Text = intervalText == null ? defUpdate.ToString() : intervalText;
 
             // PickLanguage returns null when the current culture code has no menu item.
             dropBtnLanguage.Text = PickLanguage(Helper.Helper.MyCultureInfo());
@@ -761,9 +761,9 @@ namespace AV
             _loadingOptions = true;
 
             //General
-            string final = PickIntervalText(3);
+            string intervalText = PickIntervalText(3);
             // The default interval is the item tagged 3, or the raw "3" when no item has that tag.
-            dropBtnUpdates.Text = final == null ? "3" : final;
+            dropBtnUpdates.Text = intervalText == null ? "3" : intervalText;
 
             ckbNewerDefinition.Checked = false;
 
