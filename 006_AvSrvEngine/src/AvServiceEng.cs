@@ -35,7 +35,7 @@ namespace AvSrvEngine
         public static AlwaysAllowed WhiteList = AlwaysAllowed.Load(null);
 
         private bool IsApBusy = false;
-        private static System.Timers.Timer aTimer = new System.Timers.Timer();
+        private static System.Timers.Timer apTimer = new System.Timers.Timer();
         private static System.Timers.Timer apRepeatTimer = new System.Timers.Timer();
         private static Guid InstanceId;
         private static ScannerOptions Settings;
@@ -183,8 +183,8 @@ namespace AvSrvEngine
 
             Host.UnknownMessageReceived += new EventHandler<UnknownMessageReceivedEventArgs>(Host_UnknownMessageReceived);
 
-            aTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
-            aTimer.Interval = 97;
+            apTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
+            apTimer.Interval = 97;
             
             apRepeatTimer.Elapsed += new ElapsedEventHandler(OnRepeatTimedEvent);
             apRepeatTimer.Interval = 217;
@@ -550,9 +550,9 @@ namespace AvSrvEngine
             {
                 string ext = Path.GetExtension(fileToScan);
                 ext = String.IsNullOrEmpty(ext) ? "." : ext.ToUpper(); // the list holds names like ".EXE"
-                bool wildM = ActiveExtensions.Any(s => ExcludedItem.WildcardMatch(ext, s));
+                bool matchesExtension = ActiveExtensions.Any(s => ExcludedItem.WildcardMatch(ext, s));
 
-                if (wildM)
+                if (matchesExtension)
                 {
                     IsTimerBusy = false;
 
@@ -561,9 +561,9 @@ namespace AvSrvEngine
             }
             try
             {
-                Status s = SavapiHelper.Scanner.ScanFile(fileToScan);
+                Status status = SavapiHelper.Scanner.ScanFile(fileToScan);
                 
-                if (s == Status.Timeout)
+                if (status == Status.Timeout)
                 {
                     ApQueueRepeat.Enqueue(fileToScan);
                 }
@@ -599,9 +599,9 @@ namespace AvSrvEngine
             {
                 string ext = Path.GetExtension(fileToScan);
                 ext = String.IsNullOrEmpty(ext) ? "." : ext.ToUpper(); // the list holds names like ".EXE"
-                bool wildM = ActiveExtensions.Any(s => ExcludedItem.WildcardMatch(ext, s));
+                bool matchesExtension = ActiveExtensions.Any(s => ExcludedItem.WildcardMatch(ext, s));
 
-                if (wildM)
+                if (matchesExtension)
                 {
                     IsTimerBusy = false;
 
@@ -831,9 +831,9 @@ namespace AvSrvEngine
 
             if(e.FileStatusData.ScanAnswer == ScanStatus.PossiblyDirty || e.FileStatusData.ScanAnswer == ScanStatus.Dirty)
             {
-                foreach (ExcludedItem ee in WhiteList.Items)
+                foreach (ExcludedItem excluded in WhiteList.Items)
                 {
-                    if (ee.Match(ArchiveName ?? e.FileStatusData.FileDetails.Name))
+                    if (excluded.Match(ArchiveName ?? e.FileStatusData.FileDetails.Name))
                     {
                         return;
                     }
@@ -929,9 +929,9 @@ namespace AvSrvEngine
                 return;
             }
 
-            foreach (ExcludedItem ee in WhiteList.Items)
+            foreach (ExcludedItem excluded in WhiteList.Items)
             {
-                if (ee.Match(ArchiveName ?? e.FileStatusData.FileDetails.Name))
+                if (excluded.Match(ArchiveName ?? e.FileStatusData.FileDetails.Name))
                 {
                     return;
                 }
@@ -1387,14 +1387,14 @@ namespace AvSrvEngine
         /// </summary>
         public bool RepairFile(string file)
         {
-            using (Scanner scaner = Savapi.CreateScanner())
+            using (Scanner scanner = Savapi.CreateScanner())
             {
-                scaner.Options.Repair = true;
+                scanner.Options.Repair = true;
                 try
                 {
                     Log(String.Format("SUB: {0} File to repair: {1}", InstanceId, file));
 
-                    Status result = scaner.ScanFile(file);
+                    Status result = scanner.ScanFile(file);
 
                     return result == Status.Success;
                 }
@@ -1520,22 +1520,22 @@ namespace AvSrvEngine
                     continue;
                 }
 
-                SavapiHelper.CleanAction ca = SavapiHelper.CleanAction.Ignore;
+                SavapiHelper.CleanAction action = SavapiHelper.CleanAction.Ignore;
 
                 if(fileStatus.Action == -1)
                 {
-                    ca = (fileStatus.MalwareInfo.Removable == 1) ? SavapiHelper.CleanAction.Disinfect : SavapiHelper.CleanAction.Quarantine;
+                    action = (fileStatus.MalwareInfo.Removable == 1) ? SavapiHelper.CleanAction.Disinfect : SavapiHelper.CleanAction.Quarantine;
                     if(fileStatus.ArchiveName != null)
                     {
-                        ca = SavapiHelper.CleanAction.Quarantine;
+                        action = SavapiHelper.CleanAction.Quarantine;
                     }
                 }
                 else
                 {
-                    ca = (SavapiHelper.CleanAction)fileStatus.Action;
+                    action = (SavapiHelper.CleanAction)fileStatus.Action;
                 }
 
-                switch (ca)
+                switch (action)
                 {
                     case SavapiHelper.CleanAction.Quarantine:
                         //move off to quarantine
@@ -1604,23 +1604,23 @@ namespace AvSrvEngine
         {
             Log("CLEANING FILE: " + data.FileDetails.Name);
 
-            SavapiHelper.CleanAction ca;
+            SavapiHelper.CleanAction action;
 
             if (data.Action == -1)
             {
-                ca = (data.MalwareInfo.Removable == 1) ? SavapiHelper.CleanAction.Disinfect : SavapiHelper.CleanAction.Quarantine;
+                action = (data.MalwareInfo.Removable == 1) ? SavapiHelper.CleanAction.Disinfect : SavapiHelper.CleanAction.Quarantine;
 
                 if (data.ArchiveName != null)
                 {
-                    ca = SavapiHelper.CleanAction.Quarantine;
+                    action = SavapiHelper.CleanAction.Quarantine;
                 }
             }
             else
             {
-                ca = (SavapiHelper.CleanAction)data.Action;
+                action = (SavapiHelper.CleanAction)data.Action;
             }
 
-            switch (ca)
+            switch (action)
             {
                 case SavapiHelper.CleanAction.Quarantine:
                     //move off to quarantine
@@ -1737,22 +1737,22 @@ namespace AvSrvEngine
                     }
 
 
-                    foreach (string fol in folders)
+                    foreach (string folder in folders)
                     {
                         if (SavapiHelper.WasScanAborted)
                         {
                             break;
                         }
 
-                        Log(String.Format("SUB: {0} FolderToScan: {1}", InstanceId, fol));
+                        Log(String.Format("SUB: {0} FolderToScan: {1}", InstanceId, folder));
 
-                        if (fol.Contains('|'))
+                        if (folder.Contains('|'))
                         {
-                            scanner.ScanDirectory(fol.Remove(fol.IndexOf('|')), fol.Substring(fol.IndexOf('|') + 1));
+                            scanner.ScanDirectory(folder.Remove(folder.IndexOf('|')), folder.Substring(folder.IndexOf('|') + 1));
                         }
                         else
                         {
-                            scanner.ScanDirectory(fol.Split('"')[0], null); // a quick scan's drive entry ends in an exclude: C:\":\" -re \WINDOWS
+                            scanner.ScanDirectory(folder.Split('"')[0], null); // a quick scan's drive entry ends in an exclude: C:\":\" -re \WINDOWS
                         }
                     }
                     CurrentScanner = null;
@@ -1845,7 +1845,7 @@ namespace AvSrvEngine
                 Log("ACTIVE PROTECTION DISABLED");
             }
 
-            aTimer.Enabled = enable;
+            apTimer.Enabled = enable;
             apRepeatTimer.Enabled = enable;
         }
 

@@ -126,8 +126,8 @@ namespace AvSrvEngine
             // IOException leads to a 200 ms wait, for up to ten attempts or about two seconds.
             // The tenth failure is thrown.
             if (!File.Exists(Path)) throw new FileNotFoundException();
-            var trying = 10;
-            while (trying > 0)
+            var attemptsLeft = 10;
+            while (attemptsLeft > 0)
             {
                 try
                 {
@@ -137,13 +137,13 @@ namespace AvSrvEngine
                 }
                 catch (IOException)
                 {
-                    if (trying <= 1) throw;
+                    if (attemptsLeft <= 1) throw;
                     Thread.Sleep(200);
                     continue;
                 }
                 finally
                 {
-                    trying--;
+                    attemptsLeft--;
                 }
             }
         }
@@ -162,8 +162,8 @@ namespace AvSrvEngine
                 content.AppendLine();
             }
 
-            var trying = 10;
-            while (trying > 0)
+            var attemptsLeft = 10;
+            while (attemptsLeft > 0)
             {
                 try
                 {
@@ -172,13 +172,13 @@ namespace AvSrvEngine
                 }
                 catch (IOException)
                 {
-                    if (trying <= 1) throw;
+                    if (attemptsLeft <= 1) throw;
                     Thread.Sleep(200);
                     continue;
                 }
                 finally
                 {
-                    trying--;
+                    attemptsLeft--;
                 }
             }
         }
