@@ -161,24 +161,24 @@ namespace AvSrvEngine
             DateAdded = DateTime.Now;
         }
         /// <summary>
-        /// Recursive match of text s1 against pattern s2, one character per step; '?' takes exactly
-        /// one character and '*' takes any run. Example: "abc" against "a?c" matches a, then '?'
+        /// Recursive match of text against pattern, one character per step; '?' takes exactly one
+        /// character and '*' takes any run. Example: "abc" against "a?c" matches a, then '?'
         /// takes b, then "c" equals "c", giving true.
         /// </summary>
-        public static bool WildcardMatch(string s1, string s2)
+        public static bool WildcardMatch(string text, string pattern)
         {
-            if (s2 == "*" || s1 == s2)
+            if (pattern == "*" || text == pattern)
                 return true;
 
-            if (s1 == "")
+            if (text == "")
                 return false;
 
-            if (s1[0] == s2[0] || s2[0] == '?')
-                return (s1.Length == 1 && s2.Length == 1) || (s1.Length > 1 && s2.Length > 1 && WildcardMatch(s1.Substring(1), s2.Substring(1)));
+            if (text[0] == pattern[0] || pattern[0] == '?')
+                return (text.Length == 1 && pattern.Length == 1) || (text.Length > 1 && pattern.Length > 1 && WildcardMatch(text.Substring(1), pattern.Substring(1)));
 
-            // A '*' either takes one more character from s1 or is dropped from s2; "abc" against
-            // "a*" reaches "bc" against "*", which is true at once.
-            return (s2[0] == '*' && ((s1.Length > 1 && WildcardMatch(s1.Substring(1), s2)) || (s2.Length > 1 && WildcardMatch(s1, s2.Substring(1)))));
+            // A '*' either takes one more character from text or is dropped from pattern; "abc"
+            // against "a*" reaches "bc" against "*", which is true at once.
+            return (pattern[0] == '*' && ((text.Length > 1 && WildcardMatch(text.Substring(1), pattern)) || (pattern.Length > 1 && WildcardMatch(text, pattern.Substring(1)))));
         }
 
         public bool Match(string value)
