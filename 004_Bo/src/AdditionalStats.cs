@@ -7,7 +7,7 @@ namespace Bo
 {
 	public class AdditionalStats
 	{
-		private string _sType;
+		private string _statsType;
 		private string _reason;
 		private bool _registered;
 		public enum WhatStats
@@ -19,12 +19,12 @@ namespace Bo
 
 		public AdditionalStats(WhatStats whatStats, bool registered, string reason)
 		{
-			_sType = GO(whatStats);
+			_statsType = GetStatsType(whatStats);
 			_registered = registered;
 			_reason = reason;
 		}
 
-		private string GO(WhatStats whatStats)
+		private string GetStatsType(WhatStats whatStats)
 		{
 			switch (whatStats)
 			{
@@ -84,18 +84,18 @@ namespace Bo
 			string registeredKeyHash = Registration.ByteArrToString(keyHash);
 
 			string body = "key={1}&aH={2}&aHashByPc={3}&mac={4}&cInfo={5}&encName={6}&cPage={7}&windowsVersion={8}&is64Bit={9}&version={10}&reason={11}&machineGuid={12}&reged={13}&logText={14}";
-			object[] vars = {_sType, key,
+			object[] vars = {_statsType, key,
 				Helper.Helper.MySqlEscape(hash.ToString()), registeredKeyHash=="null"? string.Empty: registeredKeyHash, mac, Helper.Helper.MyCultureInfo(), 
-				Helper.Helper.MySqlEscape(Encoding.Default.EncodingName), 1035, Environment.OSVersion.Version, Is64Bit(Helper.Helper.Is64BitOS),
+				Helper.Helper.MySqlEscape(Encoding.Default.EncodingName), 1035, Environment.OSVersion.Version, YesNo(Helper.Helper.Is64BitOS),
 				Helper.Helper.ApplicationVersionStr, Helper.Helper.MySqlEscape(_reason),
-				Helper.Helper.MySqlEscape(Helper.FingerPrint.MachineId), Is64Bit(_registered), Helper.Logger.LogText};
+				Helper.Helper.MySqlEscape(Helper.FingerPrint.MachineId), YesNo(_registered), Helper.Logger.LogText};
 			for (int i = 0; i < vars.Length; i++)
 				vars[i] = WebUtility.UrlEncode(Convert.ToString(vars[i]));
 			return string.Format(body, vars);
 		}
-		private static string Is64Bit(bool key)
+		private static string YesNo(bool value)
 		{
-			return key ? "yes" : "no";
+			return value ? "yes" : "no";
 		}
 	}
 }
