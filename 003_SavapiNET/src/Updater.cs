@@ -87,8 +87,8 @@ namespace SavapiNET
 		/// <param name="programPath">The program path.</param>
 		/// <param name="parameters">The parameters.</param>
 		/// <param name="checkOnly">Flag whether update or check only</param>
-		/// <param name="_fromCustomAction">Flag whether called from Update Engine Custom Action</param>
-		public void UpdateEngine(string programPath, string parameters, Boolean checkOnly, Boolean _fromCustomAction)
+		/// <param name="fromCustomAction">Flag whether called from Update Engine Custom Action</param>
+		public void UpdateEngine(string programPath, string parameters, Boolean checkOnly, Boolean fromCustomAction)
         {
             // cleanup log files
             try
@@ -142,7 +142,7 @@ namespace SavapiNET
 				try 
 				{
 					// called from the custom action: only report the result
-					if (_fromCustomAction)
+					if (fromCustomAction)
 					{
 						if (UpdateFinished != null)
 						{
