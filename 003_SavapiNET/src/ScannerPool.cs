@@ -458,7 +458,7 @@ namespace SavapiNET
 			{
 				// One marker per agent, the same string each time; Add may block here until agents
 				// take queued paths, because the queue is bounded.
-				scanJobs.Add("STOP#1EC6500B-1D3C-49C1-A5CF-4ED62C4BF78E");
+				scanJobs.Add(ScannerAgent.StopTag);
 			}
 
 			// dispose with wait, all of them to finish processing the current scan job
