@@ -438,8 +438,8 @@ namespace AV
             // The sender is one of the three menu items wired to this handler, so the cast yields
             // the clicked item.
             cScanTypeDrop.Text = (sender as ToolStripMenuItem).Text;
-            string ms = PickScanTypeText(cScanTypeDrop.Text);
-            if (ms == "custom")
+            string scanTypeTag = PickScanTypeText(cScanTypeDrop.Text);
+            if (scanTypeTag == "custom")
             {
                 BaseFrm.PgScan.rbC.Checked = true;
                 BaseFrm.ShowPage(Page.Scan);

@@ -209,9 +209,9 @@ namespace AV
 			// The scan type comes from the overview page's drop-down text, not from this page's
 			// radio buttons; e.g. "deep" maps to TypeOfScan.Full, and any other value leaves
 			// scanType null.
-			var s = BaseFrm.PgOverview.PickScanTypeText(BaseFrm.PgOverview.cScanTypeDrop.Text);
-			if (s != null)
-				switch (s)
+			var scanTypeTag = BaseFrm.PgOverview.PickScanTypeText(BaseFrm.PgOverview.cScanTypeDrop.Text);
+			if (scanTypeTag != null)
+				switch (scanTypeTag)
 				{
 					case "quick":
 						scanType = new ScanType(TypeOfScan.Quick);
