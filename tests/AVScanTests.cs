@@ -1,5 +1,5 @@
 /*
- * Scanning from the window program (005_AV): quick/full/custom scans from the Overview, the Scan page
+ * Scanning from the window program (AV): quick/full/custom scans from the Overview, the Scan page
  * and the tray, cancelling, cleaning the results, real-time detections, scheduled scans and USB drives,
  * against the service started by MainWindowFixture.
  */

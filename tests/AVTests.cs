@@ -1,5 +1,5 @@
 /*
- * Tests of the main window program (005_AV): start-up page, navigation, help, commands from a
+ * Tests of the main window program (AV): start-up page, navigation, help, commands from a
  * second start, the crash reporter and the trial gates. The fixture starts the service and the
  * backoffice stand-in and connects the proxy as Program.Main does; each test builds its own main
  * window and ends it through the tray's Shutdown.

@@ -11,7 +11,7 @@ using Options = Helper.SavapiOptions;
 namespace Tests
 {
     /// <summary>
-    /// 001_Helper's jobs. Each test gets its own user folders (XDG_CONFIG_HOME, XDG_DATA_HOME, so its
+    /// Helper's jobs. Each test gets its own user folders (XDG_CONFIG_HOME, XDG_DATA_HOME, so its
     /// own AppData and trial files) and its own task file (TASKSCHEDULER_STORE).
     /// </summary>
     public class HelperTests : IDisposable

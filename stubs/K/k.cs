@@ -1,5 +1,5 @@
 /*
- * Stand-in for k.az(int), the table of strings that 001_Helper hides (task names, file names, log
+ * Stand-in for k.az(int), the table of strings that Helper hides (task names, file names, log
  * formats). Its data is not here and nothing is decoded: each id gives a neutral token, "k" and the
  * id's digits, preceded by the format items {0}.. that the callers of that id fill (task-name and
  * file-name formats take one, two for the installer arguments and the per-schedule list file, five

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native scan engine library savapi.dll (built as libsavapi.so, which Mono loads for
- * DllImport("savapi.dll")). Written from the calls in 003_SavapiNET/src/NativeMethods.cs, whose
+ * DllImport("savapi.dll")). Written from the calls in SavapiNET/src/NativeMethods.cs, whose
  * structure layouts it shares; strings are UTF-8 char*, calls are cdecl.
  * It reads its signatures from every *.vdf file in the definitions folder (lines: name, malware type
  * word, removable flag 0/1, hex byte pattern; plus "version" and "date" lines), scans the bytes of each
