@@ -1,5 +1,5 @@
 /*
- * Stand-in for the known-folder lookup in the namespace imported at Helper/src/ScheduledTasks.cs:12
+ * Stand-in for the known-folder lookup in the namespace imported at Helper/src/ScanTask.cs:12
  * (SpecialFolders.GetPath). Desktop is the system's desktop folder (XDG on Linux); Downloads is the
  * Downloads folder in the user's home.
  */
