@@ -867,24 +867,24 @@ namespace Helper {
         /// 64.
         /// </summary>
         static DaysOfTheWeek GetDaysOfWeekForScanTask(ScanTask task) {
-            DaysOfTheWeek tmpWeek = (DaysOfTheWeek)127;
-            // 127 masked with its complement gives 0, so the mask starts empty; Monday and Friday
+            DaysOfTheWeek tmpWeek = DaysOfTheWeek.AllDays;
+            // AllDays masked with its complement gives 0, so the mask starts empty; Monday and Friday
             // together give 2 | 32 = 34.
-            tmpWeek = (DaysOfTheWeek)((short)tmpWeek & ~127);
+            tmpWeek = tmpWeek & ~DaysOfTheWeek.AllDays;
             if(task.Monday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 2);
+                tmpWeek = tmpWeek | DaysOfTheWeek.Monday;
             if(task.Tuesday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 4);
+                tmpWeek = tmpWeek | DaysOfTheWeek.Tuesday;
             if(task.Wednesday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 8);
+                tmpWeek = tmpWeek | DaysOfTheWeek.Wednesday;
             if(task.Thursday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 16);
+                tmpWeek = tmpWeek | DaysOfTheWeek.Thursday;
             if(task.Friday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 32);
+                tmpWeek = tmpWeek | DaysOfTheWeek.Friday;
             if(task.Saturday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 64);
+                tmpWeek = tmpWeek | DaysOfTheWeek.Saturday;
             if(task.Sunday)
-                tmpWeek = (DaysOfTheWeek)((short)tmpWeek | 1);
+                tmpWeek = tmpWeek | DaysOfTheWeek.Sunday;
             return tmpWeek;
         }
 
@@ -938,28 +938,28 @@ namespace Helper {
 
             // Each selected day of the scan task must have its bit set in the trigger, and no other
             // day bit may be set, using the same bit values as GetDaysOfWeekForScanTask.
-            if((short)trigger.DaysOfWeek != (short)GetDaysOfWeekForScanTask(scanTask)) {
+            if(trigger.DaysOfWeek != GetDaysOfWeekForScanTask(scanTask)) {
                 return false;
             }
-            if(((short)trigger.DaysOfWeek & 1) == 0 && scanTask.Sunday) {
+            if((trigger.DaysOfWeek & DaysOfTheWeek.Sunday) == 0 && scanTask.Sunday) {
                 return false;
             }
-            if(((short)trigger.DaysOfWeek & 2) == 0 && scanTask.Monday) {
+            if((trigger.DaysOfWeek & DaysOfTheWeek.Monday) == 0 && scanTask.Monday) {
                 return false;
             }
-            if(((short)trigger.DaysOfWeek & 4) == 0 && scanTask.Tuesday) {
+            if((trigger.DaysOfWeek & DaysOfTheWeek.Tuesday) == 0 && scanTask.Tuesday) {
                 return false;
             }
-            if(((short)trigger.DaysOfWeek & 8) == 0 && scanTask.Wednesday) {
+            if((trigger.DaysOfWeek & DaysOfTheWeek.Wednesday) == 0 && scanTask.Wednesday) {
                 return false;
             }
-            if(((short)trigger.DaysOfWeek & 16) == 0 && scanTask.Thursday) {
+            if((trigger.DaysOfWeek & DaysOfTheWeek.Thursday) == 0 && scanTask.Thursday) {
                 return false;
             }
-            if(((short)trigger.DaysOfWeek & 32) == 0 && scanTask.Friday) {
+            if((trigger.DaysOfWeek & DaysOfTheWeek.Friday) == 0 && scanTask.Friday) {
                 return false;
             }
-            if(((short)trigger.DaysOfWeek & 64) == 0 && scanTask.Saturday) {
+            if((trigger.DaysOfWeek & DaysOfTheWeek.Saturday) == 0 && scanTask.Saturday) {
                 return false;
             }
 
@@ -1050,13 +1050,13 @@ namespace Helper {
             if(task.Definition.Triggers.Count == 1 && task.Definition.Triggers[0].TriggerType == TaskTriggerType.Weekly) {
                 WeeklyTrigger trigger = task.Definition.Triggers[0] as WeeklyTrigger;
                 ret.StartDt = trigger.StartBoundary;
-                ret.Monday = ((short)trigger.DaysOfWeek & 2) != 0;
-                ret.Tuesday = ((short)trigger.DaysOfWeek & 4) != 0;
-                ret.Wednesday = ((short)trigger.DaysOfWeek & 8) != 0;
-                ret.Thursday = ((short)trigger.DaysOfWeek & 16) != 0;
-                ret.Friday = ((short)trigger.DaysOfWeek & 32) != 0;
-                ret.Saturday = ((short)trigger.DaysOfWeek & 64) != 0;
-                ret.Sunday = ((short)trigger.DaysOfWeek & 1) != 0;
+                ret.Monday = (trigger.DaysOfWeek & DaysOfTheWeek.Monday) != 0;
+                ret.Tuesday = (trigger.DaysOfWeek & DaysOfTheWeek.Tuesday) != 0;
+                ret.Wednesday = (trigger.DaysOfWeek & DaysOfTheWeek.Wednesday) != 0;
+                ret.Thursday = (trigger.DaysOfWeek & DaysOfTheWeek.Thursday) != 0;
+                ret.Friday = (trigger.DaysOfWeek & DaysOfTheWeek.Friday) != 0;
+                ret.Saturday = (trigger.DaysOfWeek & DaysOfTheWeek.Saturday) != 0;
+                ret.Sunday = (trigger.DaysOfWeek & DaysOfTheWeek.Sunday) != 0;
             }
             else return null;
             return ret;
@@ -1171,13 +1171,13 @@ namespace Helper {
                             DateTime startTime = wk.StartBoundary;
                             // Example: scanTask on Monday, another task with bit 2 set and a
                             // trigger at 09:30, and currentTime at 09:30 give true.
-                            if(scanTask.Monday && (((short)wk.DaysOfWeek & 2) == 2) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Tuesday && (((short)wk.DaysOfWeek & 4) == 4) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Wednesday && (((short)wk.DaysOfWeek & 8) == 8) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Thursday && (((short)wk.DaysOfWeek & 16) == 16) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Friday && (((short)wk.DaysOfWeek & 32) == 32) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Saturday && (((short)wk.DaysOfWeek & 64) == 64) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
-                            if(scanTask.Sunday && (((short)wk.DaysOfWeek & 1) == 1) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Monday && ((wk.DaysOfWeek & DaysOfTheWeek.Monday) == DaysOfTheWeek.Monday) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Tuesday && ((wk.DaysOfWeek & DaysOfTheWeek.Tuesday) == DaysOfTheWeek.Tuesday) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Wednesday && ((wk.DaysOfWeek & DaysOfTheWeek.Wednesday) == DaysOfTheWeek.Wednesday) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Thursday && ((wk.DaysOfWeek & DaysOfTheWeek.Thursday) == DaysOfTheWeek.Thursday) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Friday && ((wk.DaysOfWeek & DaysOfTheWeek.Friday) == DaysOfTheWeek.Friday) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Saturday && ((wk.DaysOfWeek & DaysOfTheWeek.Saturday) == DaysOfTheWeek.Saturday) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
+                            if(scanTask.Sunday && ((wk.DaysOfWeek & DaysOfTheWeek.Sunday) == DaysOfTheWeek.Sunday) && currentTime.Hour == startTime.Hour && currentTime.Minute == startTime.Minute) return true;
                         }
                     }
                 }
