@@ -290,7 +290,6 @@ namespace Helper.Proxy
             watchdogTimer.Stop();
             watchdogTimer.Dispose();
             Unsubscribe();
-            CloseChannel();
         }
 
         public string DefinitionsVersion
