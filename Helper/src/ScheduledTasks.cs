@@ -936,34 +936,9 @@ namespace Helper {
                 return false;
             }
 
-            // Each selected day of the scan task must have its bit set in the trigger, and no other
-            // day bit may be set, using the same bit values as GetDaysOfWeekForScanTask.
-            if(trigger.DaysOfWeek != GetDaysOfWeekForScanTask(scanTask)) {
-                return false;
-            }
-            if((trigger.DaysOfWeek & DaysOfTheWeek.Sunday) == 0 && scanTask.Sunday) {
-                return false;
-            }
-            if((trigger.DaysOfWeek & DaysOfTheWeek.Monday) == 0 && scanTask.Monday) {
-                return false;
-            }
-            if((trigger.DaysOfWeek & DaysOfTheWeek.Tuesday) == 0 && scanTask.Tuesday) {
-                return false;
-            }
-            if((trigger.DaysOfWeek & DaysOfTheWeek.Wednesday) == 0 && scanTask.Wednesday) {
-                return false;
-            }
-            if((trigger.DaysOfWeek & DaysOfTheWeek.Thursday) == 0 && scanTask.Thursday) {
-                return false;
-            }
-            if((trigger.DaysOfWeek & DaysOfTheWeek.Friday) == 0 && scanTask.Friday) {
-                return false;
-            }
-            if((trigger.DaysOfWeek & DaysOfTheWeek.Saturday) == 0 && scanTask.Saturday) {
-                return false;
-            }
-
-            return true;
+            // The trigger's days must be exactly the scan task's selected days, with the bit values
+            // of GetDaysOfWeekForScanTask.
+            return trigger.DaysOfWeek == GetDaysOfWeekForScanTask(scanTask);
         }
 
         /// <summary>
