@@ -85,24 +85,7 @@ namespace AV {
 			if (args != null && args.Contains("afterinstallrun"))
 			{
 				var idxPath = Path.Combine(Savapi.SavapiSdkBinPath, "idx");
-                if (Directory.Exists(idxPath))
-                {
-                    if (Directory.GetFiles(idxPath).Length == 0 && Directory.GetDirectories(idxPath).Length == 0)
-                    {
-						UpdateDefs();
-						try {
-							if (!RestartService())
-								return;
-						}
-						catch (Exception e) {
-							Logger.AppendLine("Failed to restart service: "+e.Message, "Program.Main", true);
-							Send(false);
-							ShowServiceNotRunning();
-							return;
-						}
-					}
-                }
-                else
+                if (!Directory.Exists(idxPath) || (Directory.GetFiles(idxPath).Length == 0 && Directory.GetDirectories(idxPath).Length == 0))
                 {
                     UpdateDefs();
                     try {
