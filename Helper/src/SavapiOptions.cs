@@ -99,6 +99,14 @@ namespace Helper
         {
             try
             {
+                //
+                //  defaults
+                //
+                Settings defaults = new Settings();
+                // Defaults go into their own table so they are merged into m_settings through
+                // AddFrom rather than added to it directly.
+                LoadDefaults(defaults);
+
                 try
                 {
                     //
@@ -115,14 +123,6 @@ namespace Helper
                         m_settings.LoadTable(serializedOptions);
                     }
 
-                    //
-                    //  defaults
-                    //
-                    Settings defaults = new Settings();
-                    // Defaults go into their own table so they are merged into m_settings through
-                    // AddFrom rather than added to it directly.
-                    LoadDefaults(defaults);
-
                     // Order matters: defaults are merged before serializedOptions, and both come
                     // after the file or text load.
                     m_settings.AddFrom(defaults);
@@ -137,8 +137,6 @@ namespace Helper
                     // log.
                     Logger.AppendLine("LoadOptions failed, " + exp.Message,
                         "LoadOptions failed", true);
-                    Settings defaults = new Settings();
-                    LoadDefaults(defaults);
                     m_settings.AddFrom(defaults);
                 }
             }
