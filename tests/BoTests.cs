@@ -157,7 +157,7 @@ namespace Tests
         public void BugReportStatsReachTheServer()
         {
             string log = BackofficeServer.Logged(() => new AdditionalStats(AdditionalStats.WhatStats.BugReport, false, "test reason").Send(false));
-            Assert.Contains("POST /bugreport crash report: key=&aH=", log);
+            Assert.Contains("POST /bugreport crash report: sbStat=1&key=&aH=", log);
             Assert.Contains("reason=test+reason", log);
             Assert.Contains("reason=a%26b%3D1", BackofficeServer.Logged(() => new AdditionalStats(AdditionalStats.WhatStats.BugReport, false, "a&b=1").Send(false)));
         }

@@ -83,7 +83,7 @@ namespace Bo
 			byte[] keyHash = Registration.CreateHash(key.ToString(), mac);
 			string registeredKeyHash = Registration.ByteArrToString(keyHash);
 
-			string body = "key={1}&aH={2}&aHashByPc={3}&mac={4}&cInfo={5}&encName={6}&cPage={7}&windowsVersion={8}&is64Bit={9}&version={10}&reason={11}&machineGuid={12}&reged={13}&logText={14}";
+			string body = "{0}=1&key={1}&aH={2}&aHashByPc={3}&mac={4}&cInfo={5}&encName={6}&cPage={7}&windowsVersion={8}&is64Bit={9}&version={10}&reason={11}&machineGuid={12}&reged={13}&logText={14}";
 			object[] vars = {_statsType, key,
 				Helper.Helper.MySqlEscape(hash.ToString()), registeredKeyHash=="null"? string.Empty: registeredKeyHash, mac, Helper.Helper.MyCultureInfo(), 
 				Helper.Helper.MySqlEscape(Encoding.Default.EncodingName), 1035, Environment.OSVersion.Version, YesNo(Helper.Helper.Is64BitOS),
