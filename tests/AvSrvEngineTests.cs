@@ -331,6 +331,8 @@ namespace Tests
         public void UpdateAlwaysAllowedSkipsListedFolderUntilCleared()
         {
             NewFile("allowed.com");
+            _proxy.UpdateAlwaysAllowed(new List<ExcludedItem> { new ExcludedItem(_dir + "/", AlwaysAllowedType.Folder) });
+            Assert.Empty(Scan(_dir));
             _proxy.UpdateAlwaysAllowed(new List<ExcludedItem> { new ExcludedItem(_dir, AlwaysAllowedType.Folder) });
             Assert.Empty(Scan(_dir));
             var saved = Path.Combine(ServiceFixture.DataDir, "Quarantine", AlwaysAllowed.Name);

@@ -196,9 +196,10 @@ namespace AvSrvEngine
                         if (value.StartsWith(Value, StringComparison.CurrentCultureIgnoreCase))
                         {//need more condition to make it safely return true, subtle case like d:\temp2 must not return true if folder rule is under d:\temp folder.
                             // Example: rule "d:\temp" and value "d:\temp\a.exe" give '\' at index
-                            // 7, so true; a value exactly equal to the rule indexes past its end,
-                            // and the catch returns false.
-                            if (value[Value.Length] == '\\' || value[Value.Length] == '/')
+                            // 7, so true; a rule that ends in a separator ("d:\") holds it already.
+                            // A value exactly equal to a rule without one indexes past its end, and
+                            // the catch returns false.
+                            if (Value.EndsWith("\\") || Value.EndsWith("/") || value[Value.Length] == '\\' || value[Value.Length] == '/')
                                 return true;
                         }
                     }
