@@ -2163,7 +2163,7 @@ namespace AvSrvEngine
         public static List<FileStatusDataSer> DeserializeValues(string path)
         {
             object temp = null;
-            IFormatter f = new BinaryFormatter();
+            IFormatter f = new BinaryFormatter { Binder = new ScanDataBinder() };
 
             try
             {

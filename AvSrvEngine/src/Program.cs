@@ -55,7 +55,7 @@ namespace AvSrvEngine
 
             if (File.Exists(MetadataPath))
             {
-                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new ScanDataBinder() };
                 using (var stream = new FileStream(MetadataPath, FileMode.Open, FileAccess.Read))
                 {
                     var tmp = (History)formatter.Deserialize(stream);
@@ -140,7 +140,7 @@ namespace AvSrvEngine
         {
             if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
                 return new HistoryFile();
-            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new ScanDataBinder() };
             using (var stream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
             {
                 return (HistoryFile)formatter.Deserialize(stream);
@@ -151,6 +151,28 @@ namespace AvSrvEngine
         {
             try { File.Delete(filePath); }
             catch { }
+        }
+    }
+
+    /// <summary>
+    /// Lets BinaryFormatter build only the types that history, history metadata and clean-list
+    /// files hold; any other type in such a file makes Deserialize throw.
+    /// </summary>
+    internal sealed class ScanDataBinder : System.Runtime.Serialization.SerializationBinder
+    {
+        private static readonly Type[] AllowedTypes =
+        {
+            typeof(History), typeof(HistoryFile), typeof(List<FileStatusDataSer>), typeof(FileStatusDataSer), typeof(FileStatusDataSer[]),
+            typeof(FileDetails), typeof(FileType), typeof(MalwareInfo), typeof(ScanStatus), typeof(RunType), typeof(TypeOfScan),
+            typeof(DateTime), typeof(TimeSpan)
+        };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName, false);
+            if (type != null && AllowedTypes.Contains(type))
+                return type;
+            throw new System.Runtime.Serialization.SerializationException("Unexpected type in scan data: " + typeName);
         }
     }
 
