@@ -537,7 +537,11 @@ namespace AvSrvEngine
 
             IsTimerBusy = true;
 
-            string fileToScan = ApQueue.Dequeue();
+            string fileToScan;
+            lock (ApQueue)
+            {
+                fileToScan = ApQueue.Dequeue();
+            }
 
             if (!File.Exists(fileToScan))
             {
@@ -798,7 +802,10 @@ namespace AvSrvEngine
             }
 
             IsApBusy = true;
-            ApQueue.Enqueue(newFile);
+            lock (ApQueue)
+            {
+                ApQueue.Enqueue(newFile);
+            }
             IsApBusy = false;
         }
 
