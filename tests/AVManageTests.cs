@@ -378,6 +378,16 @@ namespace Tests
                 Answering<PopUpdate>(p => Handler(p, "bnCancel_BtnClick"), () => Handler(page, "btnCheckForNewer_BtnClick"));
 
                 Assert.True(AVTests.Opens<popPlease>(() => Handler(page, "btnCheckForAVUpdates_BtnClick")));
+
+                // A failed update (checksum error) is not told as having the latest definitions.
+                var result = Global.UpdateResult;
+                using (var pop = new PopUpdate(false))
+                {
+                    pop.GetType().GetMethod("OnThreatsUpdateFinished", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(pop, new object[] { new SavapiNET.UpdateFinishedEventArgs(SavapiNET.UpdateResult.CheckSumError) });
+                    Assert.Equal(Strings.Threat_definitions_update_failed, Field<KryptonWrapLabel>(pop, "lbNoUpdate").Text);
+                }
+                Global.UpdateResult = result;
             }
             finally
             {

@@ -85,6 +85,8 @@ namespace AV
             }
             else if(e.UpdateResult == UpdateResult.LatestDatabase || e.UpdateResult == UpdateResult.CheckSumError)
             {
+                if (e.UpdateResult == UpdateResult.CheckSumError)
+                    lbNoUpdate.Text = Strings.Threat_definitions_update_failed;
                 lbNoUpdate.Visible = true;
                 pbDefs.Visible = false;
                 bnCancel.Text = Strings.Close;

@@ -178,6 +178,7 @@ namespace AV.Translation
         internal static string Status { get { return ResourceManager.GetString("Status", resourceCulture); } }
         internal static string Sunday { get { return ResourceManager.GetString("Sunday", resourceCulture); } }
         internal static string Threat_definitions_update_canceled { get { return ResourceManager.GetString("Threat_definitions_update_canceled", resourceCulture); } }
+        internal static string Threat_definitions_update_failed { get { return ResourceManager.GetString("Threat_definitions_update_failed", resourceCulture); } }
         internal static string Thursday { get { return ResourceManager.GetString("Thursday", resourceCulture); } }
         internal static string Time { get { return ResourceManager.GetString("Time", resourceCulture); } }
         internal static string ToolsHistory_Clear_search_and_browse_hist { get { return ResourceManager.GetString("ToolsHistory_Clear_search_and_browse_hist", resourceCulture); } }
