@@ -169,6 +169,8 @@ namespace Tests
             Global.TrialExpired = false;
             string shortcut = Path.Combine(Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "autostart")).FullName, "AvPagesLink.lnk");
             File.WriteAllText(shortcut, "");
+            string program = Path.Combine(Path.GetDirectoryName(shortcut), "AvPagesTool.exe");
+            File.WriteAllText(program, "");
             using (var ts = new Microsoft.Win32.TaskScheduler.TaskService())
             {
                 var task = ts.NewTask();
@@ -187,19 +189,21 @@ namespace Tests
                 page.UpdateValues();
                 foreach (bool enable in new[] { false, true })
                 {
-                    Assert.True(row("AvPagesLink").Checked != enable && row("AvPagesLogon").Checked != enable);
-                    row("AvPagesLink").Checked = row("AvPagesLogon").Checked = enable;
+                    Assert.True(row("AvPagesLink").Checked != enable && row("AvPagesTool").Checked != enable && row("AvPagesLogon").Checked != enable);
+                    row("AvPagesLink").Checked = row("AvPagesTool").Checked = row("AvPagesLogon").Checked = enable;
                     Click(page, "bnEnable_BtnClick");
                     Assert.Equal(enable, File.Exists(shortcut));
+                    Assert.Equal(enable, File.Exists(program));
                     Assert.Equal(enable + "/AvPagesLogon", File.ReadAllText(tasks));
                     Assert.Equal(0, taskTool());
                     page.UpdateValues();
-                    Assert.True(row("AvPagesLink").Checked == enable && row("AvPagesLogon").Checked == enable);
+                    Assert.True(row("AvPagesLink").Checked == enable && row("AvPagesTool").Checked == enable && row("AvPagesLogon").Checked == enable);
                 }
             }
             finally
             {
                 File.Delete(shortcut);
+                File.Delete(program);
                 using (var ts = new Microsoft.Win32.TaskScheduler.TaskService())
                     ts.RootFolder.DeleteTask("AvPagesLogon", false);
             }

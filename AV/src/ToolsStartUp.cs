@@ -4,7 +4,7 @@
  * triggers into one checkbox list. UpdateValues first migrates the MSConfig store, then clears and
  * refills _entries, which AddItemsToList turns into list rows with images in the same order. On
  * Apply, each row's check state is compared with its entry's Enabled flag. Registry entries are
- * toggled with a leading colon on the command, and shortcuts are moved to and from AppData through
+ * toggled with a leading colon on the command, and shortcuts and programs are moved to and from AppData through
  * DisabledShortcuts. Task changes, and registry writes that failed, are written to text files that
  * the elevated TaskTool.exe is run against.
  */
@@ -614,7 +614,7 @@ namespace AV
 
         /// <summary>
         /// Reverse of EnableEntry. A registry command gets ":" added unless it already has one. A
-        /// folder file has its attributes reset, and a .lnk is moved aside into AppData. A task is
+        /// folder file has its attributes reset, and a .lnk or .exe is moved aside into AppData. A task is
         /// queued with False. A file that no longer exists is only marked disabled. On failure, a
         /// registry entry's colon-prefixed command is queued for the helper tool, and Enabled stays true.
         /// </summary>
@@ -640,7 +640,7 @@ namespace AV
                         string filePath = entry.FilePath;
                         if (!File.Exists(filePath)) break;
                         File.SetAttributes(filePath, FileAttributes.Normal);
-                        if (Path.GetExtension(filePath) == ".lnk")
+                        if (Path.GetExtension(filePath) == ".lnk" || Path.GetExtension(filePath) == ".exe")
                             _disabledShortcuts.Add(filePath, entry.Location);
                         break;
                     case TaskScheduler:
