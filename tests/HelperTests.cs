@@ -46,6 +46,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ShellMenuEntryIsWrittenAndRemovedWithoutReadingTheConsole()
+        {
+            var input = new StringReader("next line");
+            var console = Console.In;
+            Console.SetIn(input);
+            try
+            {
+                FileShellExtension.Register("helpertest", "scan", "Scan", "scan \"%1\"", "/icon.ico");
+                Assert.Equal("scan \"%1\"", Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"helpertest\shell\scan\command").GetValue(null));
+                FileShellExtension.Unregister("helpertest", "scan");
+                Assert.Null(Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"helpertest\shell\scan"));
+                Assert.Equal("next line", input.ReadLine());
+            }
+            finally
+            {
+                Console.SetIn(console);
+            }
+        }
+
+        [Fact]
         public void SettingsReadBackAsSaved()
         {
             var options = new Options();

@@ -33,10 +33,6 @@ namespace Helper
             {
                 Console.WriteLine(ex.Message);
             }
-
-            // Runs whether or not the write succeeded, so Register waits for a line of console
-            // input before it returns.
-            Console.ReadLine();
         }
 
         public static void Unregister(string fileType, string shellKeyName)
