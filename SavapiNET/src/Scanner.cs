@@ -56,8 +56,12 @@ namespace SavapiNET
 
             fileSystemEnumerator = new FileSystemEnumerator();
             // Only raises the flag; the instance is rebuilt later, at the start of the next
-            // ScanFile.
-            Savapi.EngineReloaded += (sender, args) => { EngineReloaded = true; };
+            // ScanFile. The static event holds this scanner only weakly, so an instance nobody
+            // uses can be collected (and finalized); its handler leaves at the next reload.
+            var self = new WeakReference<Scanner>(this);
+            EventHandler<EventArgs> onReloaded = null;
+            onReloaded = (sender, args) => { Scanner scanner; if (self.TryGetTarget(out scanner)) scanner.EngineReloaded = true; else Savapi.EngineReloaded -= onReloaded; };
+            Savapi.EngineReloaded += onReloaded;
         }
 
         public Status ScanFile(string filePath)
