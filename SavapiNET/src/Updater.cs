@@ -218,10 +218,11 @@ namespace SavapiNET
 
 			int startBracket;
 			int endBracket;
-			// Finds the first bracket pair; with no brackets both stay 0, so the bracket fields
-			// are read from an empty string and the tail is the line from its second character.
+			// Finds the first bracket pair; with no pair (no brackets, or no ']' after the '[')
+			// both are 0, so the bracket fields are read from an empty string and the tail is the
+			// line from its second character.
 			GetBracketPositions(consoleOut, out startBracket, out endBracket);
-			if (endBracket < startBracket) endBracket = startBracket;
+			if (endBracket < startBracket) startBracket = endBracket = 0;
 
 			// Example line "42% [5/999 file.dat (17%)] 120 kb/s 1m 5s": PercentDone 42, bracket
 			// part "5/999 file.dat (17%)" gives 5, 999, "file.dat" and 17, and the tail "120 kb/s
