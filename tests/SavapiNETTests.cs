@@ -124,6 +124,36 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A scanner whose scans take a while, so that the pool has to wait for them.
+        /// </summary>
+        class SlowScanner : IScanner
+        {
+            public static int Scanned;
+            public Status ScanFile(string filePath) { Thread.Sleep(300); Interlocked.Increment(ref Scanned); return Status.Success; }
+            public void ScanDirectory(string directoryPath, string searchPattern) { }
+            public void AbortScan() { }
+            public SavapiOptions Options { get { return null; } }
+            public event EventHandler<FileStatusEventArgs> OnReportFileStatus { add { } remove { } }
+            public event EventHandler<SavapiNET.ErrorEventArgs> OnReportError { add { } remove { } }
+            public event EventHandler<PreScanEventArgs> OnPreScan { add { } remove { } }
+            public event EventHandler<OpenArchiveEventArgs> OnArchiveOpen { add { } remove { } }
+            public event EventHandler<ReportProgressEventArgs> OnReportProgress { add { } remove { } }
+            public event EventHandler<ReportContentEventArgs> OnReportContent { add { } remove { } }
+            public event EventHandler<ReportScanDetailsEventArgs> OnReportScanDetails { add { } remove { } }
+        }
+
+        [Fact]
+        public void ScannerPool_ScanDirectory_ReturnsAfterTheLastFileIsScanned()
+        {
+            for (var i = 0; i < 5; i++) Write("pool" + i + ".txt", Encoding.UTF8.GetBytes("clean " + i));
+            using (var pool = new ScannerPool(2, () => new SlowScanner()))
+            {
+                pool.ScanDirectory(dir);
+                Assert.Equal(5, SlowScanner.Scanned);
+            }
+        }
+
         [Fact]
         public void Options_RoundTrip()
         {
@@ -167,6 +197,15 @@ namespace Tests
         {
             var sample = Write("new.bin", Encoding.ASCII.GetBytes("xx NEW-SAMPLE-FOR-RELOAD xx"));
             var extra = Path.Combine(EngineDir, "extra.vdf");
+            // A scanner nobody holds any more is collected, though it still listens for reloads.
+            WeakReference dropped = null;
+            var maker = new Thread(() => dropped = new WeakReference(Savapi.CreateScanner()));
+            maker.Start();
+            maker.Join();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            Assert.False(dropped.IsAlive);
             try
             {
                 using (var scanner = Savapi.CreateScanner())
@@ -236,6 +275,9 @@ namespace Tests
                     Assert.Equal(ScanStatus.Dirty, reports.Last().FileStatusData.ScanAnswer);
                 }
                 Assert.Equal(UpdateResult.LatestDatabase, Run(updater, updater.CheckOnly).UpdateResult);
+                // The tool's message ends in '[' (the source folder's name): no ']' follows it.
+                Environment.SetEnvironmentVariable("AVUPDATE_SOURCE", Path.Combine(dir, "source["));
+                Assert.Equal(UpdateResult.ConnectionError, Run(updater, updater.CheckOnly).UpdateResult);
 
                 Assert.False(new Updater().UpdateRunning);
                 var result = Run(updater, () => { updater.UpdateEngine("/bin/sleep", "20", false, true); updater.CancelUpdate(); });

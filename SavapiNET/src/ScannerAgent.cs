@@ -20,6 +20,7 @@ namespace SavapiNET
         private readonly BlockingCollection<string> source;
         private readonly IScanner scanner;
         private Thread thread;
+        private long scanned;
 
         public ScannerAgent(BlockingCollection<string> source, IScanner scanner)
         {
@@ -37,10 +38,19 @@ namespace SavapiNET
                     var current = source.Take();
                     if (current == StopTag) return;
                     scanner.ScanFile(current);
+                    Interlocked.Increment(ref scanned);
                 }
             });
 
             thread.Start();
+        }
+
+        /// <summary>
+        /// Paths this agent has taken and scanned.
+        /// </summary>
+        public long Scanned
+        {
+            get { return Interlocked.Read(ref scanned); }
         }
 
         public IScanner Scanner

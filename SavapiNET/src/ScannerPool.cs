@@ -52,6 +52,11 @@ namespace SavapiNET
 		private volatile bool abortScan;
 
 		/// <summary>
+		/// Paths queued so far, less those an abort took back; scans wait until the agents have scanned as many.
+		/// </summary>
+		private long queuedJobs;
+
+		/// <summary>
 		/// Initializes a new instance of the <see cref="ScannerPool"/> class. This class uses the <see cref="Savapi"/> class as a
 		/// factory to create a number of <see cref="Scanner"/> instances.
 		/// </summary>
@@ -416,6 +421,7 @@ namespace SavapiNET
 		{
 			// Blocks while the queue holds its bound of pending paths; otherwise returns at once.
 			scanJobs.Add(filePath);
+			Interlocked.Increment(ref queuedJobs);
 		}
 
 		/// <summary>
@@ -440,6 +446,7 @@ namespace SavapiNET
 			// only discards what is pending now.
 			while (scanJobs.TryTake(out currentJob))
 			{
+				Interlocked.Decrement(ref queuedJobs);
 			}
 		}
 
@@ -473,9 +480,10 @@ namespace SavapiNET
 		{
 			while (true)
 			{
-				// Both checks are needed: an empty queue can still mean agents are scanning paths
-				// they took, and idle agents can still have paths waiting in the queue.
-				if (scanJobs.Count == 0 && AgentsFinished())
+				// All checks are needed: an empty queue can still mean agents are scanning paths
+				// they took, or have taken one and not yet started it, and idle agents can still
+				// have paths waiting in the queue.
+				if (scanJobs.Count == 0 && AgentsFinished() && scanAgents.Sum(scanAgent => scanAgent.Scanned) >= Interlocked.Read(ref queuedJobs))
 				{
 					return;
 				}
@@ -491,9 +499,12 @@ namespace SavapiNET
 		private Status ScanFileWithAbort(string filePath)
 		{
 			// While an abort is in effect the path is dropped, and the caller still gets Success.
-			while (!abortScan && !scanJobs.TryAdd(filePath, 100))
+			bool queued = false;
+			while (!abortScan && !(queued = scanJobs.TryAdd(filePath, 100)))
 			{
 			}
+			if (queued)
+				Interlocked.Increment(ref queuedJobs);
 			// Always Success, whether the path was queued or dropped.
 			return Status.Success;
 		}
