@@ -51,7 +51,8 @@ namespace AvSrvEngine
                 BinaryFormatter formatter = new BinaryFormatter();
                 // Any type outside the binder's list makes Deserialize throw, so the exception
                 // leaves Load instead of returning a partial list.
-                formatter.Binder = new ExcludedItemsBinder();
+                formatter.Binder = new AllowedTypesBinder("always allowed list", typeof(List<ExcludedItem>), typeof(ExcludedItem), typeof(ExcludedItem[]),
+                    typeof(AlwaysAllowedType), typeof(DateTime));
                 object list = null;
 
                 using (Stream fStream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
@@ -119,28 +120,6 @@ namespace AvSrvEngine
                     return AlwaysAllowedType.Path;
                 default:
                     throw new ArgumentException(typeStr + ": cannot be converted to any of AlwaysAllowedType enum values.");
-            }
-        }
-
-        private sealed class ExcludedItemsBinder : SerializationBinder
-        {
-            private static readonly Type[] AllowedTypes = new Type[]
-            {
-                typeof(List<ExcludedItem>),
-                typeof(ExcludedItem),
-                typeof(ExcludedItem[]),
-                typeof(AlwaysAllowedType),
-                typeof(DateTime)
-            };
-
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                // throwOnError is false, so an unknown type gives null and falls through to the
-                // exception.
-                Type type = Type.GetType(typeName + ", " + assemblyName, false);
-                if (type != null && AllowedTypes.Contains(type))
-                    return type;
-                throw new SerializationException("Unexpected type in always allowed list: " + typeName);
             }
         }
     }

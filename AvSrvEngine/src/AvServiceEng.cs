@@ -2170,7 +2170,7 @@ namespace AvSrvEngine
         public static List<FileStatusDataSer> DeserializeValues(string path)
         {
             object temp = null;
-            IFormatter f = new BinaryFormatter { Binder = new ScanDataBinder() };
+            IFormatter f = new BinaryFormatter { Binder = AllowedTypesBinder.ScanData };
 
             try
             {

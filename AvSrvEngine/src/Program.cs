@@ -55,7 +55,7 @@ namespace AvSrvEngine
 
             if (File.Exists(MetadataPath))
             {
-                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new ScanDataBinder() };
+                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = AllowedTypesBinder.ScanData };
                 using (var stream = new FileStream(MetadataPath, FileMode.Open, FileAccess.Read))
                 {
                     var tmp = (History)formatter.Deserialize(stream);
@@ -140,7 +140,7 @@ namespace AvSrvEngine
         {
             if (string.IsNullOrEmpty(filePath) || !File.Exists(filePath))
                 return new HistoryFile();
-            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new ScanDataBinder() };
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = AllowedTypesBinder.ScanData };
             using (var stream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
             {
                 return (HistoryFile)formatter.Deserialize(stream);
@@ -155,24 +155,36 @@ namespace AvSrvEngine
     }
 
     /// <summary>
-    /// Lets BinaryFormatter build only the types that history, history metadata and clean-list
-    /// files hold; any other type in such a file makes Deserialize throw.
+    /// Lets BinaryFormatter build only the types listed for a kind of file; any other type in
+    /// such a file makes Deserialize throw.
     /// </summary>
-    internal sealed class ScanDataBinder : System.Runtime.Serialization.SerializationBinder
+    internal sealed class AllowedTypesBinder : System.Runtime.Serialization.SerializationBinder
     {
-        private static readonly Type[] AllowedTypes =
-        {
+        /// <summary>
+        /// For the types that history, history metadata and clean-list files hold.
+        /// </summary>
+        internal static readonly AllowedTypesBinder ScanData = new AllowedTypesBinder("scan data",
             typeof(History), typeof(HistoryFile), typeof(List<FileStatusDataSer>), typeof(FileStatusDataSer), typeof(FileStatusDataSer[]),
             typeof(FileDetails), typeof(FileType), typeof(MalwareInfo), typeof(ScanStatus), typeof(RunType), typeof(TypeOfScan),
-            typeof(DateTime), typeof(TimeSpan)
-        };
+            typeof(DateTime), typeof(TimeSpan));
+
+        private readonly string _fileKind;
+        private readonly Type[] _allowedTypes;
+
+        public AllowedTypesBinder(string fileKind, params Type[] allowedTypes)
+        {
+            _fileKind = fileKind;
+            _allowedTypes = allowedTypes;
+        }
 
         public override Type BindToType(string assemblyName, string typeName)
         {
+            // throwOnError is false, so an unknown type gives null and falls through to the
+            // exception.
             Type type = Type.GetType(typeName + ", " + assemblyName, false);
-            if (type != null && AllowedTypes.Contains(type))
+            if (type != null && _allowedTypes.Contains(type))
                 return type;
-            throw new System.Runtime.Serialization.SerializationException("Unexpected type in scan data: " + typeName);
+            throw new System.Runtime.Serialization.SerializationException("Unexpected type in " + _fileKind + ": " + typeName);
         }
     }
 
