@@ -480,10 +480,9 @@ namespace SavapiNET
 		{
 			while (true)
 			{
-				// All checks are needed: an empty queue can still mean agents are scanning paths
-				// they took, or have taken one and not yet started it, and idle agents can still
-				// have paths waiting in the queue.
-				if (scanJobs.Count == 0 && AgentsFinished() && scanAgents.Sum(scanAgent => scanAgent.Scanned) >= Interlocked.Read(ref queuedJobs))
+				// Counts, not the queue and the scanners' state: an empty queue with no scanner
+				// busy can still mean an agent has taken a path and not yet started scanning it.
+				if (scanAgents.Sum(scanAgent => scanAgent.Scanned) >= Interlocked.Read(ref queuedJobs))
 				{
 					return;
 				}
@@ -507,17 +506,6 @@ namespace SavapiNET
 				Interlocked.Increment(ref queuedJobs);
 			// Always Success, whether the path was queued or dropped.
 			return Status.Success;
-		}
-
-		/// <summary>
-		/// Checks, whether <see cref="Scanner.IsScanning"/> is false for all agents.
-		/// </summary>
-		/// <returns>True if no agent is scanning.</returns>
-		private bool AgentsFinished()
-		{
-			// Only a Scanner reports whether it is scanning; any other IScanner from the factory
-			// is treated as not scanning.
-			return scanAgents.All( scanAgent => !(scanAgent.Scanner is Scanner) || !((Scanner)scanAgent.Scanner).IsScanning() );
 		}
 
         private void ReportException(Exception ex)
