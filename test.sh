@@ -9,10 +9,13 @@ dotnet build Security.sln -nologo -v:q || exit 1
 RUNNER="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 classes=$(grep -ho 'public \(sealed \)\?class [A-Za-z]*Tests\b' tests/*.cs | awk '{print $NF}' | sort)
 cd build
+# The runner is copied to build/ and runs the tests in its own domain. With a test domain of their own, its
+# unload can hang under Mono: a thread that fails while the unload aborts it makes the runner exit meanwhile.
+cp "$RUNNER" "$(dirname "$RUNNER")"/xunit.runner.*.dll .
 passed=0; failed=0; skipped=0
 for class in $classes; do
   out=$(export TMPDIR="$(mktemp -d)" HOME="$(mktemp -d)"; export TASKSCHEDULER_STORE="$HOME/tasks.dat"
-        timeout 900 xvfb-run -a mono "$RUNNER" Tests.dll -parallel none -noshadow -class "Tests.$class" 2>&1)
+        timeout 900 xvfb-run -a mono xunit.console.exe Tests.dll -parallel none -noshadow -appdomains denied -class "Tests.$class" 2>&1)
   # a class stopped by the timeout leaves the programs it started (service, backoffice stand-in) behind
   for pid in $(pgrep -f 'AvSrvEngine.exe|Backoffice.exe'); do [ "$(readlink /proc/$pid/cwd)" = "$PWD" ] && kill -9 "$pid"; done
   echo "$out" | grep -v '^\s*$'
